@@ -8,7 +8,6 @@ using System.Diagnostics;
 
 
 using QuadeRo;
-using ExFramework;
 
 namespace DeployGarraNoSolution
 {
@@ -56,11 +55,11 @@ namespace DeployGarraNoSolution
                 // AppTypeMgt, absent selects AppTypeAgent.
                 if (regKey2.GetValue("garraNoPro") != null)
                 {
-                    Appltype = enLicAppType.AppTypeMgt;
+                    Appltype = enLicAppType.Pro;
                 }
                 else
                 {
-                    Appltype = enLicAppType.AppTypeAgent;
+                    Appltype = enLicAppType.Free;
                 }
 
                 QuadeRo.Licensing lic = new QuadeRo.Licensing(serverName, dbConnStr, Key, IV, Appltype, errorMsg, TraceLevel.Off);
@@ -68,7 +67,7 @@ namespace DeployGarraNoSolution
                 licMsg = string.Empty;
                 try
                 {
-                    if (lic.CheckLicense(out licMsg) == enLicRet.LicRetSucceeded)
+                    if (lic.CheckLicense(out licMsg) == enLicRet.Ok)
                     {
                         // Both tests must hold. Features 6 (binary 110) passes the bit-2 test,
                         // while 5 (binary 101) fails it.

@@ -155,7 +155,7 @@ public delegate void _DCompareFilesXEvents_OnErrorEventHandler(int ErrorCode, [M
 /// null-separated and ends with a double null.
 /// </summary>
 [Guid("1094B088-D29F-11D4-9BC6-00008636AA81"), TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FLicensed | TypeLibTypeFlags.FControl), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("COMPAREFILESXLib._DCompareFilesXEvents\0\0"), ComImport]
-public class CompareFilesXClass : _DCompareFilesX, CompareFilesX, _DCompareFilesXEvents_Event {
+public partial class CompareFilesXClass : _DCompareFilesX, CompareFilesX, _DCompareFilesXEvents_Event {
 	/// <summary>
 	/// These members must keep the same DispIds as _DCompareFilesX, because calls on the class go
 	/// through that interface's dispatch ids.
