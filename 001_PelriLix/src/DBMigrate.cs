@@ -686,9 +686,10 @@ namespace PelriLix
 
 		public DialogResult showScript(MigrationContainer in_MigrationSuite)
 		{
+			DialogResult result;
 			try
 			{
-				return new frmPreviewScript(this.m_DBDiff.ManageLicense, in_MigrationSuite).ShowDialog(this.m_parenForm);
+				result = new frmPreviewScript(this.m_DBDiff.ManageLicense, in_MigrationSuite).ShowDialog(this.m_parenForm);
 			}
 			catch (Exception ex)
 			{
@@ -699,6 +700,13 @@ namespace PelriLix
 				Exception exn = new Exception(Util.m_strExnTextBoxOverflow);
 				throw exn;
 			}
+			// "Run Script" in the preview answers Yes: the script saved before the preview runs
+			// against the compared database, outside the catch above so its errors keep their text.
+			if (result == DialogResult.Yes)
+			{
+				runScript(m_DBDiff.Compared, System.IO.File.ReadAllText(m_ScriptFileName));
+			}
+			return result;
 		}
       
 		public void startServerMigration()

@@ -4,7 +4,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using PelriLix.Storage;
-using ExControls;
 
 namespace PelriLix
 {

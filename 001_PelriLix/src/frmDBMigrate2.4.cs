@@ -708,7 +708,7 @@ namespace PelriLix
 		{
 			// A missing license feature shows the upgrade notice instead of the profile list. The
 			// bitmask test is on Features.OpenProfileList.
-			if ((m_DBDiff.ManageLicense.Features & Features.OpenProfileList) == 0)
+			if ((m_DBDiff.ManageLicense.Features & (int)Features.OpenProfileList) == 0)
 			{
 				NotSupportedFunctionality functionality = NotSupportedFunctionality.OpenProfileList;
 				Util.ShowProfessionalFunctionality(ref functionality);
@@ -748,7 +748,7 @@ namespace PelriLix
 		{
 			// Saving is gated on the same OpenProfileList feature bit, but the notice reports
 			// SaveProfile.
-			if ((m_DBDiff.ManageLicense.Features & Features.OpenProfileList) == 0)
+			if ((m_DBDiff.ManageLicense.Features & (int)Features.OpenProfileList) == 0)
 			{
 				NotSupportedFunctionality functionality = NotSupportedFunctionality.SaveProfile;
 				Util.ShowProfessionalFunctionality(ref functionality);

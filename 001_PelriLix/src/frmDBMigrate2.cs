@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Security.Principal;
-using DBCompare;
 using PelriLix.Storage;
 using Microsoft.Win32;
 
