@@ -704,6 +704,49 @@ namespace PelriLix
 			}
 			return sFunctionScript;
 		}
+
+		public string GetFunctionScript(ScriptAction inEnScriptAction,string inStrFunctionName,string inStrDBOwner)
+		{
+			string sFunctionScript=string.Empty;
+			try
+			{
+				if(m_ServerDB.GetConnectionType==ConnectionType.Server)
+				{
+					int iOption=
+						(int)SQLDMO.SQLDMO_SCRIPT_TYPE.SQLDMOScript_Default|
+						(int)SQLDMO.SQLDMO_SCRIPT_TYPE.SQLDMOScript_Default;
+					if(inEnScriptAction==ScriptAction.Drop)
+					{
+						iOption=(int)SQLDMO.SQLDMO_SCRIPT_TYPE.SQLDMOScript_Drop;
+					}
+					SQLDMO.UserDefinedFunction dmoFunction=(SQLDMO.UserDefinedFunction)m_DMODatabase.UserDefinedFunctions.Item(inStrFunctionName,inStrDBOwner);
+					sFunctionScript=dmoFunction.Script((SQLDMO.SQLDMO_SCRIPT_TYPE)iOption,string.Empty,SQLDMO.SQLDMO_SCRIPT2_TYPE.SQLDMOScript2_Default);
+				}
+				else if(m_ServerDB.GetConnectionType==ConnectionType.Version)
+				{
+					if(inEnScriptAction==ScriptAction.Create)
+					{
+						sFunctionScript=SQLDataManager.SPObjectScript(inStrFunctionName,string.Empty,CREATE_SCRIPT,m_ServerDB.DBVersion);
+					}
+					else if(inEnScriptAction==ScriptAction.Drop)
+					{
+						sFunctionScript=SQLDataManager.SPObjectScript(inStrFunctionName,string.Empty,DROP_SCRIPT,m_ServerDB.DBVersion);
+					}
+					else
+					{
+						ApplicationLog.WriteWarning("GetFunctionScript() gets wrong droped script action");
+					}
+				}
+			}
+			catch(Exception exc)
+			{
+				ApplicationLog.WriteInfo(exc);
+				throw new Exception(exc.Message);
+			}
+			// Applied in both modes, after any exception has already left the method.
+			sFunctionScript=Util.TrimFunctionNewLine(sFunctionScript);
+			return  sFunctionScript;
+		}
 		#endregion
 		#region Rule
 		public override string GetRuleScript(ScriptAction inEnScriptAction,string inStrRuleName,bool inBIfExistPart,string inStrDBOwner)

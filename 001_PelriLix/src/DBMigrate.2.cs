@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Collections;
-using Microsoft.Win32;
 using System.Text;
 using System.Threading;
 using System.Text.RegularExpressions;

@@ -98,14 +98,14 @@ namespace PelriLix
 			string l_StrScript = string.Empty;
 			// All actions are on, so every flag test below passes. The flags still mark each step
 			// so it can be turned off one at a time.
-			ScriptActions l_scriptActions = ScriptActions.All;
+			ScriptAction l_scriptActions = ScriptAction.All;
 			l_ScriptList = new System.Collections.ArrayList();
 
 			//---------
 			//  table
 			//---------
 			// 1) process Delete table
-			if ((l_scriptActions & ScriptActions.DeleteTable) != 0 && m_DBDiff.CompareTable.CompareTable.Count > 0) 
+			if ((l_scriptActions & ScriptAction.DeleteTable) != 0 && m_DBDiff.CompareTable.CompareTable.Count > 0) 
 			{
 				Storage.DBDSCompareTable.CompareTableRow l_CompareTableRow = m_DBDiff.CompareTable.CompareTable.FindByTableName(in_TableName);
 				if (l_CompareTableRow != null) 
@@ -128,7 +128,7 @@ namespace PelriLix
 			}
 
 			// 2) process New table
-			if ((l_scriptActions & ScriptActions.NewTable) != 0 && m_DBDiff.CompareTable.BaseTable.Count > 0) 
+			if ((l_scriptActions & ScriptAction.NewTable) != 0 && m_DBDiff.CompareTable.BaseTable.Count > 0) 
 			{
 				Storage.DBDSCompareTable.BaseTableRow l_BaseTableRow = m_DBDiff.CompareTable.BaseTable.FindByTableName(in_TableName);
 				if (l_BaseTableRow != null) 
@@ -149,7 +149,7 @@ namespace PelriLix
 			}
 
 			// 3) process table different
-			if ((l_scriptActions & ScriptActions.DiffTable) != 0 && m_DBDiff.CompareTable.DifferentColumn.Count > 0) 
+			if ((l_scriptActions & ScriptAction.DiffTable) != 0 && m_DBDiff.CompareTable.DifferentColumn.Count > 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareTable.DifferentColumn.TableNameColumn.ColumnName, 
 					in_TableName.Replace("'", "''"));
@@ -182,7 +182,7 @@ namespace PelriLix
 			//--------------
 			// Primary Key
 			//--------------
-			if ((l_scriptActions & ScriptActions.DeletePK) != 0 && m_DBDiff.CompareConstraint.ComparePrimeryKeyConstraint.Count > 0) 
+			if ((l_scriptActions & ScriptAction.DeletePK) != 0 && m_DBDiff.CompareConstraint.ComparePrimeryKeyConstraint.Count > 0) 
 			{
 				string l_strPrimaryKeyRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareConstraint.ComparePrimeryKeyConstraint.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -197,7 +197,7 @@ namespace PelriLix
 			//----------
 			//   Index
 			//----------
-			if ((l_scriptActions & ScriptActions.DeleteIndex) != 0 && m_DBDiff.CompareIndex.CompareIndex.Count > 0) 
+			if ((l_scriptActions & ScriptAction.DeleteIndex) != 0 && m_DBDiff.CompareIndex.CompareIndex.Count > 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareIndex.CompareIndex.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -211,7 +211,7 @@ namespace PelriLix
 			//----------
 			//   Unique
 			//----------
-			if ((l_scriptActions & ScriptActions.DeleteUnique) != 0 && m_DBDiff.CompareUnique.CompareUnique.Count > 0) 
+			if ((l_scriptActions & ScriptAction.DeleteUnique) != 0 && m_DBDiff.CompareUnique.CompareUnique.Count > 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareUnique.CompareUnique.TableNameColumn.ColumnName,
 						in_TableName.Replace("'", "''"));
@@ -231,7 +231,7 @@ namespace PelriLix
 			//----------
 			//   Check
 			//----------
-			if ((l_scriptActions & ScriptActions.DeleteCheck) != 0 && m_DBDiff.CompareConstraint.CompareCheckConstraint.Count > 0) 
+			if ((l_scriptActions & ScriptAction.DeleteCheck) != 0 && m_DBDiff.CompareConstraint.CompareCheckConstraint.Count > 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareConstraint.CompareCheckConstraint.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -247,7 +247,7 @@ namespace PelriLix
 			//  Column
 			//----------
 			// 1) process New column
-			if ((l_scriptActions & ScriptActions.NewColumn) != 0 && m_DBDiff.CompareTable.NewColumn.Count > 0) 
+			if ((l_scriptActions & ScriptAction.NewColumn) != 0 && m_DBDiff.CompareTable.NewColumn.Count > 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}' AND {2} = '{3}' AND {4} = '{5}'", 
 					m_DBDiff.CompareTable.NewColumn.ServerNameColumn, m_DBDiff.Base.ServerName.Trim(),
@@ -296,7 +296,7 @@ namespace PelriLix
 			// 2) primary key
 			//-------------------
 			// process New primarykey
-			if ((l_scriptActions & ScriptActions.NewPK) != 0 && m_DBDiff.CompareConstraint.BasePrimeryKeyConstraint.Count > 0) 
+			if ((l_scriptActions & ScriptAction.NewPK) != 0 && m_DBDiff.CompareConstraint.BasePrimeryKeyConstraint.Count > 0) 
 			{
 				string l_strPrimaryKeyRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareConstraint.BasePrimeryKeyConstraint.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -317,7 +317,7 @@ namespace PelriLix
 				}
 			}
 			// process differnet primarykey
-			if ((l_scriptActions & ScriptActions.DiffPK) != 0 && m_DBDiff.CompareConstraintDiff.DifferentPrimeryKeyConstraint.Count > 0) 
+			if ((l_scriptActions & ScriptAction.DiffPK) != 0 && m_DBDiff.CompareConstraintDiff.DifferentPrimeryKeyConstraint.Count > 0) 
 			{
 				string l_strPrimaryKeyRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareConstraintDiff.DifferentPrimeryKeyConstraint.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -348,7 +348,7 @@ namespace PelriLix
 			//----------
 
 			// 1) process New Index
-			if ((l_scriptActions & ScriptActions.NewIndex) != 0 && m_DBDiff.CompareIndex.BaseIndex.Count > 0) 
+			if ((l_scriptActions & ScriptAction.NewIndex) != 0 && m_DBDiff.CompareIndex.BaseIndex.Count > 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareIndex.BaseIndex.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -363,7 +363,7 @@ namespace PelriLix
 			}
 
 			// 2) process Different Index
-			if ((l_scriptActions & ScriptActions.DiffIndex) != 0 && m_DBDiff.CompareIndex.DiffirentIndex.Count > 0) 
+			if ((l_scriptActions & ScriptAction.DiffIndex) != 0 && m_DBDiff.CompareIndex.DiffirentIndex.Count > 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareIndex.DiffirentIndex.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -380,7 +380,7 @@ namespace PelriLix
 			//----------
 
 			// 1) process New Unique
-			if ((l_scriptActions & ScriptActions.NewUnique) != 0) 
+			if ((l_scriptActions & ScriptAction.NewUnique) != 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareUnique.BaseUnique.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -398,7 +398,7 @@ namespace PelriLix
 			}
 
 			// 2) process Different Unique	
-			if ((l_scriptActions & ScriptActions.DiffUnique) != 0) 
+			if ((l_scriptActions & ScriptAction.DiffUnique) != 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareUnique.DifferentUnique.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -415,7 +415,7 @@ namespace PelriLix
 			}
 
 			// Check
-			if ((l_scriptActions & ScriptActions.NewCheck) != 0 && m_DBDiff.CompareConstraint.BaseCheckConstraint.Count > 0) 
+			if ((l_scriptActions & ScriptAction.NewCheck) != 0 && m_DBDiff.CompareConstraint.BaseCheckConstraint.Count > 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareConstraint.BaseCheckConstraint.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -427,7 +427,7 @@ namespace PelriLix
 				}
 			}
 			// 2) process Different Check
-			if ((l_scriptActions & ScriptActions.DiffCheck) != 0 && m_DBDiff.CompareConstraintDiff.DifferentCheckConstraint.Count > 0) 
+			if ((l_scriptActions & ScriptAction.DiffCheck) != 0 && m_DBDiff.CompareConstraintDiff.DifferentCheckConstraint.Count > 0) 
 			{
 				string l_strRowFilter = string.Format("{0} = '{1}'", m_DBDiff.CompareConstraintDiff.DifferentCheckConstraint.TableNameColumn.ColumnName,
 					in_TableName.Replace("'", "''"));
@@ -443,7 +443,7 @@ namespace PelriLix
 			//  Column
 			//----------
 			// 1) process Delete column
-			if ((l_scriptActions & ScriptActions.DeleteColumn) != 0 && m_DBDiff.CompareTable.NewColumn.Count > 0)
+			if ((l_scriptActions & ScriptAction.DeleteColumn) != 0 && m_DBDiff.CompareTable.NewColumn.Count > 0)
 			{
 				string l_strcolumnNames;
 				// Deleted columns are found in the NewColumn table through the compared side's

@@ -1,12 +1,8 @@
 using System;
 using System.Data;
 using System.Collections;
-using PelriLix.Compare;
-using PelriLix.Generate;
 using PelriLix.Storage;
-using PelriLix.UI;
 using System.Windows.Forms;
-using ExFramework;
 
 namespace PelriLix
 {

@@ -258,7 +258,7 @@ namespace PelriLix
 			ScriptType enmScriptType = ScriptType.All;
 			// Foreign keys and indexes are kept out of this script. Foreign keys are re-added in a
 			// later list, after every table exists again.
-			enmScriptType &= ~ScriptType.ForeignKey;
+			enmScriptType &= ~ScriptType.Foreign_Key;
 			enmScriptType &= ~ScriptType.Index;
 			strScript = GetTableChildScript(m_DBDataBaseHelper.BaseDBScript,ScriptAction.Create,CompareStatus.Compare,in_TableName,enmScriptType) + Environment.NewLine;
 			addScriptLocal(refTablesForeignKeyScriptList,in_TableName,DBMigrate.ElementType.Constraint,AC_CREATE,strScript);

@@ -4,11 +4,8 @@ using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using Microsoft.Win32;
 using System.Data.SqlTypes;
 using System.Security.Cryptography.X509Certificates;
-using ChecksumsMap;
-using Dart.PowerTCP.Zip;
 
 
 namespace PelriLix

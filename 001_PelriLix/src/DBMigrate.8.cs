@@ -8,12 +8,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using AxSHDocVw;
-using PelriLix.Forms;
-using PelriLix.Objects;
 using PelriLix.Storage;
-using ExFramework;
-using Dart.PowerTCP.Zip;
 #endregion
 
 namespace PelriLix

@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Text;
 
 
-using CompareStatus = PelriLix.Util.CompareStatus;
 using DBDSInitAllObjects = PelriLix.Storage.DBDSInitAllObjects;
 using DBDSReportData = PelriLix.Storage.DBDSReportData;
 using DBDSReportAllObject = PelriLix.Storage.DBDSReportAllObject;

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using PelriLix.Storage;
 using System.Collections;
-using SQLDBExplorer;
 
 namespace PelriLix
 {

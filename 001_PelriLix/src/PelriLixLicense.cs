@@ -90,7 +90,7 @@ namespace PelriLix
 		}
 
 		/// <summary>
-		/// Returns 0 when the licence is anything other than LR_VALID_ALL. It also returns 0 when
+		/// Returns 0 when the licence is anything other than Ok. It also returns 0 when
 		/// the lookup throws, and in that case it shows a message box, so reading this property can
 		/// block on UI.
 		/// </summary>
@@ -107,7 +107,7 @@ namespace PelriLix
 					enlRet = m_Licensing.CheckLicense ( out strDescription );
 					// Feature bits are only trusted from a licence that is fully valid. A partial
 					// state such as a trial still gives 0.
-					if ( enlRet != enLicRet.LR_VALID_ALL )
+					if ( enlRet != enLicRet.Ok )
 					{
 						return iRes ;
 					}
@@ -181,7 +181,7 @@ namespace PelriLix
 			string strConnectionString = SQLDataManager.ConnectionString;
 			
 			// This client always registers itself as the full client application type.
-			enLicAppType enAppType = QuadeRo.enLicAppType.LAT_CLIENT_FULL ;
+			enLicAppType enAppType = QuadeRo.enLicAppType.Pro ;
 			try
 			{
 				m_Licensing  = new QuadeRo.Licensing ( strServerName , 
@@ -202,7 +202,7 @@ namespace PelriLix
 			{
 				// On failure this sets the error code and the contact text for the UI, then
 				// rethrows so the caller still sees the original exception.
-				m_enLicense = QuadeRo.enLicRet.LR_ERROR ;
+				m_enLicense = QuadeRo.enLicRet.Err ;
 				ApplicationLog.WriteInfo( Ex );
 				m_strDescription = "Cannot locate a valid license.\nUnable to load garraNo application.\nPlease contact sales@garraNo.example in order to obtain a license.";
 				throw Ex ;
@@ -295,12 +295,12 @@ namespace PelriLix
 					// reset done above.
 					m_enLicense = m_Licensing.CheckLicense ( out m_strDescription );
 
-					if ( m_enLicense == QuadeRo.enLicRet.LR_VALID_ALL )
+					if ( m_enLicense == QuadeRo.enLicRet.Ok )
 					{
 						// A valid licence still has to claim a client seat. If the seat limit is
 						// reached here, the check fails.
 						m_enLicense = m_Licensing.IncreseClient ( out m_strDescription ) ;
-						if ( m_enLicense != QuadeRo.enLicRet.LR_VALID_ALL )
+						if ( m_enLicense != QuadeRo.enLicRet.Ok )
 						{
 							OnChangeLicenseStatus ( null ) ;
 							return false ;
@@ -317,14 +317,14 @@ namespace PelriLix
 					{
 						// An expired licence is rejected outright. Only other invalid states offer
 						// the registration dialog.
-						if ( enLicRet.LR_EXPIRED == m_enLicense )
+						if ( enLicRet.Expired == m_enLicense )
 						{
 							OnChangeLicenseStatus ( null ) ;
 							return false ;
 						}
 						// This is always true here, because the branch is only reached when the
-						// licence is not LR_VALID_ALL, so the else below never runs.
-						if ( m_enLicense != QuadeRo.enLicRet.LR_VALID_ALL )
+						// licence is not Ok, so the else below never runs.
+						if ( m_enLicense != QuadeRo.enLicRet.Ok )
 						{
 							frmLicenseRegistration frmLicReg = new frmLicenseRegistration( m_Licensing, inFrm ) ;
 							DialogResult isLicenseValid  = frmLicReg.ShowDialog( inFrm ) ;
@@ -346,7 +346,7 @@ namespace PelriLix
 							// valid.
 							m_enLicense = m_Licensing.CheckLicense ( out m_strDescription );
 
-							if ( m_enLicense != QuadeRo.enLicRet.LR_VALID_ALL )
+							if ( m_enLicense != QuadeRo.enLicRet.Ok )
 							{
 								OnChangeLicenseStatus ( null ) ;
 								return false ;
@@ -356,7 +356,7 @@ namespace PelriLix
 							 * perfrom an increase client DB License so we will be able to cover a new server being added...
 							 */
 							m_enLicense = m_Licensing.IncreseClient ( out m_strDescription ) ;
-							if ( m_enLicense != QuadeRo.enLicRet.LR_VALID_ALL	)
+							if ( m_enLicense != QuadeRo.enLicRet.Ok	)
 							{
 								OnChangeLicenseStatus ( null ) ;
 								return false ;
@@ -401,7 +401,7 @@ namespace PelriLix
 			// Overwrites m_strDescription with the time-limit text, even when nothing has expired.
 			QuadeRo.enLicRet enLicRet = m_Licensing.GetXTimeLimit ( out m_strDescription ) ;
 			
-			if ( enLicRet.Equals ( QuadeRo.enLicRet.LR_EXPIRED_TRIAL ) || enLicRet == QuadeRo.enLicRet.LR_EXPIRED_MONTH_LIC ) 
+			if ( enLicRet.Equals ( QuadeRo.enLicRet.XDayTrailLimit ) || enLicRet == QuadeRo.enLicRet.XDayPurchesLimit ) 
 			{
 				// The expiry dialog is shown only for that exact licensee string. Other expired
 				// trial or monthly licences pass without a prompt.
@@ -458,17 +458,17 @@ namespace PelriLix
 					m_strDescription = String.Empty ;
 					m_enLicense = m_Licensing.CheckLicense ( out m_strDescription );
 
-					// These results block updating. Any other code, including LR_VALID_ALL, goes
+					// These results block updating. Any other code, including Ok, goes
 					// on to the registration dialog.
 					switch  ( m_enLicense )
 					{
-						case QuadeRo.enLicRet.LR_EXPIRED :
-						case QuadeRo.enLicRet.LR_EXPIRED_MONTH_LIC :
-						case QuadeRo.enLicRet.LR_EXPIRED_TRIAL :
-						case QuadeRo.enLicRet.LR_TOO_MANY_CLIENTS :
-						case QuadeRo.enLicRet.LR_NOT_SUPPORTED:
-						case QuadeRo.enLicRet.LR_NOT_VALID_KEY:
-						case QuadeRo.enLicRet.LR_NOT_VALID_PROD:
+						case QuadeRo.enLicRet.Expired :
+						case QuadeRo.enLicRet.XDayPurchesLimit :
+						case QuadeRo.enLicRet.XDayTrailLimit :
+						case QuadeRo.enLicRet.MaxClientLimit :
+						case QuadeRo.enLicRet.BinaryFileExpired:
+						case QuadeRo.enLicRet.NotExistLicenseKey:
+						case QuadeRo.enLicRet.LicAppMismatch:
 							OnChangeLicenseStatus ( null ) ;
 							return false ;
 
@@ -505,7 +505,7 @@ namespace PelriLix
 							// The licence has to be fully valid after registration. A dialog that
 							// closes without Cancel is not enough.
 							m_enLicense = m_Licensing.CheckLicense ( out m_strDescription );
-							if ( m_enLicense != QuadeRo.enLicRet.LR_VALID_ALL )
+							if ( m_enLicense != QuadeRo.enLicRet.Ok )
 							{
 								OnChangeLicenseStatus ( null ) ;
 								return false ; 
@@ -850,7 +850,7 @@ namespace PelriLix
 			
 			enResult	= m_Licensing.CheckLicense ( out strLicDes ) ;
 
-			if ( enResult != QuadeRo.enLicRet.LR_VALID_ALL )
+			if ( enResult != QuadeRo.enLicRet.Ok )
 			{
 				return ( enResult ) ;
 			}
@@ -860,15 +860,15 @@ namespace PelriLix
 
 			switch ( enResult )
 			{
-				case enLicRet.LR_NOT_VALID_LIC_2_ACTION:
-				case enLicRet.LR_TOO_MANY_SERVERS:
+				case enLicRet.AskAddServer:
+				case enLicRet.MaxServerLimit:
 					if ( DialogResult.OK == MessageBox.Show (strLicDes , Util.APPLICANION_NAME + " License Info" ,  MessageBoxButtons.OKCancel )	)
 					{
 						enResult = this.m_Licensing.IncreseServer ( 
 							inStrServerName , inStrUserName , inStrPassword , inIsNTAut , false , out strLicDes ) ;
-						// An existing server is only reported to the user. The LR_SERVER_EXISTS
+						// A newly registered server is only reported to the user. The ServerIncrease
 						// code is still returned to the caller.
-						if ( enResult == QuadeRo.enLicRet.LR_SERVER_EXISTS )
+						if ( enResult == QuadeRo.enLicRet.ServerIncrease )
 						{
 							MessageBox.Show (strLicDes , Util.APPLICANION_NAME + " License Info" );
 						}
@@ -876,9 +876,9 @@ namespace PelriLix
 						{
 							switch ( enResult )
 							{
-								case QuadeRo.enLicRet.LR_ERROR:
-								case QuadeRo.enLicRet.LR_DB_ERROR:
-								case QuadeRo.enLicRet.LR_NOT_VALID:
+								case QuadeRo.enLicRet.Err:
+								case QuadeRo.enLicRet.DbNotEffect:
+								case QuadeRo.enLicRet.MaxCpuLimit:
 									MessageBox.Show (strLicDes , Util.APPLICANION_NAME + " License Info" );
 									break ;
 							}
@@ -886,19 +886,19 @@ namespace PelriLix
 					}
 					else
 					{
-						// Declining the prompt is reported as LR_CANCEL, so callers can tell it
+						// Declining the prompt is reported as Cancal, so callers can tell it
 						// apart from a licence failure.
-						enResult = QuadeRo.enLicRet.LR_CANCEL ;
+						enResult = QuadeRo.enLicRet.Cancal ;
 					}
 					break ;
 
 
-				case QuadeRo.enLicRet.LR_ERROR:
-				case QuadeRo.enLicRet.LR_DB_ERROR:
-				case QuadeRo.enLicRet.LR_NOT_VALID:
+				case QuadeRo.enLicRet.Err:
+				case QuadeRo.enLicRet.DbNotEffect:
+				case QuadeRo.enLicRet.MaxCpuLimit:
 				// Cancel here comes from the licence layer itself, not from the prompt above, and
 				// its description is shown.
-				case QuadeRo.enLicRet.LR_CANCEL:
+				case QuadeRo.enLicRet.Cancal:
 					MessageBox.Show (strLicDes , Util.APPLICANION_NAME + " License Info" );
 					break ;
 			}

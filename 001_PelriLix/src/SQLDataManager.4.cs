@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Microsoft.Win32;
 using PelriLix.Storage;
 
 namespace PelriLix

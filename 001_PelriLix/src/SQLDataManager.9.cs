@@ -335,7 +335,8 @@ namespace PelriLix
                 m_TableMapping  = m_SqlDataAdapter.TableMappings.Add("Table", "DataBaseProperties");
 
 
-                // Each source name maps to the same name. The list spells out the columns expected
+                // Each source name maps to the same name, except IsCloseCursorsOnCommitEnable, which fills
+                // the IsCloseCursorsOnCommitEnabled column. The list spells out the columns expected
                 // from the procedure, so changing a column name on either side needs an edit here.
                 m_TableMapping.ColumnMappings.Add("Collation", "Collation");
                 m_TableMapping.ColumnMappings.Add("IsAnsiNullDefault", "IsAnsiNullDefault");
@@ -347,7 +348,7 @@ namespace PelriLix
                 m_TableMapping.ColumnMappings.Add("IsAutoCreateStatistics", "IsAutoCreateStatistics");
                 m_TableMapping.ColumnMappings.Add("IsAutoShrink", "IsAutoShrink");
                 m_TableMapping.ColumnMappings.Add("IsAutoUpdateStatistics", "IsAutoUpdateStatistics");
-                m_TableMapping.ColumnMappings.Add("IsCloseCursorsOnCommitEnable", "IsCloseCursorsOnCommitEnable");
+                m_TableMapping.ColumnMappings.Add("IsCloseCursorsOnCommitEnable", "IsCloseCursorsOnCommitEnabled");
                 m_TableMapping.ColumnMappings.Add("IsFulltextEnabled", "IsFulltextEnabled");
                 m_TableMapping.ColumnMappings.Add("IsInStandBy", "IsInStandBy");
                 m_TableMapping.ColumnMappings.Add("IsLocalCursorsDefault", "IsLocalCursorsDefault");

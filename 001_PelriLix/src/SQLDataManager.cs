@@ -166,11 +166,9 @@ namespace PelriLix
 		private static ConnectionResultType connectDB()
 		{
 			ConnectionResultType eConnection = ConnectionResultType.None;
-			// Both connections are built from the same string, and the OLE DB one gets a provider
-			// prefix. Every query method after this reuses these static instances, opening and
-			// closing them per call.
+			// Every query method after this reuses this static instance, opening and closing it
+			// per call. The OLE DB connection is built from the same string where it is used.
 			m_Connection = new SqlConnection(m_ConnectionString);
-            m_OleConnection = new OleDbConnection("Provider=SQLOLEDB;" + m_ConnectionString);
 			int aTimeOut = m_Connection.ConnectionTimeout;
 			string Connect = m_Connection.ConnectionString;
 			// A blank server name, or the placeholder text in any letter case, counts as "not
@@ -594,6 +592,7 @@ namespace PelriLix
 				throw new Exception("PelriLix not connect");
 			}
 
+			m_OleConnection = new OleDbConnection("Provider=SQLOLEDB;" + m_ConnectionString);
 			m_OleConnection.Open();
 
 			try

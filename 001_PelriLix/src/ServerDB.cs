@@ -1,5 +1,4 @@
 using System;
-using PelriLix;
 using System.Globalization;
 using System.Text.RegularExpressions;
 namespace PelriLix {
@@ -100,7 +99,7 @@ namespace PelriLix {
 			m_dtArchivedVersionDataBaseList= null;
 			m_dtArchivedVersionVersionList = null;
 			m_dtDBList=null;
-			m_EnDataBaseType=DataBaseType.MSSql;
+			m_EnDataBaseType=DataBaseType.SqlServer;
 			//**************************************
 			m_bCaseSensetivity = true;
 			m_DSColumnDetail = new Storage.DBDSColumnDetail();

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using PelriLix.Storage;
-using SQLDBExplorer;
 
 namespace PelriLix
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using PelriLix.Storage;
-using PelriLix.Storage.SysTables;
-using SQLDBExplorer;
 
 namespace PelriLix
 {

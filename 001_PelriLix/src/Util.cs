@@ -18,7 +18,6 @@ using System.Text;
 using System.Data.Sql;
 using SQLNS;
 using SQLDMO;
-using Extreme.Framework;
 using Extreme.Framework.Security;
 
 
@@ -73,6 +72,11 @@ namespace PelriLix
 			/// </summary>
 			HWD_BOTTOM = 1
 		}
+
+		/// <summary>
+		/// Called by EnumWindows for each top-level window; returning false stops the enumeration.
+		/// </summary>
+		public delegate bool CallBack(IntPtr hwnd, int lParam);
 
 		/// <summary>
 		/// Enumerates all top-level windows
@@ -511,6 +515,10 @@ In order to use garraNo, please follow the instructions below
 		#endregion
 
 		#region Reporting
+		//Side of a report row
+		public const int REPORT_SIDE_BASE = 1;
+		public const int REPORT_SIDE_COMPARE = 2;
+
 		//System Reports Dir
 		public static string REPORT_SUB_DIR;
 
@@ -537,7 +545,7 @@ In order to use garraNo, please follow the instructions below
 		public static string MAIN_OWNER_DATABASE;
 		public static string REGISTRATION_FORM;
 		#endregion
-		private static string m_strSQLServerEdition;
+		private static string m_strSQLServerEdition = String.Empty;
 		private static int m_strSQLServerVersion;
 
         #region Not supported + usuported functionality
@@ -566,7 +574,7 @@ In order to use garraNo, please follow the instructions below
 
         #region Internal objects
 
-        public static SymmCrypto Crypto = new SymmCrypto(ENCRYPTION_KEY);
+        public static SymmCrypto Crypto = new SymmCrypto(ENCRYPTION_KEY, ENCRYPTION_VEKTOR_INITION);
 
         /// <summary>
         /// Relative path, resolved against the current working directory when the packager is
@@ -764,14 +772,14 @@ In order to use garraNo, please follow the instructions below
 
 
 		/// <summary>
-		/// Reads from HKEY_LOCAL_MACHINE; an empty machine name opens the local registry.
+		/// Reads from HKEY_LOCAL_MACHINE of this machine.
 		/// </summary>
 		public static string getRegistryValue( string in_SubKey, string in_Key )
 		{
 			RegistryKey rKey;		
 			RegistryKey rRoot = null;
 			string strVal = String.Empty;
-			rKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, String.Empty);
+			rKey = Registry.LocalMachine;
 			try
 			{
 				// A missing subkey makes OpenSubKey return null, so the next line throws
@@ -802,7 +810,7 @@ In order to use garraNo, please follow the instructions below
 		{
 			RegistryKey rKey;		
 			RegistryKey rRoot = null;
-			rKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine,System.Environment.MachineName);
+			rKey = Registry.LocalMachine;
 			try
 			{
 				// The subkey must already exist, because OpenSubKey does not create it. The value
@@ -834,7 +842,7 @@ In order to use garraNo, please follow the instructions below
 			string[] strValList;
 			RegistryKey rKey;		
 			RegistryKey rRoot = null;
-			rKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, String.Empty);
+			rKey = Registry.LocalMachine;
 			try
 			{
 				rRoot = rKey.OpenSubKey( in_SubKey, true);
@@ -851,6 +859,140 @@ In order to use garraNo, please follow the instructions below
 	
 			return strValList;   
 		}
+
+		#region Settings
+		/// <summary>
+		/// Loads the settings: the repository login and the options from the registry keys the
+		/// program writes them to, the rest from the program's .config (appSettings, key = field
+		/// name). Must run before SQLDataManager is first used, since its connection string takes
+		/// the repository login from here. The registry keys must exist.
+		/// </summary>
+		public static void LoadSettings()
+		{
+			const string REG_SUBKEY_CONNECTION = @"SOFTWARE\Fabrikam Labs\garraNo\DB Setting";
+			const string REG_SUBKEY_OPTIONS = @"SOFTWARE\MelneZo\garraNo\DB Setting";
+
+			// names, messages, paths and codes shipped with the program
+			APPLICANION_NAME = getAppSetting("APPLICANION_NAME");
+			APPLICANION_VERSION_REVISION = Convert.ToInt32(getAppSetting("APPLICANION_VERSION_REVISION"));
+			DEFAULT_COLLATION = getAppSetting("DEFAULT_COLLATION");
+			MAIN_OWNER_DATABASE = getAppSetting("MAIN_OWNER_DATABASE");
+			MAIN_RESOURCE_NAME = getAppSetting("MAIN_RESOURCE_NAME");
+			DEFAULT_TMP_NAME = getAppSetting("DEFAULT_TMP_NAME");
+			ENCRYPTED_TEXT = getAppSetting("ENCRYPTED_TEXT");
+			m_strEncryptionMessage = getAppSetting("m_strEncryptionMessage");
+			m_strExnTextBoxOverflow = getAppSetting("m_strExnTextBoxOverflow");
+			UNIQUE_CONSTRAINT = getAppSetting("UNIQUE_CONSTRAINT");
+			UNIQUE_INDEX = getAppSetting("UNIQUE_INDEX");
+			BASE_DATABASE = getAppSetting("BASE_DATABASE");
+			COMPARE_DATABASE = getAppSetting("COMPARE_DATABASE");
+			PKG_NAME = getAppSetting("PKG_NAME");
+			PKG_PASSWORD = getAppSetting("PKG_PASSWORD");
+			CONNECTION_SERVER_FAILED = Convert.ToInt32(getAppSetting("CONNECTION_SERVER_FAILED"));
+			CONNECTION_LOGIN_FAILED = Convert.ToInt32(getAppSetting("CONNECTION_LOGIN_FAILED"));
+			ID_ERROR_TABLE_NO_PK_IN_BASE = Convert.ToInt32(getAppSetting("ID_ERROR_TABLE_NO_PK_IN_BASE"));
+			ID_ERROR_TABLE_NO_PK_IN_COMPARE = Convert.ToInt32(getAppSetting("ID_ERROR_TABLE_NO_PK_IN_COMPARE"));
+			ID_ERROR_TABLE_UNIDENTICAL_PK = Convert.ToInt32(getAppSetting("ID_ERROR_TABLE_UNIDENTICAL_PK"));
+			ERROR_TABLE_NO_PK = getAppSetting("ERROR_TABLE_NO_PK");
+			ERROR_TABLE_UNIDENTICAL_PK = getAppSetting("ERROR_TABLE_UNIDENTICAL_PK");
+			REQUIRES_SERVER_REGISTRATION = getAppSetting("REQUIRES_SERVER_REGISTRATION");
+			ALERT_TABLE_EXCEEDING_ROW_THRESHOLD = getAppSetting("ALERT_TABLE_EXCEEDING_ROW_THRESHOLD");
+			ALERT_PRIMARY_KEY_CHECK = getAppSetting("ALERT_PRIMARY_KEY_CHECK");
+			ALERT_ROW_NUMBER_CHECK = getAppSetting("ALERT_ROW_NUMBER_CHECK");
+			ALERT_MIGRATE_TABLE_MULTI_COUNT = getAppSetting("ALERT_MIGRATE_TABLE_MULTI_COUNT");
+			ALERT_MIGRATE_TABLE_SINGLE_COUNT = getAppSetting("ALERT_MIGRATE_TABLE_SINGLE_COUNT");
+			DATA_MIGRATION_NO_RECORDS = getAppSetting("DATA_MIGRATION_NO_RECORDS");
+			NOT_SUPPORTED_FUNCTIONALITY_SAVE_PROFILE = getAppSetting("NOT_SUPPORTED_FUNCTIONALITY_SAVE_PROFILE");
+			NOT_SUPPORTED_FUNCTIONALITY_OPEN_PROFILE_LIST = getAppSetting("NOT_SUPPORTED_FUNCTIONALITY_OPEN_PROFILE_LIST");
+			NOT_SUPPORTED_FUNCTIONALITY_ARCHIVE_DB_VERSION = getAppSetting("NOT_SUPPORTED_FUNCTIONALITY_ARCHIVE_DB_VERSION");
+			NOT_SUPPORTED_FUNCTIONALITY_OPEN_VERSION_LIST = getAppSetting("NOT_SUPPORTED_FUNCTIONALITY_OPEN_VERSION_LIST");
+			NOT_SUPPORTED_FUNCTIONALITY_ARCHIVE_REPORT = getAppSetting("NOT_SUPPORTED_FUNCTIONALITY_ARCHIVE_REPORT");
+			NOT_SUPPORTED_FUNCTIONALITY_OPEN_REPORT_LIST = getAppSetting("NOT_SUPPORTED_FUNCTIONALITY_OPEN_REPORT_LIST");
+			LICENSE_KEY_DEFAULT_DIRECTORY = getAppSetting("LICENSE_KEY_DEFAULT_DIRECTORY");
+			RESOURCE_DEFAULT_DIRECTORY = getAppSetting("RESOURCE_DEFAULT_DIRECTORY");
+			LICENSE_ID_REQUEST_FILE = getAppSetting("LICENSE_ID_REQUEST_FILE");
+			LICENSE_KEY_RESPONSE_FILE = getAppSetting("LICENSE_KEY_RESPONSE_FILE");
+			REGISTRATION_FORM = getAppSetting("REGISTRATION_FORM");
+			BINARY_RELEASE_DATE = DateTime.Parse(getAppSetting("BINARY_RELEASE_DATE"), System.Globalization.CultureInfo.InvariantCulture);
+			BINARY_EXPIRATION_DATE = DateTime.Parse(getAppSetting("BINARY_EXPIRATION_DATE"), System.Globalization.CultureInfo.InvariantCulture);
+			REPORT_DATABASE = getAppSetting("REPORT_DATABASE");
+			REPORT_DATA_CONTENT = getAppSetting("REPORT_DATA_CONTENT");
+			REPORT_HTML_TABLE = getAppSetting("REPORT_HTML_TABLE");
+			REPORT_HTML_VIEW = getAppSetting("REPORT_HTML_VIEW");
+			REPORT_HTML_STOREPROCEDURE = getAppSetting("REPORT_HTML_STOREPROCEDURE");
+			REPORT_HTML_FUNCTION = getAppSetting("REPORT_HTML_FUNCTION");
+			REPORT_HTML_DATA = getAppSetting("REPORT_HTML_DATA");
+			DBStringDataTypes = new ArrayList(getAppSetting("DBStringDataTypes").Split(CONST_DELIMITER.ToCharArray()));
+			DBBinaryDataTypes = new ArrayList(getAppSetting("DBBinaryDataTypes").Split(CONST_DELIMITER.ToCharArray()));
+			DBImageDataTypes = new ArrayList(getAppSetting("DBImageDataTypes").Split(CONST_DELIMITER.ToCharArray()));
+
+			// names of the option values under REG_SUBKEY_OPTIONS
+			IS_BACKUP_DATABASE = getAppSetting("IS_BACKUP_DATABASE");
+			IS_ONE_SIDE_SCRIPT = getAppSetting("IS_ONE_SIDE_SCRIPT");
+			SQL_SCRIPT_FILE = getAppSetting("SQL_SCRIPT_FILE");
+			FS_WHITE_SPACE = getAppSetting("FS_WHITE_SPACE");
+			FS_EMPTY_LINE = getAppSetting("FS_EMPTY_LINE");
+			FS_CASE = getAppSetting("FS_CASE");
+			FS_COMMENT = getAppSetting("FS_COMMENT");
+			FT_UNCHANGED = getAppSetting("FT_UNCHANGED");
+			FT_BASE_ONLY = getAppSetting("FT_BASE_ONLY");
+			FT_COMPARE_ONLY = getAppSetting("FT_COMPARE_ONLY");
+			FT_COLUMN_CHANGE = getAppSetting("FT_COLUMN_CHANGE");
+			FT_CHILD_CHANGE = getAppSetting("FT_CHILD_CHANGE");
+
+			// repository server and login, next to the repository database (SQLDataManager)
+			m_strServerName = getRegistryValue(REG_SUBKEY_CONNECTION, "ServerName");
+			m_strDBUserName = getRegistryValue(REG_SUBKEY_CONNECTION, DB_USER_NAME);
+			m_strDBPASSWORD = getRegistryValue(REG_SUBKEY_CONNECTION, DB_PASSWORD);
+			m_strIsNTAuthentication = registryToBool(getRegistryValue(REG_SUBKEY_CONNECTION, "IsNTAuthentication"));
+
+			// options, as frmOption and the migration wizard write them
+			m_strDefaultBinary = getRegistryValue(REG_SUBKEY_OPTIONS, "DefaultBinary");
+			m_strDefaultDatetime = getRegistryValue(REG_SUBKEY_OPTIONS, "DefaultDatetime");
+			m_strDefaultNumeric = getRegistryValue(REG_SUBKEY_OPTIONS, "DefaultNumeric");
+			m_strDefaultString = getRegistryValue(REG_SUBKEY_OPTIONS, "DefaultString");
+			m_bColumnsOrder = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, "CheckColumnsOrder"));
+			m_IDataRowsThreshold = Convert.ToInt32(getRegistryValue(REG_SUBKEY_OPTIONS, "DataRowsThreshold"));
+			m_bCheckRowsThreshold = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, "CheckRowsThreshold"));
+			m_BCheckPKCompatibility = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, "CheckPKCompatibility"));
+			m_BIsBackupDatabase = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, IS_BACKUP_DATABASE));
+			m_BIsOneSideScript = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, IS_ONE_SIDE_SCRIPT));
+			m_BIsIgnoreWhiteSpace = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, FS_WHITE_SPACE));
+			m_BIsIgnoreEmptyLine = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, FS_EMPTY_LINE));
+			m_BIsIgnoreCase = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, FS_CASE));
+			m_BIsIgnoreComment = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, FS_COMMENT));
+			m_BIsNoneChanged = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, FT_UNCHANGED));
+			m_BIsBaseChanged = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, FT_BASE_ONLY));
+			m_BIsCompareChanged = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, FT_COMPARE_ONLY));
+			m_BIsColumnChanged = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, FT_COLUMN_CHANGE));
+			m_BIsChildChanged = registryToBool(getRegistryValue(REG_SUBKEY_OPTIONS, FT_CHILD_CHANGE));
+			m_strDBSqlScriptFile = getRegistryValue(REG_SUBKEY_OPTIONS, SQL_SCRIPT_FILE);
+
+			// manually registered servers, log and trace
+			m_strRegisteredServers = getRegistryValue(REG_SUBKEY_DBSETTING, REG_SUBKEY_DBSETTING_REGISTERED_SERVERS);
+			m_bLogEnabled = getBoolRegistryValue(REG_SUBKEY_DBSETTING, REG_SUBKEY_DBSETTING_LOGGING_ENABLED);
+			m_enLoggingTraceLevel = (System.Diagnostics.TraceLevel)Convert.ToInt32(getRegistryValue(REG_SUBKEY_DBSETTING, REG_SUBKEY_DBSETTING_LOGGING_LEVEL));
+			m_bTracingEnabled = getBoolRegistryValue(REG_SUBKEY_DBSETTING, REG_SUBKEY_DBSETTING_TRACING_ENABLED);
+			m_enTracingTraceLevel = (System.Diagnostics.TraceLevel)Convert.ToInt32(getRegistryValue(REG_SUBKEY_DBSETTING, REG_SUBKEY_DBSETTING_TRACE_LEVEL));
+			m_strTracingSwitchName = getRegistryValue(REG_SUBKEY_DBSETTING, REG_SUBKEY_DBSETTING_TRACING_SWITCH_NAME);
+			m_strTraceFile = getRegistryValue(REG_SUBKEY_DBSETTING, REG_SUBKEY_DBSETTING_TRACE_FILE);
+			m_strTraceSwitchDescription = getRegistryValue(REG_SUBKEY_DBSETTING, REG_SUBKEY_DBSETTING_TRACE_SWITCH_DESCRIPTION);
+
+			// ApplicationLog (QuadeRo) writes by QuadeRo.Util's log settings
+			QuadeRo.Util.m_bLogEnabled = m_bLogEnabled;
+			QuadeRo.Util.m_enLoggingTraceLevel = m_enLoggingTraceLevel;
+			QuadeRo.Util.m_bTracingEnabled = m_bTracingEnabled;
+			QuadeRo.Util.m_enTracingTraceLevel = m_enTracingTraceLevel;
+			if (m_strTraceFile != null)
+				QuadeRo.Util.m_strTraceFile = m_strTraceFile;
+		}
+
+		private static string getAppSetting(string in_Key)
+		{
+			return System.Configuration.ConfigurationManager.AppSettings[in_Key];
+		}
+		#endregion
+
 		/// <summary>
 		/// converts datatable column to string 
 		/// used when appending in where clause
@@ -2552,7 +2694,7 @@ In order to use garraNo, please follow the instructions below
 			
 			try
 			{
-				string strDBInit;
+				object strDBInit;
 				// Windows authentication sends both the trusted-connection and SSPI keywords;
 				// otherwise the user name and password are written into the init string.
 				if (in_Server.IsNTAuthentication)
@@ -2572,7 +2714,7 @@ In order to use garraNo, please follow the instructions below
 				int hSQLItem;
 
 				//Initialize the init string for root object
-				oSQLApp.Initialize("DB Browser",inSQLNSRootType,strDBInit,inHwnd);
+				oSQLApp.Initialize("DB Browser",inSQLNSRootType,ref strDBInit,inHwnd);
 			
 				//Get the database object
 				hSQLItem = oSQLApp.GetRootItem();
@@ -2613,7 +2755,8 @@ In order to use garraNo, please follow the instructions below
 			}
 			finally
 			{
-				Marshal.ReleaseComObject(oSQLApp);
+				if (oSQLApp != null && Marshal.IsComObject(oSQLApp))
+					Marshal.ReleaseComObject(oSQLApp);
 			}
 		}
 
@@ -3072,7 +3215,7 @@ In order to use garraNo, please follow the instructions below
 
 		public static void OpenExplorerLicenseFile()
 		{
-			System.Diagnostics.Process.Start("Explorer.exe", (Application.StartupPath + "\\License"));
+			System.Diagnostics.Process.Start("Explorer.exe", (System.Windows.Forms.Application.StartupPath + "\\License"));
 		}
 
 		/// <summary>

@@ -1400,10 +1400,10 @@ namespace PelriLix
                     // is added.
                     switch( m_DBDiff.ManageLicense.IncreseServer( inStrServerName, inStrUserName, inStrPassword, inBIsNTAuthentication ) )
                     {
-                        case QuadeRo.enLicRet.LICERR_TOTAL_SERVER:
-                        case QuadeRo.enLicRet.LICERR_TOTAL_SERVER_MERGE:
-                        case QuadeRo.enLicRet.LICERR_ERROR:
-                        case QuadeRo.enLicRet.LICERR_INIT_INCOMPLETE:
+                        case QuadeRo.enLicRet.MaxServerLimit:
+                        case QuadeRo.enLicRet.MaxCpuLimit:
+                        case QuadeRo.enLicRet.Err:
+                        case QuadeRo.enLicRet.Cancal:
                         {			
                             Cursor = Cursors.Default;
                             

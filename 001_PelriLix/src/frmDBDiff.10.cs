@@ -13,13 +13,9 @@ using System.Security.Principal;
 using System.Reflection;
 using System.Resources;
 
-using DMDiff;
 
 using Microsoft.Win32;
-using GarraNoFramwork;
 
-using ExFramework;
-using QuadeRo;
 
 
 namespace PelriLix
@@ -620,7 +616,7 @@ namespace PelriLix
             IAsyncResult result = delegateLicenseProcess.BeginInvoke(this, null, null);
             result.AsyncWaitHandle.WaitOne();
             delegateLicenseProcess.EndInvoke(result);
-            if (m_PelriLixLicense.LicenseReturnCode == QuadeRo.enLicRet.OK)
+            if (m_PelriLixLicense.LicenseReturnCode == QuadeRo.enLicRet.Ok)
             {
                 // A successful update moves a fully disabled form to Not_Login so the user can
                 // connect. Any other state is kept and only the buttons are refreshed.

@@ -10,7 +10,6 @@ using System.IO;
 using PelriLix.Storage;
 
 using mshtml;
-using Microsoft.Win32;
 
 namespace PelriLix
 {
@@ -295,9 +294,9 @@ namespace PelriLix
             {
                 this.Show();
             }
-            // Setup and connection run only for a license return code of enLr_Ok; any other code
+            // Setup and connection run only for a license return code of Ok; any other code
             // disables every toolbar button.
-            if (m_PelriLixLicense.LicenseReturnCode == QuadeRo.enLicRet.enLr_Ok)
+            if (m_PelriLixLicense.LicenseReturnCode == QuadeRo.enLicRet.Ok)
             {
                 Application.DoEvents();
                 // The state must be Not_Login before the buttons are updated and before either the

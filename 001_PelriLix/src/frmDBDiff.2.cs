@@ -3,11 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using PelriLix.Migrate;
 using PelriLix.Storage;
-using PelriLix.Storage.CheckSet;
-using PelriLix.Storage.SpSet;
-using SQLNS;
 
 namespace PelriLix
 {
@@ -26,6 +22,8 @@ namespace PelriLix
 			PelriLixLicense dbLicense = null;
 			try
 			{
+				// The settings come first: the repository connection string is built from them.
+				Util.LoadSettings();
 				// The database connection is tried before the licence is loaded. A
 				// DBNotConnectException from here goes to its own catch, which exits without a
 				// message box.
@@ -49,7 +47,7 @@ namespace PelriLix
 					{
 						// A malformed licence, or one with an empty message, shows nothing here.
 						// Every other failing code shows its own message text.
-						if (dbLicense.LicenseReturnCode != QuadeRo.enLicRet.LicenseMalformed &&
+						if (dbLicense.LicenseReturnCode != QuadeRo.enLicRet.ErrLicenseFormat &&
 							dbLicense.LicenseReturnMessge != string.Empty)
 						{
 							System.Windows.Forms.MessageBox.Show(dbLicense.LicenseReturnMessge, Util.APPLICANION_NAME + " Warning");
@@ -58,8 +56,8 @@ namespace PelriLix
 						// the three compatibility flags is missing from the combined value. For
 						// example, a value with OkClientController and OkClientRepository set but
 						// without OkControllerRepository still exits.
-						if (dbLicense.LicenseReturnCode == QuadeRo.enLicRet.InvalidLicense ||
-							dbLicense.LicenseReturnCode == QuadeRo.enLicRet.NotFound ||
+						if (dbLicense.LicenseReturnCode == QuadeRo.enLicRet.GuidNotMatch ||
+							dbLicense.LicenseReturnCode == QuadeRo.enLicRet.NotExistLicenseID ||
 							(dbLicense.EnumVersionCompatibility & VersionCompatibility.OkClientController) == VersionCompatibility.None ||
 							(dbLicense.EnumVersionCompatibility & VersionCompatibility.OkClientRepository) == VersionCompatibility.None ||
 							(dbLicense.EnumVersionCompatibility & VersionCompatibility.OkControllerRepository) == VersionCompatibility.None)
@@ -80,11 +78,11 @@ namespace PelriLix
 			catch (Exception exp)
 			{
 				// Every other startup exception is logged. Startup then stops only when no licence
-				// object exists or its code is NotFound; otherwise the main form is still opened
+				// object exists or its code is NotExistLicenseID; otherwise the main form is still opened
 				// with that licence.
 				ApplicationLog.WriteInfo(exp);
 
-				if (dbLicense == null || dbLicense.LicenseReturnCode == QuadeRo.enLicRet.NotFound)
+				if (dbLicense == null || dbLicense.LicenseReturnCode == QuadeRo.enLicRet.NotExistLicenseID)
 				{
 					System.Windows.Forms.MessageBox.Show("Cannot locate a valid license.\nUnable to load garraNo application.\nPlease contact sales@vendor.example in order to obtain a license.", Util.APPLICANION_NAME + " Warning");
 					System.Windows.Forms.Application.Exit();

@@ -5,11 +5,7 @@ using System.Text.RegularExpressions;
 using System.Data;
 using System.Xml.Serialization;
 
-using SHDocVw;
 using AxCOMPAREFILESXLib;
-using mshtml;
-using Dart.PowerTCP.Zip;
-using ExFramework;
 using PelriLix.Storage;
 using System.Collections.Generic;
 

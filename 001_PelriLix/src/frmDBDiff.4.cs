@@ -3,7 +3,6 @@ namespace PelriLix
     using System;
     using System.Windows.Forms;
     using System.Drawing;
-    using ExLib;
     using System.Data;
     using System.Threading;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using AxCOMPAREFILESXLib;
 using PelriLix.Storage;
-using SQLDMO;
 
 namespace PelriLix
 {

@@ -9,10 +9,8 @@ using System.Threading;
 using System.Diagnostics;
 using System.IO;
 using System.Drawing.Drawing2D;
-using PelriLix.UserSettings;
 using PelriLix.Storage;
 
-using AxCOMPAREFILESXLib;
 using SQLDMO;
 
 namespace PelriLix
@@ -273,7 +271,7 @@ namespace PelriLix
 		private void fillSource(DataTable dt)
 		{
 			lvSource.Items.Clear();
-			Application.DoEvents();
+			System.Windows.Forms.Application.DoEvents();
 
 			int iRow;
 			int iLine = 0;
@@ -376,7 +374,7 @@ namespace PelriLix
 		{
 			bool isStoreObject=false;
 			lvSource.Items.Clear();
-			Application.DoEvents();
+			System.Windows.Forms.Application.DoEvents();
 
 			// The tree selection handler is detached while the diff runs and pumps messages, so a
 			// click cannot start another compare; finally always reattaches it.
@@ -422,7 +420,7 @@ namespace PelriLix
 				while(CompareFilesTxt.FileCompareActive)
 				{
 					Thread.Sleep(new System.TimeSpan(5));
-					Application.DoEvents();
+					System.Windows.Forms.Application.DoEvents();
 				}
 
 				// Compute the the result

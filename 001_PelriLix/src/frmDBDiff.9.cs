@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Threading;
-using Exceed;
 using SQLDMO;
 
 namespace PelriLix
@@ -545,7 +544,7 @@ namespace PelriLix
 		private void StopWaitProcess()
 		{
 			StopWaitProcessThread(0);
-			Application.DoEvents();
+			System.Windows.Forms.Application.DoEvents();
 		}
 
 		/// <summary>
@@ -618,7 +617,7 @@ namespace PelriLix
 								m_DBDiff.StepCount = 1;
 								bStartFlg = false;
 								pnlProgress.Refresh();
-								Application.DoEvents();
+								System.Windows.Forms.Application.DoEvents();
 							}
 							// Each step reported by m_DBDiff moves the bar three units; e.g. at
 							// step 10 the mark is 30.
@@ -772,7 +771,7 @@ namespace PelriLix
 				timerThread.Abort();
 				pnlProgress.SendToBack();
 				pnlProgress.Visible = false;
-				Application.DoEvents();
+				System.Windows.Forms.Application.DoEvents();
 				System.Threading.Thread.Sleep(100);
 				ProgressVisible = false;
 				timerThread = null;

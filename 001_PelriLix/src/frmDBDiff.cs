@@ -14,20 +14,7 @@ using AxCOMPAREFILESXLib;
 
 using mshtml;
 
-using PelriLix.Report.Data;
-using PelriLix.Application;
-using PelriLix.Application.Migration;
-using PelriLix.Data;
-using DataIntegrity;
-using PelriLix.Facade.Schema;
-using PelriLix.Report.Schema;
-using PelriLix.Reports.Data;
-using PelriLix.Schema;
-using PelriLix.Security;
-using PelriLix.Util;
 
-using PelriLix.Facade.Data;
-using PelriLix.Service;
 
 
 namespace PelriLix

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Security.Principal;
 using PelriLix.Storage;
-using Microsoft.Win32;
 
 namespace PelriLix
 {

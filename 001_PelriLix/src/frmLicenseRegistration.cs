@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Resources;
 using System.Windows.Forms;
-using ExFramework;
 using QuadeRo;
 using System.Text;
 
@@ -350,13 +349,13 @@ namespace PelriLix
         private void btnRegisterLicense_Click( object sender, EventArgs e )
         {
             string resultDescription = string.Empty;
-            // The key is checked against the binary release and expiration dates. Only LIC_VALID
+            // The key is checked against the binary release and expiration dates. Only Ok
             // continues, and on failure resultDescription carries the reason.
             enLicRet enRet = m_licensing.LoadLicense( txtLicenseDetails.Text, Util.BINARY_RELEASE_DATE, Util.BINARY_EXPIRATION_DATE, out resultDescription );
-            if ( enRet == enLicRet.LIC_VALID )
+            if ( enRet == enLicRet.Ok )
             {
                 // Update SQL with lic update date
-                SQLNS.SQLDataManager.SPUpdateSupportExpirationDate( m_licensing.GetSupportExpirationDate );
+                SQLDataManager.SPUpdateSupportExpirationDate( m_licensing.GetSupportExpirationDate );
 
                 // DialogResult is set before AuthenticateWSClient runs, so the form closes with OK
                 // only after this handler returns. An authentication failure cannot change that
@@ -525,7 +524,7 @@ namespace PelriLix
             bool bExit = false;
             // Only an invalid stored license changes the form layout. The connection test picks
             // the online layout (true) or the manual layout (false).
-            if ( enRet != enLicRet.LIC_VALID )
+            if ( enRet != enLicRet.Ok )
             {
                 if ( !bExit )
                 {

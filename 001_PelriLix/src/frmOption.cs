@@ -968,14 +968,14 @@ namespace PelriLix
 			if(!license.Update(this))
 			{
 				// A message is shown only when the licence is not valid and a message text exists.
-				if(license.LicenseReturnCode != QuadeRo.enLicRet.Valid && license.LicenseReturnMessge != String.Empty)
+				if(license.LicenseReturnCode != QuadeRo.enLicRet.Ok && license.LicenseReturnMessge != String.Empty)
 				{
 					MessageBox.Show(license.LicenseReturnMessge, Util.APPLICANION_NAME + " Warning");
 				}
 				// An expired or invalid licence, or any missing compatibility flag, ends the whole
 				// application. Other update failures let the remaining options be saved.
 				if(license.LicenseReturnCode == QuadeRo.enLicRet.Expired || 
-					license.LicenseReturnCode == QuadeRo.enLicRet.Invalid || 
+					license.LicenseReturnCode == QuadeRo.enLicRet.GuidNotMatch || 
 					(license.EnumVersionCompatibility & VersionCompatibility.OkClientController) == 0 ||
           (license.EnumVersionCompatibility & VersionCompatibility.OkClientRepository) == 0 || 
           (license.EnumVersionCompatibility & VersionCompatibility.OkControllerRepository) == 0)

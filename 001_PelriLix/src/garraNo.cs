@@ -1,4 +1,4 @@
-using System;using System.Collections.Generic;using System.Collections.Generic;using System.Collections;using System.ComponentModel;using System.Data.SqlClient;using System.Data.SqlTypes;using System.Diagnostics;using System.Drawing;using System.IO;using System.Text.RegularExpressions;using System.Text;using System.Threading;using System.Windows.Forms;using System.Xml;namespace PelriLix {public partial class frmDBDiff : System.Windows.Forms.Form, IActionExecutioner {
+using System;using System.Collections.Generic;using System.Collections;using System.ComponentModel;using System.Data.SqlClient;using System.Data.SqlTypes;using System.Diagnostics;using System.Drawing;using System.IO;using System.Text.RegularExpressions;using System.Text;using System.Threading;using System.Windows.Forms;using System.Xml;namespace PelriLix {public partial class frmDBDiff : System.Windows.Forms.Form, IActionExecutioner {
 
 
 

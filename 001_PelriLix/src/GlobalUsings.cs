@@ -1,0 +1,2 @@
+// One log class serves the program and QuadeRo.
+global using ApplicationLog = QuadeRo.ApplicationLog;
