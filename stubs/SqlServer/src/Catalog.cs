@@ -70,11 +70,11 @@ namespace SqlServerStandIn
 		static string Schemas(string column) { return column + " " + string.Format(UserSchemas, column); }
 
 		/// <summary>Reads the schema of a live database (@inVersion 0). An archived version (> 0) is
-		/// read from the repository, which this stand-in does not serve yet.</summary>
+		/// read from the repository (ArchivedCatalog).</summary>
 		public static Catalog Load(ProcCall call, string server, string db, string user, string password, bool isNT, int version)
 		{
 			if (version > 0)
-				throw new SqlServerError(50000, "Archived version " + version + ": reading archived versions is not served by this SQL Server stand-in yet.");
+				return ArchivedCatalog.Load(call.Repository, version);
 			using (NpgsqlConnection c = call.OpenServer(server, db, user, password, isNT))
 				return Load(c, server, db);
 		}

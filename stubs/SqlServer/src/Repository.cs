@@ -31,7 +31,7 @@ namespace SqlServerStandIn
 			new[] { "tblArchivedObject",
 				"ObjectID serial PRIMARY KEY", "Version int NOT NULL", "ObjectSource varchar(300)", "ObjectName varchar(300)",
 				"ObjectType varchar(10)", "OwnerName varchar(300)", "TableName varchar(300)", "ColumnName varchar(300)",
-				"CreationScript text", "DeletionScript text" },
+				"CreationScript text", "DeletionScript text", "CatalogRow text" },
 			new[] { "tblArchivedData",
 				"Version int NOT NULL", "TableName varchar(300) NOT NULL", "StoredTable varchar(300)",
 				"PRIMARY KEY (Version, TableName)" },
@@ -95,6 +95,8 @@ namespace SqlServerStandIn
 					sql.Append(i > 1 ? ", " : string.Empty).Append(t[i]);
 				sql.Append(");\n");
 			}
+			// A repository made before archived versions kept their catalog (ArchivedCatalog) gets the column.
+			sql.Append("ALTER TABLE tblArchivedObject ADD COLUMN IF NOT EXISTS CatalogRow text;\n");
 			// The releases the client checks its version against (sql.md §2.2).
 			sql.Append("INSERT INTO tblRelease (Component, Build, IssueDate, IssuedBy) VALUES " +
 				"('Controller', @build, localtimestamp, 'SQL Server stand-in'), " +

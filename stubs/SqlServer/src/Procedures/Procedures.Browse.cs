@@ -55,8 +55,10 @@ namespace SqlServerStandIn
 			int version = call.Int("@inVersion");
 			if (version > 0)
 			{
-				call.Results.Add(ProcCall.Query(call.Repository,
-					"SELECT DBCollation AS \"\" FROM tblArchivedVersion WHERE Version = @v", "v", version));
+				ResultSet rs = ProcCall.Query(call.Repository,
+					"SELECT DBCollation FROM tblArchivedVersion WHERE Version = @v", "v", version);
+				rs.Columns[0].Name = string.Empty;
+				call.Results.Add(rs);
 				return;
 			}
 			using (NpgsqlConnection c = OpenNamedServer(call))

@@ -93,9 +93,7 @@ namespace SqlServerStandIn
 		static void GetArchivedVersions(ProcCall call)
 		{
 			call.Results.Add(ProcCall.Query(call.Repository,
-				"SELECT Version AS \"VERSION\", ServerName AS \"SERVER_NAME\", DBName AS \"DB_NAME\", ArchivingUser AS \"ARCHIVING_USER\", " +
-				"VersionDate AS \"VERSION_DATE\", Label AS \"LABEL\", Description AS \"DESCRIPTION\", PrivateVersion AS \"PRIVATE_VERSION\", " +
-				"IsDataArchived AS \"IsDataArchived\" FROM tblArchivedVersion WHERE NOT PrivateVersion OR ArchivingUser = @u ORDER BY Version",
+				ArchivedVersionColumns + "WHERE NOT PrivateVersion OR ArchivingUser = @u ORDER BY Version",
 				"u", call.Str("@inArchivingUser", string.Empty)));
 		}
 
@@ -171,7 +169,7 @@ namespace SqlServerStandIn
 			call.Results.Add(compareTables);
 			call.Results.Add(newColumns);
 			call.Results.Add(differentColumns);
-			call.Results.Add(new ResultSet("TABLE_NAME", SqlType.NVarChar));   // live databases have no archived data
+			call.Results.Add(ArchivedDataTables(call, baseVersion, comparedVersion));
 		}
 
 		/// <summary>Only base / only compared / differing, for named objects with a text (views, routines).</summary>
