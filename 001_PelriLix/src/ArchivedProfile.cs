@@ -14,7 +14,9 @@ namespace PelriLix
 	{
 		private DBDSArchivedProfiles m_dsProfile = new DBDSArchivedProfiles();
 		private DataTable m_dtSelectedIndexes = new DataTable();
-		private ProfileFormUsage m_enProfileFormUsage = ProfileFormUsage.All;
+		// No profile is loaded yet, so no form has anything of it to apply
+		// (LoadActiveProfileFromArchive sets all the usages).
+		private ProfileFormUsage m_enProfileFormUsage;
 
 		public ArchivedProfile()
 		{

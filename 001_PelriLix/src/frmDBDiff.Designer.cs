@@ -282,14 +282,10 @@ namespace PelriLix
 			m_toolTip = new System.Windows.Forms.ToolTip(this.components);
 
 			m_PelriLixLicense = in_PelriLixLicense;
-			m_iFeatures = m_PelriLixLicense.Features;
 
 			// The engine and the active profile live as long as the window; the dialogs get them.
 			m_DBDiff = new DBDiff(m_PelriLixLicense);
 			m_Profile = new ArchivedProfile();
-			// No profile is loaded yet, so the forms have nothing of it to apply
-			// (LoadActiveProfileFromArchive sets all the usages).
-			m_Profile.ProfileFormUsage &= ~ProfileFormUsage.All;
 
 			SetInitParams(argv);
 		}

@@ -1,0 +1,100 @@
+using System;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Npgsql;
+using PelriLix;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// The program as its start leaves it behind the licence check: the registry settings that
+    /// start.sh writes (in the test run's own registry folder), Util's settings loaded and the
+    /// repository connected (SQLDataManager.tryToConnect) on the SQL Server stand-in.
+    /// </summary>
+    internal static class ProgramFixture
+    {
+        private static bool m_bStarted;
+
+        public static void Start()
+        {
+            if (m_bStarted)
+                return;
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Fabrikam Labs\garraNo\DB Setting"))
+            {
+                key.SetValue("ServerName", StandIn.Server);
+                key.SetValue("DBName", "garraNo");
+                key.SetValue("TimeOut", "30");
+                key.SetValue("IS_SQL_AUTHENTICATION_ONLY", "yes");
+                key.SetValue("IsNTAuthentication", "no");
+                key.SetValue("DB_USER_NAME", "garrano");
+                key.SetValue("DB_Password", "garrano");
+            }
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\MelneZo\garraNo\DB Setting").Close();
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Extreme Technologies\garraNo\DB Setting"))
+            {
+                key.SetValue("LogEnabled", "0");
+                key.SetValue("TracingEnabled", "0");
+                key.SetValue("LogLevel", "1");
+                key.SetValue("TraceLevel", "0");
+            }
+            Util.LoadSettings();
+            SQLDataManager.tryToConnect();
+            m_bStarted = true;
+        }
+
+        /// <summary>
+        /// The licence object the main window is handed. No licence exists here, so this is the
+        /// object as it stands when none was loaded: every feature query finds no licence.
+        /// </summary>
+        public static PelriLixLicense Licence()
+        {
+            return (PelriLixLicense)FormatterServices.GetUninitializedObject(typeof(PelriLixLicense));
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog of type T that the code opens: the answer runs on the
+        /// dialog once it shows (typically to read it and close it), so the code goes on.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T && form.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        answer((T)form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Creates (anew) a PostgreSQL database behind the stand-in and runs the SQL in it.</summary>
+        public static void CreateDatabase(string name, string sql)
+        {
+            using (NpgsqlConnection admin = Open("postgres"))
+            {
+                new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + name + "\"", admin).ExecuteNonQuery();
+                new NpgsqlCommand("CREATE DATABASE \"" + name + "\"", admin).ExecuteNonQuery();
+            }
+            if (!string.IsNullOrEmpty(sql))
+                using (NpgsqlConnection db = Open(name))
+                    new NpgsqlCommand(sql, db).ExecuteNonQuery();
+        }
+
+        public static NpgsqlConnection Open(string database)
+        {
+            NpgsqlConnection connection = new NpgsqlConnection("Host=127.0.0.1;Username=garrano;Password=garrano;Pooling=false;Database=" + database);
+            connection.Open();
+            return connection;
+        }
+    }
+}
