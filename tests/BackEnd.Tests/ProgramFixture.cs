@@ -25,7 +25,7 @@ namespace BackEnd.Tests
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Fabrikam Labs\garraNo\DB Setting"))
             {
                 key.SetValue("ServerName", StandIn.Server);
-                key.SetValue("DBName", "garraNo");
+                key.SetValue("DBName", StandIn.Repository);
                 key.SetValue("TimeOut", "30");
                 key.SetValue("IS_SQL_AUTHENTICATION_ONLY", "yes");
                 key.SetValue("IsNTAuthentication", "no");

@@ -10,6 +10,12 @@ namespace BackEnd.Tests
             get { return "127.0.0.1," + (Environment.GetEnvironmentVariable("STANDIN_PORT") ?? "14331"); }
         }
 
+        /// <summary>The repository database (tests/run.sh: garraNo).</summary>
+        public static string Repository
+        {
+            get { return Environment.GetEnvironmentVariable("STANDIN_REPOSITORY") ?? "garraNo"; }
+        }
+
         public static string ConnectionString(string database)
         {
             return "server=" + Server + ";database=" + database + ";uid=garrano;pwd=garrano;Connect Timeout=10;Integrated Security=False;";
