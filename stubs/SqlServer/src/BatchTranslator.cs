@@ -6,6 +6,8 @@
 //   INSERT tblLicense(...) values(...)     ->  INSERT INTO tblLicense(...) values(...)
 //   SERVERPROPERTY('ProductVersion'|'Edition'|...)  ->  the value this stand-in reports
 //   [name]                                 ->  "name"
+//   INFORMATION_SCHEMA.X, DB_NAME(id)      ->  the user objects' rows, SQL Server's type names (CatalogViews)
+//   a script (GO lines, DDL, IF/DECLARE/EXEC ...)  ->  ScriptTranslator
 // Text inside string literals is never touched.
 using System;
 using System.Collections.Generic;
@@ -35,9 +37,16 @@ namespace SqlServerStandIn
 		public static string Translate(string sql)
 		{
 			sql = Regex.Replace(sql, @"\bSERVERPROPERTY\s*\(\s*N?'(\w+)'\s*\)", m => "'" + ServerProperty(m.Groups[1].Value) + "'", RegexOptions.IgnoreCase);
+			if (ScriptTranslator.IsScript(sql))
+				return ScriptTranslator.Translate(sql);
 			if (sql.IndexOf('\'') < 0)
 				sql = SelectListAliases(sql);
+			return TranslatePlain(sql);
+		}
 
+		/// <summary>The translations of code outside string literals (also for ScriptTranslator's statements).</summary>
+		public static string TranslatePlain(string sql)
+		{
 			var result = new StringBuilder();
 			foreach (KeyValuePair<string, bool> segment in Segments(sql))
 				result.Append(segment.Value ? segment.Key : TranslateCode(segment.Key));
@@ -65,6 +74,18 @@ namespace SqlServerStandIn
 			int i = 0;
 			while (i < sql.Length)
 			{
+				Match dollar = sql[i] == '$' ? Regex.Match(sql.Substring(i), @"^\$(\w*)\$") : Match.Empty;
+				if (dollar.Success && (i == 0 || !char.IsLetterOrDigit(sql[i - 1])))
+				{
+					// A PostgreSQL dollar-quoted body ($tag$ ... $tag$) is left as it is.
+					int close = sql.IndexOf(dollar.Value, i + dollar.Length, StringComparison.Ordinal);
+					int end = close < 0 ? sql.Length : close + dollar.Length;
+					if (i > start)
+						yield return new KeyValuePair<string, bool>(sql.Substring(start, i - start), false);
+					yield return new KeyValuePair<string, bool>(sql.Substring(i, end - i), true);
+					start = i = end;
+					continue;
+				}
 				if (sql[i] != '\'')
 				{
 					i++;
@@ -95,7 +116,8 @@ namespace SqlServerStandIn
 			code = Regex.Replace(code, @"\bGETDATE\s*\(\s*\)", "LOCALTIMESTAMP", RegexOptions.IgnoreCase);
 			code = DatePart(code);
 			code = Regex.Replace(code, @"\bINSERT\s+(?!INTO\b)", "INSERT INTO ", RegexOptions.IgnoreCase);
-			code = Regex.Replace(code, @"\[([^\]]*)\]", m => "\"" + m.Groups[1].Value.TrimEnd() + "\"");
+			code = CatalogViews.Translate(code);
+			code = Regex.Replace(code, @"\[(?!\d*\])([^\]]*)\]", m => "\"" + m.Groups[1].Value.TrimEnd() + "\"");    // not PostgreSQL's a[1], integer[]
 			return code;
 		}
 

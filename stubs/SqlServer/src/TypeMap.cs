@@ -28,6 +28,15 @@ namespace SqlServerStandIn
 			return pgDataType != null && s_toSqlServer.TryGetValue(pgDataType, out name) ? name : "nvarchar";
 		}
 
+		/// <summary>SQL that shows a data_type column of information_schema as SqlServerName does.</summary>
+		public static string SqlCase(string column)
+		{
+			var sb = new System.Text.StringBuilder("CASE " + column);
+			foreach (KeyValuePair<string, string> kv in s_toSqlServer)
+				sb.Append(" WHEN '").Append(kv.Key).Append("' THEN '").Append(kv.Value).Append('\'');
+			return sb.Append(" ELSE 'nvarchar' END").ToString();
+		}
+
 		/// <summary>The character length SQL Server gives: -1 for (max), i.e. PostgreSQL text and
 		/// unbounded varchar/bytea.</summary>
 		public static int? SqlServerLength(string pgDataType, int? charMaxLength)

@@ -51,8 +51,8 @@ namespace SqlServerStandIn
 			/// <summary>The rows of the given columns, with a WHERE clause on alias <paramref name="alias"/> when given.</summary>
 			public ResultSet Rows(IEnumerable<string> columns, string alias = null, string criteria = null)
 			{
-				string list = string.Join(", ", columns.Select(c => (alias != null ? Quote(alias) + "." : string.Empty) + Quote(c)));
-				string sql = "SELECT " + list + " FROM " + Relation + (alias != null ? " AS " + Quote(alias) : string.Empty);
+				string list = string.Join(", ", columns.Select(c => (alias != null ? alias + "." : string.Empty) + Quote(c)));
+				string sql = "SELECT " + list + " FROM " + Relation + (alias != null ? " AS " + alias : string.Empty);
 				if (!string.IsNullOrWhiteSpace(criteria))
 					sql += " WHERE " + BatchTranslator.Translate(criteria);
 				ResultSet rs = ProcCall.Query(Connection, sql);
