@@ -212,7 +212,8 @@ namespace PelriLix
 		public const int SQLSERVER_MAJOR_VERSION = 8; // SQLSERVER 2000 is 8,SQLSERVER 2005 is 9
 
         public const string ENCRYPTION_KEY = "<encryption-key>";
-		public const string ENCRYPTION_VEKTOR_INITION = "<initial-vector>";
+		// 8 characters: Crypto is TripleDES, whose IV is one 8-byte block.
+		public const string ENCRYPTION_VEKTOR_INITION = "<init-v>";
 		
 		public const string LICENSE_ERROR_MESSAGE = "Cannot locate a valid license.\nUnable to load garraNo application.\nPlease contact sales@vendor.example in order to obtain a license.";
 
@@ -3195,6 +3196,10 @@ In order to use garraNo, please follow the instructions below
 		public static ExFreewareAds CreateAdsWSConnection()
 		{
 			ExFreewareAds objService = new ExFreewareAds();
+			// The proxy's own address is fixed; the setting (as for the licence server) points it elsewhere.
+			string strUrl = System.Configuration.ConfigurationManager.AppSettings["garraNo.AdsRetrieverWS.ExFreewareAds"];
+			if (strUrl != null)
+				objService.Url = strUrl;
 
 			WebProxy wpdefault   = WebProxy.GetDefaultProxy();
 			wpdefault.BypassProxyOnLocal = false;
