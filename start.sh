@@ -12,7 +12,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 port="${STANDIN_PORT:-14330}"
 exe=001_PelriLix/bin/Debug/garraNo.exe
-[ -f "$exe" ] && [ -f stubs/SqlServer/bin/Debug/SqlServerStandIn.exe ] && [ -f stubs/WebServices/bin/Debug/WebServicesStandIn.exe ] || dotnet build BackEnd.slnx -p:AllFiles=true
+[ -f "$exe" ] && [ -f stubs/SqlServer/bin/Debug/SqlServerStandIn.exe ] && [ -f stubs/WebServices/bin/Debug/WebServicesStandIn.exe ] || dotnet build BackEnd.slnx
 bash stubs/SqlServer/start.sh "$port" garraNo >/dev/null
 bash stubs/WebServices/start.sh 14340 >/dev/null   # the licence server and ads service (App.config names the port)
 
