@@ -149,8 +149,9 @@ namespace PelriLix
 	public enum ConnectionType
 	{
 		Live,
-		Server,
-		Database,
+		// frmConnect sets Live; the toolbar reads a live side as Server, frmCompare as Database.
+		Server = Live,
+		Database = Live,
 		Version
 	}
 

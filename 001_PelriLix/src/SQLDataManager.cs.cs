@@ -113,7 +113,7 @@ namespace PelriLix
                 SqlDataAdapter adapter = new SqlDataAdapter(sqlCMD);
 		
                 adapter.TableMappings.Add("Table","DataStatistics").ColumnMappings.Add("TABLE_NAME","TableName");
-                adapter.TableMappings["DataStatistics"].ColumnMappings.Add("TABLE_ROW_COUNT","RowCount");
+                adapter.TableMappings["Table"].ColumnMappings.Add("TABLE_ROW_COUNT","RowCount");
                 adapter.Fill(dataTable);
             }
             catch (Exception e)
@@ -184,7 +184,7 @@ namespace PelriLix
                 SqlDataAdapter adapter = new SqlDataAdapter(sqlCMD);
 		
                 adapter.TableMappings.Add("Table","DataComparable").ColumnMappings.Add("TABLE_NAME","TableName");
-                adapter.TableMappings["DataComparable"].ColumnMappings.Add("MATCHING_PRIMARY_KEY","PKMatch");
+                adapter.TableMappings["Table"].ColumnMappings.Add("MATCHING_PRIMARY_KEY","PKMatch");
                 adapter.Fill(dataTable);
             }
             catch (Exception e)

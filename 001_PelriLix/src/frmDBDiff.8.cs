@@ -363,9 +363,9 @@ namespace PelriLix
 		/// <returns></returns>
 		private string RemoveEmptyLineText(string inStrText)
 		{
-			// In Multiline mode this strips leading and trailing whitespace per line, and since \s
-			// includes newlines, blank lines merge into their neighbours.
-			string rep = @"^\s*|\s*$";
+			// In Multiline mode this removes every line holding only whitespace, with its line
+			// break; the other lines are kept as they are.
+			string rep = @"^\s*$\n?";
 			inStrText = Regex.Replace(inStrText, rep, "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
 			return inStrText;
 		}
