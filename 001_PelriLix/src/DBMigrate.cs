@@ -461,10 +461,11 @@ namespace PelriLix
                     }
                 }
             }
-            // The last table of the comparison result is cast to the configuration row. Its
-            // IsIdentity flag decides whether inserts need explicit identity values.
+            // The last table of the comparison result holds the configuration row. Its
+            // IsIdentity flag decides whether inserts need explicit identity values. It is read by
+            // name: the merged copy of the typed table (DataSet.Merge) has new column objects.
             DataRow configurationRow = dcEntity.DataComparisonResult.Tables[dcEntity.DataComparisonResult.Tables.Count - 1].Rows[0];
-            if (((DBDSTableData.ConfigurationRow)configurationRow).IsIdentity == 1)
+            if ((int)configurationRow["IsIdentity"] == 1)
             {
                 // IDENTITY_INSERT is switched on before the INSERT batch, so key values copied
                 // from the base row can be written into an identity column. It is added even when

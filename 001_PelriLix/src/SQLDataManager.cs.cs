@@ -558,26 +558,26 @@ namespace PelriLix
                 // Source columns that are not listed here pass through under their own names. The
                 // adapter's default MissingMappingAction is Passthrough.
                 adapter.TableMappings.Add("Table1","MigrationComponents");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("col_script","ColumnsScript");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("col_vars","ColumnsVars");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("col_fetchlist","ColumnsFetchList");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("col_updatelist","ColumnsUpdateList");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("col_insert","ColumnsInsert");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("col_insertion_select","ColumnsInsertionSelect");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("col_modification_select","ColumnsModificationSelect");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("key_script","KeyScript");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("key_vars","keyVars");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("key_fetchlist","KeyFetchList");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("key_criteria","keyCriteria");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("key_delete","KeyDelete");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("supplement1","Supplement1");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("supplement2","Supplement2");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("supplement3","Supplement3");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("supplement4","Supplement4");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("supplement5","Supplement5");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("use_xml_on_update","UseXMLOnUpdate");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("col_update_procedure","ColumnsUpdateProcedure");
-                adapter.TableMappings["MigrationComponents"].ColumnMappings.Add("col_drop_update_procedure","ColumnsDropUpdateProcedure");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("col_script","ColumnsScript");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("col_vars","ColumnsVars");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("col_fetchlist","ColumnsFetchList");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("col_updatelist","ColumnsUpdateList");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("col_insert","ColumnsInsert");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("col_insertion_select","ColumnsInsertionSelect");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("col_modification_select","ColumnsModificationSelect");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("key_script","KeyScript");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("key_vars","keyVars");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("key_fetchlist","KeyFetchList");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("key_criteria","keyCriteria");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("key_delete","KeyDelete");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("supplement1","Supplement1");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("supplement2","Supplement2");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("supplement3","Supplement3");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("supplement4","Supplement4");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("supplement5","Supplement5");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("use_xml_on_update","UseXMLOnUpdate");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("col_update_procedure","ColumnsUpdateProcedure");
+                adapter.TableMappings["Table1"].ColumnMappings.Add("col_drop_update_procedure","ColumnsDropUpdateProcedure");
                 
                 // Here and for Table4 to Table6 only the table is mapped and no columns are. The
                 // procedure's own column names must therefore match the column names in those
@@ -586,8 +586,8 @@ namespace PelriLix
                 
                 
                 adapter.TableMappings.Add("Table3","UpdateDataColumnTypes");
-                adapter.TableMappings["UpdateDataColumnTypes"].ColumnMappings.Add("MIGRATE_COLUMN_NAME","ColumnName");
-                adapter.TableMappings["UpdateDataColumnTypes"].ColumnMappings.Add("IS_NUMERIC","IsNumeric");
+                adapter.TableMappings["Table3"].ColumnMappings.Add("MIGRATE_COLUMN_NAME","ColumnName");
+                adapter.TableMappings["Table3"].ColumnMappings.Add("IS_NUMERIC","IsNumeric");
                     
                 
                 adapter.TableMappings.Add("Table4","UpdateDataRS");

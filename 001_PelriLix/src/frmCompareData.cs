@@ -471,7 +471,8 @@ namespace PelriLix
 
 		/// <summary>
 		/// Runs the comparison and lists the rows that differ: Tables[1] of the result holds
-		/// them, with the row type and a second leading column that are not shown as data. Rows
+		/// them, after four leading columns (server, database, table, row type) that are not shown
+		/// as data. Rows
 		/// only in the base or only in the compared table take the main window's side colours.
 		/// </summary>
 		private void compareTableData()
@@ -530,7 +531,7 @@ namespace PelriLix
 
 			lvResult.BeginUpdate();
 			lvResult.Columns.Add("Row", 110, HorizontalAlignment.Left);
-			for (int iCol = 2; iCol < dtResult.Columns.Count; iCol++)
+			for (int iCol = 4; iCol < dtResult.Columns.Count; iCol++)
 			{
 				lvResult.Columns.Add(dtResult.Columns[iCol].ColumnName, 100, HorizontalAlignment.Left);
 			}
@@ -538,7 +539,7 @@ namespace PelriLix
 			{
 				CompareDataType enType = (CompareDataType)Convert.ToInt32(drResult["Type"]);
 				ListViewItem lvItem = new ListViewItem(enType.ToString());
-				for (int iCol = 2; iCol < dtResult.Columns.Count; iCol++)
+				for (int iCol = 4; iCol < dtResult.Columns.Count; iCol++)
 				{
 					lvItem.SubItems.Add(drResult[iCol].ToString());
 				}

@@ -272,9 +272,9 @@ namespace PelriLix
 			ch.Text = string.Empty;
 			lvTData.Columns.Add(ch);
 			string[] columns = strColumnNames.Split(",".ToCharArray());
-			// The first two result columns are skipped; the item text at index j-1 lines up with
-			// header j because index 0 is the narrow checkbox column added above.
-			for(int i = 2;i < columns.Length;i++)
+			// The four leading result columns (server, database, table, Type) are skipped; the item
+			// text at index j-3 lines up with header j-3 because index 0 is the narrow checkbox column added above.
+			for(int i = 4;i < columns.Length;i++)
 			{
 				// A qualified name such as "b.Price" is shown as "Price" in the header.
 				if(columns[i].IndexOf('.') != -1)
@@ -292,9 +292,9 @@ namespace PelriLix
 				CompareDataType enType = (CompareDataType)sortedResults[i]["Type"];
 				string[] strArrayValue = new string[columns.Length + 1];
 				strArrayValue[0] = string.Empty;
-				for(int j = 2; j < columns.Length;j++)
+				for(int j = 4; j < columns.Length;j++)
 				{
-					strArrayValue[j-1] = sortedResults[i][columns[j]].ToString();
+					strArrayValue[j-3] = sortedResults[i][columns[j]].ToString();
 				}
 				newItem = new ListViewItem(strArrayValue);
 				Hashtable rowValueBase = null;
@@ -318,10 +318,10 @@ namespace PelriLix
 					rowValueBase = new Hashtable();
 				}
         
-				// Value columns start after the two leading columns and one column per row of
+				// Value columns start after the four leading columns and one column per row of
 				// Tables[0]; e.g. with 2 key columns, the per-field values start at column index
-				// 4.
-				for(int j=2+result.Tables[0].Rows.Count;j<result.Tables[1].Columns.Count; j++)
+				// 6.
+				for(int j=4+result.Tables[0].Rows.Count;j<result.Tables[1].Columns.Count; j++)
 				{
 					if(enType == CompareDataType.Base)
 					{

@@ -9,7 +9,8 @@
 //                                          of those database options), identity
 //                                          columns made here accept explicit values (BY DEFAULT),
 //                                          and the script runs in the database it is sent to
-//   the #tmpActionMode / #tmpErrors / @ERROR_NUM error-handling wrapper (DBMigrate.7/8) -> nothing:
+//   the #tmpActionMode / #tmpErrors / @ERROR_NUM error-handling wrapper (DBMigrate.7/8) and the
+//   schema script's opening IF (@@TRANCOUNT > 0) ROLLBACK -> nothing:
 //                                          the whole script is sent as one request, which
 //                                          PostgreSQL runs as one transaction, so the first error
 //                                          rolls it all back (the wrapper's "transactional" mode)
@@ -72,6 +73,7 @@ namespace SqlServerStandIn
 			new Regex(@"^\s*INSERT #tmpActionMode SELECT \[Transactional\] = 1\s*$", IM),
 			new Regex(@"^.*@ERROR_NUM.*$", IM),
 			new Regex(@"^\s*DROP TABLE #tmpErrors\s*$", IM),
+			new Regex(@"^\s*IF\s*\(\s*@@TRANCOUNT\s*>\s*0\s*\)\s*ROLLBACK\s*$", IM),
 			new Regex(@"^\s*EXEC\s+sp_xml_removedocument\s+@idoc\s*$", IM),
 		};
 

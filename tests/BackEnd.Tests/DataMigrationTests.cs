@@ -1,0 +1,334 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PelriLix;
+using PelriLix.Storage;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+	/// <summary>
+	/// J09-J13: the rows of one table compared in the main window, the data migration script from
+	/// chosen rows, the Compare Data dialog and the migration wizard — each ending in a script that,
+	/// run on the compared database through the stand-in, makes it match the base.
+	/// </summary>
+	public class DataMigrationTests
+	{
+		const string BaseDB = "j10_base", ComparedDB = "j10_comp";
+
+		const string RunScript = "Run the migration script against the compared database now?";
+
+		/// <summary>What the script's header shows when it asks for the licence's features: none
+		/// exists here (the header then names the standard edition).</summary>
+		const string NoLicence = "Cannot locate a valid license.\nUnable to load garraNo application.\nPlease contact sales@garraNo.example in order to obtain a license.";
+
+		const string Items = "CREATE TABLE items (id int PRIMARY KEY, name varchar(50) NOT NULL, price numeric(10,2));";
+
+		/// <summary>items: row 2's price and row 5's name changed, row 3 only in the base (added), row 4
+		/// only in the compared table (deleted); the table notes only in the base, old_log only in
+		/// the compared database.</summary>
+		static void CreateDatabases()
+		{
+			ProgramFixture.Start();
+			Create(BaseDB, Items + "INSERT INTO items VALUES (1, 'pen', 1.50), (2, 'ink', 2.00), (3, 'pad', 3.25), (5, 'box', 1.00);" +
+				"CREATE TABLE notes (id int PRIMARY KEY, body varchar(100));");
+			Create(ComparedDB, Items + "INSERT INTO items VALUES (1, 'pen', 1.50), (2, 'ink', 2.50), (4, 'cap', 0.75), (5, 'BOX', 1.00);" +
+				"CREATE TABLE old_log (id int PRIMARY KEY, line text);");
+		}
+
+		/// <summary>The database made anew, or emptied when it exists (the stand-in may hold it open).</summary>
+		static void Create(string name, string sql)
+		{
+			bool exists;
+			using (Npgsql.NpgsqlConnection admin = ProgramFixture.Open("postgres"))
+				exists = new Npgsql.NpgsqlCommand("SELECT 1 FROM pg_database WHERE datname = '" + name + "'", admin).ExecuteScalar() != null;
+			if (!exists)
+				ProgramFixture.CreateDatabase(name, sql);
+			else
+				using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(name))
+					new Npgsql.NpgsqlCommand("DROP SCHEMA public CASCADE; CREATE SCHEMA public;" + sql, db).ExecuteNonQuery();
+		}
+
+		static object Get(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (f != null)
+					return f.GetValue(o);
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		static object Call(object o, string name, params object[] args)
+		{
+			MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+				.First(x => x.Name == name && x.GetParameters().Length == args.Length);
+			try
+			{
+				return m.Invoke(o, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				throw;
+			}
+		}
+
+		/// <summary>Runs the action; answers the next dialog of type T with the answer, a question
+		/// in <paramref name="yes"/> with Yes; closes any other message box and fails with its text.</summary>
+		static void Answer<T>(Action<T> answer, Action action, params string[] yes) where T : Form
+		{
+			Exception error = null;
+			var messages = new System.Collections.Generic.List<string>();
+			Timer watch = new Timer { Interval = 200 };
+			watch.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+					{
+						FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+						string message = text == null ? form.Text : (string)text.GetValue(form);
+						if (yes.Contains(message))
+						{
+							form.DialogResult = DialogResult.Yes;
+							continue;
+						}
+						messages.Add(message);
+						form.Close();
+					}
+			};
+			watch.Start();
+			if (answer != null)
+				ProgramFixture.WhenShown<T>(dialog =>
+				{
+					try { answer(dialog); }
+					catch (Exception e) { error = e; dialog.Close(); }
+				});
+			try
+			{
+				action();
+				Application.DoEvents();
+			}
+			finally
+			{
+				watch.Stop();
+				watch.Dispose();
+			}
+			if (error != null)
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+			Assert.Empty(messages);
+		}
+
+		/// <summary>The main window as Main makes it: its Connect dialog filled in for both sides
+		/// (J03), then Compare Database Schema with every object selected (J06).</summary>
+		static frmDBDiff OpenCompared()
+		{
+			CreateDatabases();
+			frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]);
+			Answer<frmConnect>(dialog =>
+			{
+				Choose(dialog, "1", BaseDB);
+				Choose(dialog, "2", ComparedDB);
+				Call(dialog, "cmdConnect_Click", null, EventArgs.Empty);
+			}, () => { main.Show(); Application.DoEvents(); });
+			Answer<frmCompare>(dialog =>
+			{
+				Call(dialog, "btnSelectAll_Click", null, EventArgs.Empty);
+				Call(dialog, "cmdCompare_Click", null, EventArgs.Empty);
+			}, () => Call(main, "compare"));
+			// The tree pane's filter: every object, the unchanged ones too.
+			foreach (string box in new[] { "chkNoneChanged", "chkBaseChanged", "chkCompareChanged", "chkColumnChanged", "chkChildChanged" })
+				((CheckBox)Get(main, box)).Checked = true;
+			Call(main, "btnApplyTreeFilter_Click", null, EventArgs.Empty);
+			return main;
+		}
+
+		/// <summary>One side of the Connect dialog: server, SQL login, and the database picked from
+		/// the list its Connect link fetches (the link itself counts the server against the
+		/// licence, which does not exist here).</summary>
+		static void Choose(frmConnect dialog, string side, string database)
+		{
+			((ComboBox)Get(dialog, "cboServers" + side)).Text = StandIn.Server;
+			((RadioButton)Get(dialog, "optSQLAuth" + side)).Checked = true;
+			((TextBox)Get(dialog, "txtUser" + side)).Text = "garrano";
+			((TextBox)Get(dialog, "txtPassword" + side)).Text = "garrano";
+			DBDiff diff = (DBDiff)Get(dialog, "m_DBDiff");
+			ServerDB server = side == "1" ? diff.Base : diff.Compared;
+			server.ServerName = StandIn.Server;
+			server.UserName = "garrano";
+			server.Password = "garrano";
+			server.IsNTAuthentication = false;
+			int iRet = 0;
+			DBDSDataBaseList.DBListDataTable list = SQLDataManager.SPGetDataBaseList(StandIn.Server, "garrano", "garrano", false, false, ref iRet).DBList;
+			typeof(frmConnect).GetField(side == "1" ? "m_dtBaseDBList" : "m_dtCompareDBList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, list);
+			ComboBox databases = (ComboBox)Get(dialog, "cboDatabase" + side);
+			foreach (DBDSDataBaseList.DBListRow row in list.Rows)
+				databases.Items.Add(row.DBName.Trim());
+			databases.Enabled = true;
+			databases.SelectedItem = database;
+		}
+
+		static TreeNode Find(TreeNodeCollection nodes, string text)
+		{
+			foreach (TreeNode n in nodes)
+			{
+				if (n.Text.Trim() == text && n.Tag is DBDSInitAllObjects.ITablesRow)
+					return n;
+				TreeNode f = Find(n.Nodes, text);
+				if (f != null)
+					return f;
+			}
+			return null;
+		}
+
+		/// <summary>The rows of a table as "id|name|price" lines, in key order.</summary>
+		static string Rows(string database, string table = "items")
+		{
+			using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(database))
+			using (Npgsql.NpgsqlDataReader r = new Npgsql.NpgsqlCommand("SELECT * FROM " + table + " ORDER BY 1", db).ExecuteReader())
+			{
+				var lines = new System.Collections.Generic.List<string>();
+				while (r.Read())
+					lines.Add(string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))));
+				return string.Join("\n", lines);
+			}
+		}
+
+		/// <summary>J09: the table chosen in the tree, Compare Data: the changed row as its base and
+		/// compared versions, the added and the deleted row; the filter shows one kind at a time.</summary>
+		static ListView CompareItems(frmDBDiff main)
+		{
+			TreeView tv = (TreeView)Get(main, "tvDb");
+			tv.SelectedNode = Find(tv.Nodes, "items");
+			Answer<Form>(null, () => Call(main, "cmdViewSource_Click", null, EventArgs.Empty));
+			return (ListView)Get(main, "lvTData");
+		}
+
+		static string Shown(ListView lv)
+		{
+			return string.Join(" ", lv.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + ":" + i.SubItems[3].Text));
+		}
+
+		[Fact]
+		public void J09_CompareTheRowsOfOneTable()
+		{
+			using (frmDBDiff main = OpenCompared())
+			{
+				ListView lv = CompareItems(main);
+				Assert.Equal(new[] { "", "id", "name", "price" }, lv.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+				Assert.Equal("2:2.00 2:2.50 3:3.25 4:0.75 5:1.00 5:1.00", Shown(lv));
+				foreach (string[] filter in new[] { new[] { "chkChanged", "2:2.00 2:2.50 5:1.00 5:1.00" }, new[] { "chkAdded", "3:3.25" }, new[] { "chkDeleted", "4:0.75" } })
+				{
+					foreach (string box in new[] { "chkChanged", "chkAdded", "chkDeleted" })
+						((CheckBox)Get(main, box)).Checked = box == filter[0];
+					Call(main, "btnFilterDataComparison_Click", null, EventArgs.Empty);
+					Assert.Equal(filter[1], Shown(lv));
+				}
+			}
+		}
+
+		/// <summary>J10: every row checked, Data Migration: the script from the chosen rows, previewed
+		/// and run (Run Script) on the compared database, which then has the base's rows.</summary>
+		[Fact]
+		public void J10_MigrationScriptFromTheChosenRows()
+		{
+			using (frmDBDiff main = OpenCompared())
+			{
+				CompareItems(main);
+				((CheckBox)Get(main, "chkSelectDataComparisonAll")).Checked = true;
+				Answer<frmPreviewScript>(preview => Call(preview, "cmdRunScript_Click", null, EventArgs.Empty),
+					() => Call(main, "btnDataComparisonMigration_Click", null, EventArgs.Empty), RunScript, NoLicence);
+				Assert.Equal(Rows(BaseDB), Rows(ComparedDB));
+			}
+		}
+
+		/// <summary>J12: Compare Data for the table chosen in the tree, Advanced Options: only the
+		/// price compared, the rows with id below 4 — row 2 differs, row 3 is only in the base; row
+		/// 5 (name only) and row 4 (filtered out) are not listed.</summary>
+		[Fact]
+		public void J12_CompareDataDialogWithAdvancedOptions()
+		{
+			using (frmDBDiff main = OpenCompared())
+			{
+				TreeView tv = (TreeView)Get(main, "tvDb");
+				tv.SelectedNode = Find(tv.Nodes, "items");
+				string[] rows = null;
+				Answer<frmCompareData>(dialog =>
+				{
+					Answer<frmCompareDataAdvancedOptions>(advanced =>
+					{
+						foreach (ListViewItem column in ((ListView)Get(advanced, "lstDifferenceFields")).Items)
+							column.Checked = column.SubItems[1].Text == "price";
+						Call(advanced, "cmdNext_Click", null, EventArgs.Empty);       // displayed columns
+						Call(advanced, "cmdNext_Click", null, EventArgs.Empty);       // criteria
+						System.Data.DataTable criteria = (System.Data.DataTable)((DataGrid)Get(advanced, "_DataGrid")).DataSource;
+						criteria.Rows.Add("id", " LOWER THEN ", "4");
+						Call(advanced, "cmdNext_Click", null, EventArgs.Empty);       // Compare
+					}, () => Call(dialog, "cmdAdvanced_Click", null, EventArgs.Empty));
+					rows = ((ListView)Get(dialog, "lvResult")).Items.Cast<ListViewItem>()
+						.Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text))).ToArray();
+					dialog.Close();
+				}, () => Call(main, "compareData"));
+				Assert.Equal(new[] { "DifferentBase|2|2.00", "DifferentCompare|2|2.50", "Base|3|3.25" }, rows);
+			}
+		}
+
+		/// <summary>The tables of a database.</summary>
+		static string Tables(string database)
+		{
+			using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(database))
+				return Convert.ToString(new Npgsql.NpgsqlCommand("SELECT string_agg(table_name, ',' ORDER BY table_name) FROM information_schema.tables WHERE table_schema = 'public'", db).ExecuteScalar());
+		}
+
+		/// <summary>The migration wizard as the main window opens it: the direction, data of every
+		/// comparable table, and (with schema) every object; to the script file chosen last time;
+		/// previewed and run (Run Script) on the compared database. The Finish page's text.</summary>
+		static string Migrate(frmDBDiff main, string direction, bool schema)
+		{
+			Util.m_strDBSqlScriptFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j10_migration.sql");
+			string finish = null;
+			Answer<frmDBMigrate2>(wizard =>
+			{
+				((CheckBox)Get(wizard, "cb_DataMigration")).Checked = true;
+				((CheckBox)Get(wizard, "cb_SchemaMigration")).Checked = schema;
+				((RadioButton)Get(wizard, direction)).Checked = true;
+				Call(wizard, "cmdNext_Click", null, EventArgs.Empty);           // data tables
+				Call(wizard, "btnShiftToMigrateAll_Click", null, EventArgs.Empty);
+				Call(wizard, "cmdNext_Click", null, EventArgs.Empty);           // schema objects / options
+				if (schema)
+				{
+					((TreeView)Get(wizard, "tvDb")).Nodes[0].Checked = true;
+					Call(wizard, "cmdNext_Click", null, EventArgs.Empty);       // options
+				}
+				Answer<frmPreviewScript>(preview => Call(preview, "cmdRunScript_Click", null, EventArgs.Empty),
+					() => Call(wizard, "cmdNext_Click", null, EventArgs.Empty), RunScript, NoLicence);   // Migrate
+				finish = ((Label)Get(wizard, "lblFinishTitle")).Text + ((Label)Get(wizard, "lblErrorMsg")).Text;
+				Call(wizard, "cmdCancel_Click", null, EventArgs.Empty);
+			}, () => Call(main, "openMigrateWizard"), RunScript, NoLicence);
+			return finish;
+		}
+
+		/// <summary>J13: the migration wizard from base to compared, schema and data: the compared
+		/// database gets the table notes and the base's rows of items (old_log stays: the schema
+		/// compare leaves out tables only in the compared database). Then back, data only, after
+		/// the compared rows changed: the base gets the compared rows.</summary>
+		[Fact]
+		public void J13_MigrationWizardToComparedAndBack()
+		{
+			using (frmDBDiff main = OpenCompared())
+			{
+				Assert.Equal("Script generation was completed successfully.", Migrate(main, "rButtonBaseToComp", true));
+				Assert.Equal(Tables(BaseDB) + ",old_log", Tables(ComparedDB));
+				Assert.Equal(Rows(BaseDB), Rows(ComparedDB));
+
+				using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(ComparedDB))
+					new Npgsql.NpgsqlCommand("UPDATE items SET name = 'quill' WHERE id = 1; INSERT INTO items VALUES (9, 'tag', 0.10)", db).ExecuteNonQuery();
+				Assert.Equal("Script generation was completed successfully.", Migrate(main, "rButtonCompToBase", false));
+				Assert.Equal(Rows(ComparedDB), Rows(BaseDB));
+				Assert.StartsWith("1|quill|1.50", Rows(BaseDB));
+			}
+		}
+	}
+}
