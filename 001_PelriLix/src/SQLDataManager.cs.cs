@@ -52,7 +52,7 @@ namespace PelriLix
                 SqlDataAdapter adapter = new SqlDataAdapter(sqlCMD);
 		
                 adapter.TableMappings.Add("Table","ForeignKeyDependency").ColumnMappings.Add("TABLE_NAME","TableName");
-                adapter.TableMappings["ForeignKeyDependency"].ColumnMappings.Add("CONSTRAINT_NAME","ConstraintName");
+                adapter.TableMappings["Table"].ColumnMappings.Add("CONSTRAINT_NAME","ConstraintName");
                 // Fill adds rows to the caller's DataSet table. It does not replace them, so
                 // existing rows remain unless the table has a primary key that lets matching rows
                 // be updated. The same DataSet instance is returned.
@@ -348,8 +348,8 @@ namespace PelriLix
                 SqlDataAdapter adapter = new SqlDataAdapter(sqlCMD);
 		
                 adapter.TableMappings.Add("Table","CompleteUniqueConstraint").ColumnMappings.Add("TABLE_NAME","TableName");
-                adapter.TableMappings["CompleteUniqueConstraint"].ColumnMappings.Add("UNIQUE_NAME","UniqueName");
-                adapter.TableMappings["CompleteUniqueConstraint"].ColumnMappings.Add("UNIQUE_TYPE","UniqueType");
+                adapter.TableMappings["Table"].ColumnMappings.Add("UNIQUE_NAME","UniqueName");
+                adapter.TableMappings["Table"].ColumnMappings.Add("UNIQUE_TYPE","UniqueType");
                 // Fill is called on the whole DataSet, so the "Table" result lands in
                 // CompleteUniqueConstraint through the mapping. Any extra result set would be
                 // added as a new table named "Table1".
