@@ -2971,7 +2971,9 @@ namespace PelriLix
         private void AssignValidServerName( ComboBox cboServers )
         {
             string strSrv = ( (ComboBox)cboServers ).Text.ToString().ToUpper();
-            if( strSrv == "." || strSrv == "(LOCAL)" || strSrv.StartsWith( "127.0.0.1" ) )
+            // Only the bare address is the local default instance; "127.0.0.1,port" or
+            // "127.0.0.1\instance" keeps its port or instance.
+            if( strSrv == "." || strSrv == "(LOCAL)" || strSrv == "127.0.0.1" )
             {
                 cboServers.Text = System.Environment.MachineName;
             }

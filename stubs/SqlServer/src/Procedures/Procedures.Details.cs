@@ -1,6 +1,7 @@
 // Stand-in for SQL Server, keeping its databases in PostgreSQL: the details of listed objects of one
 // database (sql.md §7.1-§7.9), read from its PostgreSQL catalogs (Catalog). Texts come as one row
 // each (SQL Server's syscomments would split them in chunks; the client joins them in row order).
+// Length, precision, scale and default are never NULL (0 or an empty string): the client reads them unguarded.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,8 +29,8 @@ namespace SqlServerStandIn
 				"IDENTITY_SEED", SqlType.Int, "IDENTITY_INCR", SqlType.Int, "ORDINAL_POSITION", SqlType.Int, "COLLATION_NAME", SqlType.NVarChar,
 				"FORMULA", SqlType.NVarChar, "DESCRIPTION", SqlType.NVarChar);
 			foreach (Catalog.ColumnInfo c in cat.Columns.Where(c => listed(c.Table)))
-				rs.AddRow(call.Str("@inServerName", string.Empty), call.Str("@inDBName", string.Empty), c.Table, c.Name, c.DataType, c.CharMaxLength,
-					c.IsNullable, c.Default, c.NumericPrecision ?? 0, c.NumericScale ?? 0, c.IsIdentity, c.IdentitySeed, c.IdentityIncrement,
+				rs.AddRow(call.Str("@inServerName", string.Empty), call.Str("@inDBName", string.Empty), c.Table, c.Name, c.DataType, c.CharMaxLength ?? 0,
+					c.IsNullable, c.Default ?? string.Empty, c.NumericPrecision ?? 0, c.NumericScale ?? 0, c.IsIdentity, c.IdentitySeed, c.IdentityIncrement,
 					c.Ordinal, c.Collation, c.Formula ?? string.Empty, null);
 			call.Results.Add(rs);
 		}
@@ -157,7 +158,8 @@ namespace SqlServerStandIn
 			RoutineText(call, cat => cat.Views);
 		}
 
-		/// <summary>sql.md §7.9: the columns of the listed views.</summary>
+		/// <summary>sql.md §7.9: the columns of the listed views (no identity: seed and increment 0,
+		/// which the schema report reads as numbers).</summary>
 		[Procedure("up_retrieve_view_structure_details")]
 		static void RetrieveViewStructureDetails(ProcCall call)
 		{
@@ -167,8 +169,8 @@ namespace SqlServerStandIn
 				"CHARACTER_MAXIMUM_LENGTH", SqlType.Int, "IS_NULLABLE", SqlType.NVarChar, "COLUMN_DEFAULT", SqlType.NVarChar,
 				"NUMERIC_PRECISION", SqlType.Int, "NUMERIC_SCALE", SqlType.Int, "IDENTITY_SEED", SqlType.Int, "IDENTITY_INCR", SqlType.Int);
 			foreach (Catalog.ColumnInfo c in cat.ViewColumns.Where(c => listed(c.Table)))
-				rs.AddRow(c.Table, c.Name, c.DataType, c.CharMaxLength, c.IsNullable, c.Default, c.NumericPrecision ?? 0, c.NumericScale ?? 0,
-					c.IdentitySeed, c.IdentityIncrement);
+				rs.AddRow(c.Table, c.Name, c.DataType, c.CharMaxLength ?? 0, c.IsNullable, c.Default ?? string.Empty, c.NumericPrecision ?? 0, c.NumericScale ?? 0,
+					c.IdentitySeed ?? 0, c.IdentityIncrement ?? 0);
 			call.Results.Add(rs);
 		}
 	}

@@ -1,0 +1,383 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using Npgsql;
+using PelriLix;
+using PelriLix.Storage;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    /// <summary>
+    /// The central jobs (jobs.md J03-J08) as the user runs them in the main window, on two
+    /// PostgreSQL databases behind the stand-in that differ in a table, a column, a view, a
+    /// function, an index, a foreign key and a trigger (and share an unchanged view and function); the
+    /// compared one also has a table of its own.
+    /// </summary>
+    public class CompareTests
+    {
+        private const string BaseDB = "j9_base", ComparedDB = "j9_comp";
+
+        private const string Common =
+            "CREATE TABLE customers (id int PRIMARY KEY, name varchar({0}) NOT NULL, email varchar(100));" +
+            "CREATE TABLE orders (id int PRIMARY KEY, customer_id int, amount numeric(10,2));" +
+            "CREATE VIEW v_orders AS SELECT id, amount{1} FROM orders;" +
+            "CREATE VIEW v_same AS SELECT id, name FROM customers;" +
+            "CREATE FUNCTION f_total() RETURNS numeric LANGUAGE sql AS $$ SELECT sum(amount){2} FROM orders $$;" +
+            "CREATE FUNCTION f_same() RETURNS bigint LANGUAGE sql AS $$ SELECT count(*) FROM customers $$;" +
+            "CREATE FUNCTION trg_orders_fn() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN {3}RETURN NEW; END $$;" +
+            "CREATE TRIGGER trg_orders BEFORE INSERT ON orders FOR EACH ROW EXECUTE FUNCTION trg_orders_fn();";
+
+        /// <summary>Each object the two databases differ in, with the status the tree shows for it
+        /// (the keys of the changed tables show with theirs).</summary>
+        private static readonly string[] Differences =
+        {
+            "audit_log ONLY_BASE_OBJECT", "audit_log_pkey ONLY_BASE_OBJECT",
+            "customers COLUMN_COMPARE_OBJECT", "customers_pkey OBJECT_IS_PRESENT_IN_BOTH_DB",
+            "orders OBJECTS_WITH_THE_SAME_NAMES_ARE_DIFFER", "fk_orders_customers ONLY_BASE_OBJECT", "ix_orders_amount ONLY_BASE_OBJECT",
+            "orders_pkey OBJECT_IS_PRESENT_IN_BOTH_DB", "trg_orders OBJECTS_WITH_THE_SAME_NAMES_ARE_DIFFER",
+            "promo ONLY_COMPARE_OBJECT", "promo_pkey ONLY_COMPARE_OBJECT",
+            "v_orders OBJECTS_WITH_THE_SAME_NAMES_ARE_DIFFER", "f_total OBJECTS_WITH_THE_SAME_NAMES_ARE_DIFFER",
+        };
+
+        private static bool s_bCreated;
+
+        private static void CreateDatabases()
+        {
+            ProgramFixture.Start();
+            if (s_bCreated)
+                return;
+            Create(BaseDB, string.Format(Common, 50, "", "", "") +
+                "CREATE TABLE audit_log (id int PRIMARY KEY, note text);" +
+                "CREATE INDEX ix_orders_amount ON orders (amount);" +
+                "ALTER TABLE orders ADD CONSTRAINT fk_orders_customers FOREIGN KEY (customer_id) REFERENCES customers (id);");
+            Create(ComparedDB, string.Format(Common, 80, ", customer_id", " * 1", "NEW.amount := coalesce(NEW.amount, 0); ") +
+                "CREATE TABLE promo (code varchar(10) PRIMARY KEY);");
+            s_bCreated = true;
+        }
+
+        /// <summary>A database made anew, or emptied when it exists: the stand-in keeps pooled
+        /// connections to the databases of an earlier run, so they are not dropped.</summary>
+        private static void Create(string name, string sql)
+        {
+            bool bExists;
+            using (NpgsqlConnection admin = ProgramFixture.Open("postgres"))
+                bExists = new NpgsqlCommand("SELECT 1 FROM pg_database WHERE datname = '" + name + "'", admin).ExecuteScalar() != null;
+            if (!bExists)
+                ProgramFixture.CreateDatabase(name, sql);
+            else
+                Run(name, "DROP SCHEMA public CASCADE; CREATE SCHEMA public;" + sql);
+        }
+
+        private static void Run(string database, string sql)
+        {
+            using (NpgsqlConnection db = ProgramFixture.Open(database))
+                new NpgsqlCommand(sql, db).ExecuteNonQuery();
+        }
+
+        /// <summary>J03: the main window as Main makes it, which opens its Connect dialog at once;
+        /// the user fills in both sides and presses Ok.</summary>
+        private static frmDBDiff OpenConnected()
+        {
+            CreateDatabases();
+            frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]);
+            Answer<frmConnect>(dialog =>
+            {
+                Choose(dialog, "1", BaseDB);
+                Choose(dialog, "2", ComparedDB);
+                Call(dialog, "cmdConnect_Click", null, EventArgs.Empty);
+            }, () => { main.Show(); Application.DoEvents(); });
+            return main;
+        }
+
+        /// <summary>Server, SQL login and database of one side. The Connect link lists the databases
+        /// (up_get_database_list) and then counts the server against the licence, which does not
+        /// exist here; so the list is fetched as the link fetches it and the side takes the values
+        /// the link stores.</summary>
+        private static void Choose(frmConnect dialog, string side, string database)
+        {
+            Control<ComboBox>(dialog, "cboServers" + side).Text = StandIn.Server;
+            Control<RadioButton>(dialog, "optSQLAuth" + side).Checked = true;
+            Control<TextBox>(dialog, "txtUser" + side).Text = "garrano";
+            Control<TextBox>(dialog, "txtPassword" + side).Text = "garrano";
+            DBDiff diff = Field<DBDiff>(dialog, "m_DBDiff");
+            ServerDB server = side == "1" ? diff.Base : diff.Compared;
+            server.ServerName = StandIn.Server;
+            server.UserName = "garrano";
+            server.Password = "garrano";
+            server.IsNTAuthentication = false;
+            int iRet = 0;
+            DBDSDataBaseList.DBListDataTable list = SQLDataManager.SPGetDataBaseList(StandIn.Server, "garrano", "garrano", false, false, ref iRet).DBList;
+            typeof(frmConnect).GetField(side == "1" ? "m_dtBaseDBList" : "m_dtCompareDBList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, list);
+            ComboBox databases = Control<ComboBox>(dialog, "cboDatabase" + side);
+            foreach (DBDSDataBaseList.DBListRow row in list.Rows)
+                databases.Items.Add(row.DBName.Trim());
+            databases.Enabled = true;
+            databases.SelectedItem = database;
+        }
+
+        /// <summary>J06: Compare Database Schema from the toolbar; in the Objects Selection dialog
+        /// Select All, new objects of the compared database included, Compare; then the tree
+        /// pane's filter set to every kind of change.</summary>
+        private static void Compare(frmDBDiff main)
+        {
+            Answer<frmCompare>(dialog =>
+            {
+                Call(dialog, "btnSelectAll_Click", null, EventArgs.Empty);
+                Control<CheckBox>(dialog, "chkExcludeDeletedObject").Checked = false;
+                Call(dialog, "cmdCompare_Click", null, EventArgs.Empty);
+            }, () => Call(main, "compare"));
+            ShowChanges(main);
+        }
+
+        private static void ShowChanges(frmDBDiff main)
+        {
+            Control<CheckBox>(main, "chkNoneChanged").Checked = false;
+            foreach (string box in new[] { "chkBaseChanged", "chkCompareChanged", "chkColumnChanged", "chkChildChanged" })
+                Control<CheckBox>(main, box).Checked = true;
+            Call(main, "btnApplyTreeFilter_Click", null, EventArgs.Empty);
+        }
+
+        /// <summary>The objects of the compared tree, "name status".</summary>
+        private static List<string> Tree(TreeNodeCollection nodes)
+        {
+            List<string> lines = new List<string>();
+            foreach (TreeNode node in nodes)
+            {
+                System.Data.DataRow row = node.Tag as System.Data.DataRow;
+                if (row != null && row.Table.Columns.Contains("Status"))
+                    lines.Add(node.Text + " " + (ObjectCompareResultStatus)row["Status"]);
+                lines.AddRange(Tree(node.Nodes));
+            }
+            return lines;
+        }
+
+        [Fact]
+        public void J03_ConnectSetsBothSidesFromTheDialog()
+        {
+            using (frmDBDiff main = OpenConnected())
+            {
+                DBDiff diff = Field<DBDiff>(main, "m_DBDiff");
+                Assert.True(diff.Base.IsLogin && diff.Compared.IsLogin);
+                Assert.Equal(BaseDB + "/" + ComparedDB, diff.Base.DBName + "/" + diff.Compared.DBName);
+                Assert.False(string.IsNullOrEmpty(diff.Base.DBCollation));
+            }
+        }
+
+        [Fact]
+        public void J04_ARegisteredServerIsOfferedInTheConnectDialog()
+        {
+            CreateDatabases();
+            using (frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]))
+            {
+                List<object> servers = null;
+                // Connect dialog: Register Server, a name, Ok.
+                Answer<frmConnect>(dialog =>
+                {
+                    Answer<frmServerRegistration>(registration =>
+                    {
+                        Control<TextBox>(registration, "txtServer").Text = "J9SERVER";
+                        Call(registration, "cmdOk_Click", null, EventArgs.Empty);
+                    }, () => Call(dialog, "btnRegisterServer_Click", null, EventArgs.Empty));
+                    servers = Control<ComboBox>(dialog, "cboServers2").Items.Cast<object>().ToList();
+                    dialog.Close();
+                }, () => { main.Show(); Application.DoEvents(); });
+                Assert.Contains("J9SERVER", servers);
+                Assert.Contains(StandIn.Server, servers);
+            }
+        }
+
+        [Fact]
+        public void J05_ServerInformationShowsBothServers()
+        {
+            using (frmDBDiff main = OpenConnected())
+            {
+                List<string> rows = null, databases = null;
+                Answer<frmServersInfo>(dialog =>
+                {
+                    rows = Rows(Control<ListView>(dialog, "lvServer"));
+                    databases = Rows(Control<ListView>(dialog, "lvDatabases"));
+                    dialog.Close();
+                }, () => Call(main, "compareServersInformation"));
+                // Both sides are on the one server: its settings, none of them different, and no
+                // database on one side only.
+                Assert.Contains(rows, r => r.StartsWith("Collation | "));
+                Assert.DoesNotContain(rows, r => r.EndsWith("(changed)"));
+                Assert.Empty(databases);
+            }
+        }
+
+        [Fact]
+        public void J06_CompareShowsEachDifferenceWithItsStatus()
+        {
+            using (frmDBDiff main = OpenConnected())
+            {
+                Compare(main);
+                Assert.Equal(Differences.OrderBy(x => x), Tree(Control<TreeView>(main, "tvDb").Nodes).OrderBy(x => x));
+            }
+        }
+
+        [Fact]
+        public void J07_RefreshComparesTheSelectionAgain()
+        {
+            using (frmDBDiff main = OpenConnected())
+            {
+                Compare(main);
+                Run(ComparedDB, "CREATE INDEX ix_orders_amount ON orders (amount)");
+                try
+                {
+                    Answer<frmRecompareOptions>(dialog =>
+                    {
+                        Control<RadioButton>(dialog, "optReCompareSelected").Checked = true;
+                        Call(dialog, "cmdOk_Click", null, EventArgs.Empty);
+                    }, () => Call(main, "DoRefresh"));
+                }
+                finally
+                {
+                    Run(ComparedDB, "DROP INDEX ix_orders_amount");
+                }
+                // The index is now on both sides: it shows unchanged under its changed table.
+                Assert.Equal(Differences.Select(x => x == "ix_orders_amount ONLY_BASE_OBJECT" ? "ix_orders_amount OBJECT_IS_PRESENT_IN_BOTH_DB" : x).OrderBy(x => x), Tree(Control<TreeView>(main, "tvDb").Nodes).OrderBy(x => x));
+            }
+        }
+
+        [Fact]
+        public void J08_EachObjectShowsItsDetailsAndScriptDiff()
+        {
+            using (frmDBDiff main = OpenConnected())
+            {
+                Compare(main);
+                Assert.Contains(Select(main, BaseDB, "lvDBProperty"), r => r.StartsWith("Collation | ") && !r.EndsWith("(changed)"));
+                Assert.Contains("name | character varying | 50 | NO (changed)", Select(main, "customers", "lvTableData"));
+                Assert.Contains("email | character varying | 100 | YES", Select(main, "customers", "lvTableData"));
+                Assert.Contains("Foreign Column 0 | customer_id | ", Select(main, "fk_orders_customers", "lvCheckData"));
+                Assert.Contains("Column Name 0 | amount | ", Select(main, "ix_orders_amount", "lvCheckData"));
+                // The side-by-side script diff: only the line that differs is marked.
+                List<string> trigger = Select(main, "trg_orders", "lvSource");
+                Assert.Equal(new[] { "4 | AS $function$ BEGIN RETURN NEW; END $function$ | 4 | AS $function$ BEGIN NEW.amount := coalesce(NEW.amount, 0); RETURN NEW; END $function$ (changed)" },
+                    trigger.Where(r => r.EndsWith("(changed)")));
+                Assert.Contains("3 | AS $function$ SELECT sum(amount) FROM orders $function$ | 3 | AS $function$ SELECT sum(amount) * 1 FROM orders $function$ (changed)",
+                    Select(main, "f_total", "lvSource"));
+                Assert.Contains(" | customer_id (only compared)", Select(main, "v_orders", "lvViewDataColumn").Select(r => r.Replace("Column Name  | ", "")));
+                // View pane: View Source >>.
+                Call(main, "cmdViewSourceForView_Click", null, EventArgs.Empty);
+                Assert.Contains(Rows(Control<ListView>(main, "lvSource")), r => r.Contains("customer_id") && r.EndsWith("(changed)"));
+            }
+        }
+
+        /// <summary>Clicks the object in the tree and returns the rows of the list view it fills.</summary>
+        private static List<string> Select(frmDBDiff main, string name, string listView)
+        {
+            TreeView tree = Control<TreeView>(main, "tvDb");
+            tree.SelectedNode = Find(tree.Nodes, name);
+            Application.DoEvents();
+            return Rows(Control<ListView>(main, listView));
+        }
+
+        private static TreeNode Find(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                TreeNode found = node.Text == text ? node : Find(node.Nodes, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>The rows of a list view, "a | b | c", with the difference colours named.</summary>
+        private static List<string> Rows(ListView list)
+        {
+            List<string> rows = new List<string>();
+            foreach (ListViewItem item in list.Items)
+            {
+                string row = string.Join(" | ", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text));
+                if (item.ForeColor == frmDBDiff.DIFF_COLOR)
+                    row += " (changed)";
+                else if (item.ForeColor == frmDBDiff.COMPARE_COLOR)
+                    row += " (only compared)";
+                rows.Add(row);
+            }
+            return rows;
+        }
+
+        /// <summary>Runs the action, answering the dialog of type T that it opens; a message box
+        /// the code shows instead fails the test (it is closed, so the code goes on).</summary>
+        private static void Answer<T>(Action<T> answer, Action action) where T : Form
+        {
+            Exception error = null;
+            List<string> messages = new List<string>();
+            Timer watch = new Timer { Interval = 200 };
+            watch.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        messages.Add(text == null ? form.Text : (string)text.GetValue(form));
+                        form.Close();
+                    }
+            };
+            watch.Start();
+            ProgramFixture.WhenShown<T>(dialog =>
+            {
+                try
+                {
+                    answer(dialog);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                    dialog.Close();
+                }
+            });
+            try
+            {
+                action();
+                Application.DoEvents();
+            }
+            finally
+            {
+                watch.Stop();
+                watch.Dispose();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+            Assert.Empty(messages);
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        private static T Control<T>(object o, string name) where T : Control
+        {
+            return Field<T>(o, name);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(x => x.Name == name && x.GetParameters().Length == args.Length);
+            try
+            {
+                return m.Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+        }
+    }
+}
