@@ -212,8 +212,7 @@ namespace PelriLix
 		public const int SQLSERVER_MAJOR_VERSION = 8; // SQLSERVER 2000 is 8,SQLSERVER 2005 is 9
 
         public const string ENCRYPTION_KEY = "<encryption-key>";
-		// 8 characters: Crypto is TripleDES, whose IV is one 8-byte block.
-		public const string ENCRYPTION_VEKTOR_INITION = "<init-v>";
+		public const string ENCRYPTION_VEKTOR_INITION = "<initial-vector>";
 		
 		public const string LICENSE_ERROR_MESSAGE = "Cannot locate a valid license.\nUnable to load garraNo application.\nPlease contact sales@vendor.example in order to obtain a license.";
 
@@ -575,7 +574,7 @@ In order to use garraNo, please follow the instructions below
 
         #region Internal objects
 
-        public static SymmCrypto Crypto = new SymmCrypto(ENCRYPTION_KEY, ENCRYPTION_VEKTOR_INITION);
+        public static SymmCrypto Crypto = new SymmCrypto(ENCRYPTION_KEY);
 
         /// <summary>
         /// Relative path, resolved against the current working directory when the packager is

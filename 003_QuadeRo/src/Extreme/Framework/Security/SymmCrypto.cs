@@ -79,6 +79,13 @@ public class SymmCrypto
 			this.encKey = GetLegalKey(encKey);
 			this.encIV = GetLegalIV(encIV);
 		}
+		public SymmCrypto(String encKey)
+		{
+			mobjCryptoService = new TripleDESCryptoServiceProvider();
+			this.encKey = GetLegalKey(encKey);
+			encIV = GetLegalIV(SymmCrypto.DEFAULT_ENCRYPTON_IV);
+		}
+
 		public SymmCrypto(SymmProvEnum NetSelected)
 		{
 			switch (NetSelected)
