@@ -27,7 +27,8 @@ seed() {
 seed "fabrikam labs/garrano/db setting" "ServerName=127.0.0.1,$port" DBName=garraNo TimeOut=30 \
   IS_SQL_AUTHENTICATION_ONLY=yes IsNTAuthentication=no DB_USER_NAME=garrano DB_Password=garrano
 seed "melnezo/garrano/db setting" DefaultBinary=0x0 DefaultDatetime=1900-01-01 DefaultNumeric=0 DefaultString= \
-  CheckColumnsOrder=no DataRowsThreshold=1000 CheckRowsThreshold=yes CheckPKCompatibility=yes
+  CheckColumnsOrder=no DataRowsThreshold=1000 CheckRowsThreshold=yes CheckPKCompatibility=yes \
+  FT_UNCHANGED=no FT_BASE_ONLY=yes FT_COMPARE_ONLY=yes FT_COLUMN_CHANGE=yes FT_CHILD_CHANGE=yes
 seed "extreme technologies/garrano/db setting" LogEnabled=0 TracingEnabled=0 LogLevel=1 TraceLevel=0 TraceFile=/tmp/garraNoTrace.txt
 
 export MONO_IOMAP=all
