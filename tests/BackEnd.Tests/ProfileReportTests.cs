@@ -1,0 +1,167 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using PelriLix;
+using PelriLix.Storage;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+	/// <summary>
+	/// J16/J17 (profiles, frmProfiles) and J18/J19 (schema and data reports, frmReports) behind
+	/// their licence gates (Features &amp; 2), on the databases of ArchiveTests.
+	/// </summary>
+	public class ProfileReportTests
+	{
+		static frmDBDiff OpenConnected()
+		{
+			ProgramFixture.Start();
+			ArchiveTests.CreateDatabase("j11_base", ArchiveTests.BaseSql);
+			ArchiveTests.CreateDatabase("j11_live", ArchiveTests.LiveSql);
+			frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]);
+			ArchiveTests.Connect(main, "j11_base", 0, "j11_live");
+			return main;
+		}
+
+		static void Compare(frmDBDiff main)
+		{
+			ProgramFixture.WhenShown<frmCompare>(dialog =>
+			{
+				ArchiveTests.Call(dialog, "btnSelectAll_Click", null, EventArgs.Empty);
+				ArchiveTests.Call(dialog, "cmdCompare_Click", null, EventArgs.Empty);
+				if (dialog.Visible)
+					dialog.Close();
+			});
+			ArchiveTests.Call(main, "compare");
+		}
+
+		/// <summary>Opens frmProfiles as the main window does (ArchiveProfile / LoadProfile, what the
+		/// gated toolbar buttons call) and picks the profile of that name, if listed.</summary>
+		static void Profiles(frmDBDiff main, string open, string name, Action<frmProfiles> answer)
+		{
+			ProgramFixture.WhenShown<frmProfiles>(dialog =>
+			{
+				foreach (ListViewItem item in ((ListView)ArchiveTests.Get(dialog, "lvProfiles")).Items)
+					item.Selected = item.Text == name;
+				answer(dialog);
+				if (dialog.Visible)
+					dialog.Close();
+			});
+			ArchiveTests.Call(main, open);
+		}
+
+		static System.Collections.Generic.IEnumerable<TreeNode> Descendants(TreeNode node)
+		{
+			return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Descendants));
+		}
+
+		[Fact]
+		public void J16_J17_SaveAProfileOpenItOpenTheLastOneAndDeleteIt()
+		{
+			var messages = ArchiveTests.WatchMessages();
+			string name = "j11 profile " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using (frmDBDiff main = OpenConnected())
+			{
+				ArchivedProfile profile = (ArchivedProfile)ArchiveTests.Get(main, "m_Profile");
+				CheckBox column = (CheckBox)ArchiveTests.Get(main, "chkColumnChanged");
+				column.Checked = true;
+				Profiles(main, "ArchiveProfile", null, dialog =>
+				{
+					((TextBox)ArchiveTests.Get(dialog, "txtName")).Text = name;
+					((TextBox)ArchiveTests.Get(dialog, "txtDescription")).Text = "j11";
+					((CheckBox)ArchiveTests.Get(dialog, "chkSavePasswords")).Checked = true;
+					ArchiveTests.Call(dialog, "cmdOk_Click", null, EventArgs.Empty);
+				});
+				column.Checked = false;
+				profile.Settings[0].BaseDBName = "changed";
+
+				Profiles(main, "LoadProfile", name, dialog => ArchiveTests.Call(dialog, "cmdOk_Click", null, EventArgs.Empty));
+				Assert.Equal(new[] { name, "j11", "j11_base", "j11_live" },
+					new[] { profile.Settings[0].ProfileName, profile.Settings[0].Description, profile.Settings[0].BaseDBName, profile.Settings[0].ComparedDBName });
+				Assert.True(column.Checked);
+
+				// frmConnect's "Load Last Profile", after its licence gate, in a second window.
+				DBDSArchivedProfiles last = SQLDataManager.SPGetLastArchivedProfile();
+				Assert.Equal(name, last.ProfileSettings[0].ProfileName);
+				frmDBDiff second = new frmDBDiff(ProgramFixture.Licence(), new string[0]);
+				string server = null;
+				ProgramFixture.WhenShown<frmConnect>(dialog =>
+				{
+					dialog.SetArchivedProfile(last, last.ProfileSettings[0].ProfileID);
+					server = ((ComboBox)ArchiveTests.Get(dialog, "cboServers2")).Text;
+					dialog.Close();
+				});
+				ArchiveTests.Call(second, "connect");
+				Assert.Equal(name, ((ArchivedProfile)ArchiveTests.Get(second, "m_Profile")).Settings[0].ProfileName);
+				Assert.Equal(StandIn.Server, server);
+
+				int left = -1;
+				Profiles(main, "LoadProfile", name, dialog =>
+				{
+					ArchiveTests.Call(dialog, "cmdDelete_Click", null, EventArgs.Empty);
+					left = ((ListView)ArchiveTests.Get(dialog, "lvProfiles")).Items.Cast<ListViewItem>().Count(i => i.Text == name);
+				});
+				Assert.Equal(0, left);
+				Assert.DoesNotContain(SQLDataManager.SPGetArchivedProfiles().ProfileSettings.Rows.Cast<DBDSArchivedProfiles.ProfileSettingsRow>(), r => r.ProfileName == name);
+			}
+			// The messages: the delete's question, and the licence's refusal to count the profile's
+			// servers when frmConnect lists their databases.
+			Assert.Contains(messages, m => m.Contains("Delete the selected profile?"));
+			Assert.All(messages, m => Assert.True(m.Contains("Delete the selected profile?") || m.Contains("Object reference"), m));
+		}
+
+		[Fact]
+		public void J18_J19_TheSchemaAndDataReportsAreWrittenArchivedListedAndReopened()
+		{
+			var messages = ArchiveTests.WatchMessages();
+			// The program runs in its own folder, where the report pages are.
+			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			using (frmDBDiff main = OpenConnected())
+			{
+				Compare(main);
+				ProgramFixture.WhenShown<frmReportInformation>(dialog =>
+				{
+					((CheckBox)ArchiveTests.Get(dialog, "chkSaveReport")).Checked = true;
+					ArchiveTests.Call(dialog, "cmdOk_Click", null, EventArgs.Empty);
+				});
+				ArchiveTests.Call(main, "GenerateSchemaReport");
+				string schema = File.ReadAllText(Util.REPORT_DATABASE);
+				Assert.Contains("customer", schema);
+				Assert.Contains(Util.REPORT_DATABASE, File.ReadAllText(Util.REPORT_HTML_TABLE));
+
+				// The data report of one table's rows (J09, then what the gated report button does:
+				// write the XML, open its page, archive it as frmReportInformation's "Ok" asks).
+				((CheckBox)ArchiveTests.Get(main, "chkNoneChanged")).Checked = true;
+				ArchiveTests.Call(main, "btnApplyTreeFilter_Click", null, EventArgs.Empty);
+				TreeView tree = (TreeView)ArchiveTests.Get(main, "tvDb");
+				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(Descendants).First(n => n.Text.Trim() == "orders" && n.Tag is DBDSInitAllObjects.ITablesRow);
+				ArchiveTests.Call(main, "cmdViewSource_Click", null, EventArgs.Empty);
+				main.SetReportDataContent(Util.REPORT_DATA_CONTENT);
+				string data = File.ReadAllText(Util.REPORT_DATA_CONTENT);
+				Assert.Contains("orders", data);
+				Assert.Contains(Util.REPORT_DATA_CONTENT, File.ReadAllText(Util.REPORT_HTML_DATA));
+				main.GetType().GetField("m_iReportType", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, 2);
+				ArchiveTests.Call(main, "ArchiveReport", true, false);
+
+				// frmReports as its gated toolbar button opens it (the unattached menu handler does
+				// just that): the two newest reports reopen as they were written.
+				foreach (string file in new[] { Util.REPORT_DATA_CONTENT, Util.REPORT_DATABASE })
+				{
+					int index = file == Util.REPORT_DATA_CONTENT ? 0 : 1;
+					File.Delete(file);
+					ProgramFixture.WhenShown<frmReports>(dialog =>
+					{
+						((ListView)ArchiveTests.Get(dialog, "lvReports")).Items[index].Selected = true;
+						ArchiveTests.Call(dialog, "cmdOpen_Click", null, EventArgs.Empty);
+						dialog.Close();
+					});
+					ArchiveTests.Call(main, "mnuDisplayReports_Click", null, EventArgs.Empty);
+					Assert.Equal(XDocument.Parse(index == 0 ? data : schema).ToString(), XDocument.Parse(File.ReadAllText(file)).ToString());
+				}
+			}
+			Assert.Empty(messages);
+		}
+	}
+}
