@@ -12,8 +12,23 @@ namespace BackEnd.Tests
 	/// J14/J15: archiving a database version (frmArchiveVersion) behind the licence gate, and
 	/// the unattended archive of the command line.
 	/// </summary>
-	public class ArchiveTests
+	public class ArchiveTests : IDisposable
 	{
+		private static Timer m_Watch;
+
+		/// <summary>After each test: its message watcher must not close a later test's messages.</summary>
+		public void Dispose()
+		{
+			StopWatching();
+		}
+
+		internal static void StopWatching()
+		{
+			if (m_Watch != null)
+				m_Watch.Dispose();
+			m_Watch = null;
+		}
+
 		internal const string BaseSql =
 			"CREATE TABLE customer (id int PRIMARY KEY, name varchar(50) NOT NULL);" +
 			"CREATE TABLE orders (id int PRIMARY KEY, customer_id int REFERENCES customer(id), amount numeric(10,2));" +
@@ -29,7 +44,8 @@ namespace BackEnd.Tests
 		internal static System.Collections.Generic.List<string> WatchMessages()
 		{
 			var seen = new System.Collections.Generic.List<string>();
-			Timer timer = new Timer { Interval = 200 };
+			StopWatching();
+			Timer timer = m_Watch = new Timer { Interval = 200 };
 			timer.Tick += delegate
 			{
 				foreach (Form form in Application.OpenForms)
@@ -211,6 +227,18 @@ namespace BackEnd.Tests
 			Assert.Empty(messages);
 		}
 
+		private static void RunUnattended()
+		{
+			ProgramFixture.Start();
+			System.Collections.Generic.List<string> messages = WatchMessages();
+			frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), (string[])AppDomain.CurrentDomain.GetData("args"));
+			// Load runs ArchiveCommand: connect (its database list stops at the licence, which
+			// counts the server), archive the base side, quit (the window is gone).
+			Record.Exception(() => main.Show());
+			AppDomain.CurrentDomain.SetData("quit", main.IsDisposed);
+			AppDomain.CurrentDomain.SetData("messages", messages.ToArray());
+		}
+
 		[Fact]
 		public void J15_TheCommandLineArchivesTheBaseDatabaseUnattended()
 		{
@@ -218,21 +246,13 @@ namespace BackEnd.Tests
 			CreateDatabase("j11_base", BaseSql);
 			int before = SQLDataManager.SPGetArchivedVersions().ArchivedVersion.Count;
 			string[] args = { "-srv1:" + StandIn.Server, "-dbs1:j11_base", "-usr1:garrano", "-pwd1:garrano", "-ath1:f", "-actn:archive" };
-			System.Collections.Generic.List<string> messages = null;
-			bool quit = false;
-			// The program's own thread: its quit (Application.Exit) ends that thread's messages only.
-			System.Threading.Thread program = new System.Threading.Thread(() =>
-			{
-				messages = WatchMessages();
-				frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), args);
-				// Load runs ArchiveCommand: connect (its database list stops at the licence, which
-				// counts the server), archive the base side, quit (the window is gone).
-				Record.Exception(() => main.Show());
-				quit = main.IsDisposed;
-			});
-			program.SetApartmentState(System.Threading.ApartmentState.STA);
-			program.Start();
-			program.Join();
+			// The program runs in a domain of its own, as in its own process: its quit
+			// (Application.Exit) closes that domain's windows only.
+			AppDomain program = AppDomain.CreateDomain("garraNo", null, AppDomain.CurrentDomain.SetupInformation);
+			program.SetData("args", args);
+			program.DoCallBack(RunUnattended);
+			bool quit = (bool)program.GetData("quit");
+			string[] messages = (string[])program.GetData("messages");
 			Assert.True(quit);
 			DBDSArchivedVersion versions = SQLDataManager.SPGetArchivedVersions();
 			Assert.Equal(before + 1, versions.ArchivedVersion.Count);

@@ -13,8 +13,13 @@ namespace BackEnd.Tests
 	/// J16/J17 (profiles, frmProfiles) and J18/J19 (schema and data reports, frmReports) behind
 	/// their licence gates (Features &amp; 2), on the databases of ArchiveTests.
 	/// </summary>
-	public class ProfileReportTests
+	public class ProfileReportTests : IDisposable
 	{
+		public void Dispose()
+		{
+			ArchiveTests.StopWatching();
+		}
+
 		static frmDBDiff OpenConnected()
 		{
 			ProgramFixture.Start();
