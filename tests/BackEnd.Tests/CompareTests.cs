@@ -8,6 +8,7 @@ using Npgsql;
 using PelriLix;
 using PelriLix.Storage;
 using Xunit;
+using static BackEnd.Tests.ProgramFixture;
 
 namespace BackEnd.Tests
 {
@@ -304,50 +305,6 @@ namespace BackEnd.Tests
             return rows;
         }
 
-        /// <summary>Runs the action, answering the dialog of type T that it opens; a message box
-        /// the code shows instead fails the test (it is closed, so the code goes on).</summary>
-        private static void Answer<T>(Action<T> answer, Action action) where T : Form
-        {
-            Exception error = null;
-            List<string> messages = new List<string>();
-            Timer watch = new Timer { Interval = 200 };
-            watch.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    if (form.GetType().Name == "MessageBoxForm" && form.Visible)
-                    {
-                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        messages.Add(text == null ? form.Text : (string)text.GetValue(form));
-                        form.Close();
-                    }
-            };
-            watch.Start();
-            ProgramFixture.WhenShown<T>(dialog =>
-            {
-                try
-                {
-                    answer(dialog);
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                    dialog.Close();
-                }
-            });
-            try
-            {
-                action();
-                Application.DoEvents();
-            }
-            finally
-            {
-                watch.Stop();
-                watch.Dispose();
-            }
-            if (error != null)
-                ExceptionDispatchInfo.Capture(error).Throw();
-            Assert.Empty(messages);
-        }
 
         private static T Field<T>(object o, string name)
         {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using PelriLix;
 using PelriLix.Storage;
 using Xunit;
+using static BackEnd.Tests.ProgramFixture;
 
 namespace BackEnd.Tests
 {
@@ -76,50 +77,6 @@ namespace BackEnd.Tests
 			}
 		}
 
-		/// <summary>Runs the action; answers the next dialog of type T with the answer, a question
-		/// in <paramref name="yes"/> with Yes; closes any other message box and fails with its text.</summary>
-		static void Answer<T>(Action<T> answer, Action action, params string[] yes) where T : Form
-		{
-			Exception error = null;
-			var messages = new System.Collections.Generic.List<string>();
-			Timer watch = new Timer { Interval = 200 };
-			watch.Tick += delegate
-			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-					if (form.GetType().Name == "MessageBoxForm" && form.Visible)
-					{
-						FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-						string message = text == null ? form.Text : (string)text.GetValue(form);
-						if (yes.Contains(message))
-						{
-							form.DialogResult = DialogResult.Yes;
-							continue;
-						}
-						messages.Add(message);
-						form.Close();
-					}
-			};
-			watch.Start();
-			if (answer != null)
-				ProgramFixture.WhenShown<T>(dialog =>
-				{
-					try { answer(dialog); }
-					catch (Exception e) { error = e; dialog.Close(); }
-				});
-			try
-			{
-				action();
-				Application.DoEvents();
-			}
-			finally
-			{
-				watch.Stop();
-				watch.Dispose();
-			}
-			if (error != null)
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
-			Assert.Empty(messages);
-		}
 
 		/// <summary>The main window as Main makes it: its Connect dialog filled in for both sides
 		/// (J03), then Compare Database Schema with every object selected (J06).</summary>
