@@ -8,6 +8,11 @@ namespace BackEnd.Tests
     /// <summary>The rules the enums and typed sets carry that the compare and the tree filter rest on.</summary>
     public class RulesTests
     {
+        public RulesTests()
+        {
+            ProgramFixture.Start();
+        }
+
         private static DBDSInitAllObjects.ITablesRow[] Rows(DBDSInitAllObjects set)
         {
             return set.ITables.Rows.Cast<DBDSInitAllObjects.ITablesRow>().ToArray();
