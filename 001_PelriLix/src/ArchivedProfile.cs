@@ -52,7 +52,8 @@ namespace PelriLix
 		}
 
 		/// <summary>
-		/// Checks, under the tree section titled in_strNodeTitle, the nodes named in the rows.
+		/// Under the tree section titled in_strNodeTitle, checks the nodes named in the rows and
+		/// unchecks the others, as a click does, so the form's check handlers keep its selection.
 		/// </summary>
 		public void AssignProfileObjectsToTree(DBTreeView in_tvTree, string in_strNodeTitle, DataRow[] in_drObjects)
 		{
@@ -60,10 +61,7 @@ namespace PelriLix
 			{
 				foreach (TreeNode tnObject in tnSection.Nodes)
 				{
-					if (FindObjectRow(in_drObjects, tnObject.Text) != null)
-					{
-						in_tvTree.SetCheckState(tnObject, CheckState.Checked);
-					}
+					tnObject.Checked = FindObjectRow(in_drObjects, tnObject.Text) != null;
 				}
 			}
 		}

@@ -701,11 +701,21 @@ namespace PelriLix
 				Exception exn = new Exception(Util.m_strExnTextBoxOverflow);
 				throw exn;
 			}
-			// "Run Script" in the preview answers Yes: the script saved before the preview runs
-			// against the compared database, outside the catch above so its errors keep their text.
-			if (result == DialogResult.Yes)
+			// "Run Script" in the preview answers Yes, and a preview accepted when the choice was to
+			// migrate too: the script saved before the preview runs against the compared database
+			// (once), outside the catch above so its errors keep their text.
+			if (result == DialogResult.Yes || (result == DialogResult.OK && !m_RunScriptOnly))
 			{
-				runScript(m_DBDiff.Compared, System.IO.File.ReadAllText(m_ScriptFileName));
+				try
+				{
+					runScript(m_DBDiff.Compared, System.IO.File.ReadAllText(m_ScriptFileName));
+				}
+				catch (Exception ex)
+				{
+					m_IsError = true;
+					m_ErrorMsg = ApplicationLog.FormatException(ex);
+					MessageBox.Show(ex.Message, Util.APPLICANION_NAME + " Error");
+				}
 			}
 			return result;
 		}

@@ -1167,6 +1167,7 @@ namespace PelriLix
 			catch (Exception ex)
 			{
 				ApplicationLog.WriteInfo(ex);
+				this.m_bIsError = true;
 				MessageBox.Show(ex.Message, Util.APPLICANION_NAME + " Warning");
 			}
 			finally

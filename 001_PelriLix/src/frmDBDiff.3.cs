@@ -772,6 +772,9 @@ namespace PelriLix
         }
         private void QuitAppExecution()
         {
+            // The unattended run quits from Load, before the window is shown: it leaves its
+            // maximized state, which Mono would still apply to the closed window after Load.
+            this.WindowState = FormWindowState.Normal;
             System.Windows.Forms.Application.Exit();
         }
 

@@ -290,7 +290,7 @@ namespace PelriLix
 			for(int i = 0; i < sortedResults.Length;++i)
 			{
 				CompareDataType enType = (CompareDataType)sortedResults[i]["Type"];
-				string[] strArrayValue = new string[columns.Length + 1];
+				string[] strArrayValue = new string[columns.Length - 1];
 				strArrayValue[0] = string.Empty;
 				for(int j = 4; j < columns.Length;j++)
 				{

@@ -115,6 +115,7 @@ namespace PelriLix
 			trvOption.SelectedNode = trvOption.Nodes[0].Nodes[0]; 
             // get the default values
 			this.chkBackupDatabase.Checked = Util.m_BIsBackupDatabase;
+			this.chkColumnsOrder.Checked = Util.m_bColumnsOrder;
 
             this.txtBinary.Text = Util.m_strDefaultBinary;
             this.txtTime.Text = Util.m_strDefaultDatetime;

@@ -32,6 +32,7 @@ namespace BackEnd.Tests
 		internal const string BaseSql =
 			"CREATE TABLE customer (id int PRIMARY KEY, name varchar(50) NOT NULL);" +
 			"CREATE TABLE orders (id int PRIMARY KEY, customer_id int REFERENCES customer(id), amount numeric(10,2));" +
+			"CREATE INDEX ix_orders_amount ON orders (amount); ALTER TABLE orders ADD CONSTRAINT ck_amount CHECK (amount >= 0);" +
 			"CREATE VIEW big_orders AS SELECT id, amount FROM orders WHERE amount > 100;" +
 			"INSERT INTO customer VALUES (1, 'Ann'), (2, 'Bob'); INSERT INTO orders VALUES (10, 1, 150), (11, 2, 20);";
 
@@ -155,6 +156,9 @@ namespace BackEnd.Tests
 			return diff;
 		}
 
+		/// <summary>The Finish page's title of the last Archive.</summary>
+		internal static string Finish;
+
 		/// <summary>Archives the base side as frmArchiveVersion's wizard does when its buttons are
 		/// pressed (ArchiveVersion, what the licence-gated toolbar button opens), with or without
 		/// all tables' data, and returns the new version as the repository lists it.</summary>
@@ -177,6 +181,7 @@ namespace BackEnd.Tests
 					((TextBox)Get(dialog, "txtVersionName")).Text = label;
 					((TextBox)Get(dialog, "txtDescription")).Text = withData ? "with data" : "schema only";
 					Call(dialog, "cmdNext_Click", null, EventArgs.Empty);          // Archive
+					Finish = ((Label)Get(dialog, "lblFinishTitle")).Text;
 				}
 				catch (Exception e)
 				{
@@ -208,6 +213,19 @@ namespace BackEnd.Tests
 				Assert.False(schemaOnly.IsDataArchived);
 				Assert.True(withData.IsDataArchived);
 				version = withData.Version;
+				// A version that the repository refuses to store is reported as an error.
+				using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(StandIn.Repository))
+					new Npgsql.NpgsqlCommand("ALTER TABLE tblArchivedVersion ADD CONSTRAINT j11_refused CHECK (false) NOT VALID", db).ExecuteNonQuery();
+				try
+				{
+					Assert.Null(Archive(main, false));
+				}
+				finally
+				{
+					using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(StandIn.Repository))
+						new Npgsql.NpgsqlCommand("ALTER TABLE tblArchivedVersion DROP CONSTRAINT j11_refused", db).ExecuteNonQuery();
+				}
+				Assert.Equal("Error Occuerd.", Finish);
 			}
 			using (frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]))
 			{
@@ -224,7 +242,8 @@ namespace BackEnd.Tests
 				Assert.Contains(diff.CompareTable.NewColumn.Rows.Cast<DBDSCompareTable.NewColumnRow>(), r => r.TableName == "customer" && r.ColumnName == "email");
 				Assert.Equal(new[] { "customer", "orders" }, diff.CompareTable.ArchivedDataTable.Rows.Cast<DBDSCompareTable.ArchivedDataTableRow>().Select(r => r.TableName).OrderBy(n => n));
 			}
-			Assert.Empty(messages);
+			// The one message: the repository's refusal.
+			Assert.Contains("j11_refused", Assert.Single(messages));
 		}
 
 		private static void RunUnattended()
@@ -232,9 +251,10 @@ namespace BackEnd.Tests
 			ProgramFixture.Start();
 			System.Collections.Generic.List<string> messages = WatchMessages();
 			frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), (string[])AppDomain.CurrentDomain.GetData("args"));
-			// Load runs ArchiveCommand: connect (its database list stops at the licence, which
-			// counts the server), archive the base side, quit (the window is gone).
-			Record.Exception(() => main.Show());
+			// Run as Main runs it; Load runs ArchiveCommand: connect (its database list stops at the
+			// licence, which counts the server), archive the base side, quit (the window is gone).
+			Exception error = Record.Exception(() => Application.Run(main));
+			AppDomain.CurrentDomain.SetData("error", error == null ? null : error.ToString());
 			AppDomain.CurrentDomain.SetData("quit", main.IsDisposed);
 			AppDomain.CurrentDomain.SetData("messages", messages.ToArray());
 		}
@@ -253,6 +273,7 @@ namespace BackEnd.Tests
 			program.DoCallBack(RunUnattended);
 			bool quit = (bool)program.GetData("quit");
 			string[] messages = (string[])program.GetData("messages");
+			Assert.Null(program.GetData("error"));
 			Assert.True(quit);
 			DBDSArchivedVersion versions = SQLDataManager.SPGetArchivedVersions();
 			Assert.Equal(before + 1, versions.ArchivedVersion.Count);

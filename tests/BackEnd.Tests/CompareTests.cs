@@ -226,7 +226,17 @@ namespace BackEnd.Tests
         {
             using (frmDBDiff main = OpenConnected())
             {
-                Compare(main);
+                // Only the table orders and the function f_total selected, new objects of the
+                // compared database included.
+                Answer<frmCompare>(dialog =>
+                {
+                    TreeView objects = Control<TreeView>(dialog, "tvDb");
+                    foreach (string name in new[] { "orders", "f_total" })
+                        Find(objects.Nodes, name).Checked = true;
+                    Control<CheckBox>(dialog, "chkExcludeDeletedObject").Checked = false;
+                    Call(dialog, "cmdCompare_Click", null, EventArgs.Empty);
+                }, () => Call(main, "compare"));
+                ShowChanges(main);
                 Run(ComparedDB, "CREATE INDEX ix_orders_amount ON orders (amount)");
                 try
                 {
@@ -240,8 +250,11 @@ namespace BackEnd.Tests
                 {
                     Run(ComparedDB, "DROP INDEX ix_orders_amount");
                 }
-                // The index is now on both sides: it shows unchanged under its changed table.
-                Assert.Equal(Differences.Select(x => x == "ix_orders_amount ONLY_BASE_OBJECT" ? "ix_orders_amount OBJECT_IS_PRESENT_IN_BOTH_DB" : x).OrderBy(x => x), Tree(Control<TreeView>(main, "tvDb").Nodes).OrderBy(x => x));
+                // The index is now on both sides: it shows unchanged under its changed table. Of the
+                // objects left out only promo shows, which the base lacks.
+                string[] selected = { "orders", "fk_orders_customers", "orders_pkey", "trg_orders", "f_total", "promo", "promo_pkey" };
+                Assert.Equal(Differences.Where(x => selected.Contains(x.Split(' ')[0])).Concat(new[] { "ix_orders_amount OBJECT_IS_PRESENT_IN_BOTH_DB" }).OrderBy(x => x),
+                    Tree(Control<TreeView>(main, "tvDb").Nodes).OrderBy(x => x));
             }
         }
 

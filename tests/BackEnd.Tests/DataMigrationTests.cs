@@ -24,7 +24,7 @@ namespace BackEnd.Tests
 		/// exists here (the header then names the standard edition).</summary>
 		const string NoLicence = "Cannot locate a valid license.\nUnable to load garraNo application.\nPlease contact sales@garraNo.example in order to obtain a license.";
 
-		const string Items = "CREATE TABLE items (id int PRIMARY KEY, name varchar(50) NOT NULL, price numeric(10,2));";
+		const string Items = "CREATE TABLE items (id int PRIMARY KEY, name varchar(50) NOT NULL, price numeric(10,2), added date);";
 
 		/// <summary>items: row 2's price and row 5's name changed, row 3 only in the base (added), row 4
 		/// only in the compared table (deleted); the table notes only in the base, old_log only in
@@ -32,9 +32,9 @@ namespace BackEnd.Tests
 		static void CreateDatabases()
 		{
 			ProgramFixture.Start();
-			Create(BaseDB, Items + "INSERT INTO items VALUES (1, 'pen', 1.50), (2, 'ink', 2.00), (3, 'pad', 3.25), (5, 'box', 1.00);" +
+			Create(BaseDB, Items + "INSERT INTO items VALUES (1, 'pen', 1.50, '2024-01-02'), (2, 'ink', 2.00, '2024-03-04'), (3, 'pad', 3.25, '2024-05-06'), (5, 'box', 1.00, '2024-07-08');" +
 				"CREATE TABLE notes (id int PRIMARY KEY, body varchar(100));");
-			Create(ComparedDB, Items + "INSERT INTO items VALUES (1, 'pen', 1.50), (2, 'ink', 2.50), (4, 'cap', 0.75), (5, 'BOX', 1.00);" +
+			Create(ComparedDB, Items + "INSERT INTO items VALUES (1, 'pen', 1.50, '2024-01-02'), (2, 'ink', 2.50, '2024-03-04'), (4, 'cap', 0.75, '2024-09-10'), (5, 'BOX', 1.00, '2024-07-08');" +
 				"CREATE TABLE old_log (id int PRIMARY KEY, line text);");
 		}
 
@@ -174,7 +174,7 @@ namespace BackEnd.Tests
 			using (frmDBDiff main = OpenCompared())
 			{
 				ListView lv = CompareItems(main);
-				Assert.Equal(new[] { "", "id", "name", "price" }, lv.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+				Assert.Equal(new[] { "", "id", "name", "price", "added" }, lv.Columns.Cast<ColumnHeader>().Select(c => c.Text));
 				Assert.Equal("2:2.00 2:2.50 3:3.25 4:0.75 5:1.00 5:1.00", Shown(lv));
 				foreach (string[] filter in new[] { new[] { "chkChanged", "2:2.00 2:2.50 5:1.00 5:1.00" }, new[] { "chkAdded", "3:3.25" }, new[] { "chkDeleted", "4:0.75" } })
 				{
@@ -187,7 +187,8 @@ namespace BackEnd.Tests
 		}
 
 		/// <summary>J10: every row checked, Data Migration: the script from the chosen rows, previewed
-		/// and run (Run Script) on the compared database, which then has the base's rows.</summary>
+		/// and run (Run Script) on the compared database, which then has the base's rows. A script
+		/// the server refuses is shown as an error, and the window goes on.</summary>
 		[Fact]
 		public void J10_MigrationScriptFromTheChosenRows()
 		{
@@ -195,6 +196,22 @@ namespace BackEnd.Tests
 			{
 				CompareItems(main);
 				((CheckBox)Get(main, "chkSelectDataComparisonAll")).Checked = true;
+				using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(ComparedDB))
+					new Npgsql.NpgsqlCommand("ALTER TABLE items ADD CONSTRAINT no_pad CHECK (name <> 'pad')", db).ExecuteNonQuery();
+				var messages = ArchiveTests.WatchMessages();
+				WhenShown<frmPreviewScript>(preview => Call(preview, "cmdRunScript_Click", null, EventArgs.Empty));
+				try
+				{
+					Call(main, "btnDataComparisonMigration_Click", null, EventArgs.Empty);
+				}
+				finally
+				{
+					ArchiveTests.StopWatching();
+					using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(ComparedDB))
+						new Npgsql.NpgsqlCommand("ALTER TABLE items DROP CONSTRAINT no_pad", db).ExecuteNonQuery();
+				}
+				Assert.Contains(messages, m => m.Contains("no_pad"));
+				Assert.DoesNotContain("3|pad", Rows(ComparedDB));
 				Answer<frmPreviewScript>(preview => Call(preview, "cmdRunScript_Click", null, EventArgs.Empty),
 					() => Call(main, "btnDataComparisonMigration_Click", null, EventArgs.Empty), RunScript, NoLicence);
 				Assert.Equal(Rows(BaseDB), Rows(ComparedDB));
@@ -241,8 +258,9 @@ namespace BackEnd.Tests
 
 		/// <summary>The migration wizard as the main window opens it: the direction, data of every
 		/// comparable table, and (with schema) every object; to the script file chosen last time;
-		/// previewed and run (Run Script) on the compared database. The Finish page's text.</summary>
-		static string Migrate(frmDBDiff main, string direction, bool schema)
+		/// "generate the migration script and migrate": previewed, and run on the compared database
+		/// by Run Script or by closing the preview. The Finish page's text.</summary>
+		static string Migrate(frmDBDiff main, string direction, bool schema, bool runScript)
 		{
 			Util.m_strDBSqlScriptFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j10_migration.sql");
 			string finish = null;
@@ -251,6 +269,8 @@ namespace BackEnd.Tests
 				((CheckBox)Get(wizard, "cb_DataMigration")).Checked = true;
 				((CheckBox)Get(wizard, "cb_SchemaMigration")).Checked = schema;
 				((RadioButton)Get(wizard, direction)).Checked = true;
+				((RadioButton)Get(wizard, "optScriptOnly")).Checked = false;
+				((RadioButton)Get(wizard, "optScriptAndMigrate")).Checked = true;
 				Call(wizard, "cmdNext_Click", null, EventArgs.Empty);           // data tables
 				Call(wizard, "btnShiftToMigrateAll_Click", null, EventArgs.Empty);
 				Call(wizard, "cmdNext_Click", null, EventArgs.Empty);           // schema objects / options
@@ -259,8 +279,13 @@ namespace BackEnd.Tests
 					((TreeView)Get(wizard, "tvDb")).Nodes[0].Checked = true;
 					Call(wizard, "cmdNext_Click", null, EventArgs.Empty);       // options
 				}
-				Answer<frmPreviewScript>(preview => Call(preview, "cmdRunScript_Click", null, EventArgs.Empty),
-					() => Call(wizard, "cmdNext_Click", null, EventArgs.Empty), RunScript, NoLicence);   // Migrate
+				Answer<frmPreviewScript>(preview =>
+				{
+					if (runScript)
+						Call(preview, "cmdRunScript_Click", null, EventArgs.Empty);
+					else
+						((Button)Get(preview, "cmdClose")).PerformClick();
+				}, () => Call(wizard, "cmdNext_Click", null, EventArgs.Empty), RunScript, NoLicence);   // Migrate
 				finish = ((Label)Get(wizard, "lblFinishTitle")).Text + ((Label)Get(wizard, "lblErrorMsg")).Text;
 				Call(wizard, "cmdCancel_Click", null, EventArgs.Empty);
 			}, () => Call(main, "openMigrateWizard"), RunScript, NoLicence);
@@ -270,19 +295,20 @@ namespace BackEnd.Tests
 		/// <summary>J13: the migration wizard from base to compared, schema and data: the compared
 		/// database gets the table notes and the base's rows of items (old_log stays: the schema
 		/// compare leaves out tables only in the compared database). Then back, data only, after
-		/// the compared rows changed: the base gets the compared rows.</summary>
+		/// the compared rows changed: the base gets the compared rows. Run Script runs the script
+		/// once; closing the preview runs it too.</summary>
 		[Fact]
 		public void J13_MigrationWizardToComparedAndBack()
 		{
 			using (frmDBDiff main = OpenCompared())
 			{
-				Assert.Equal("Script generation was completed successfully.", Migrate(main, "rButtonBaseToComp", true));
+				Assert.Equal("Migration was Completed successfully.", Migrate(main, "rButtonBaseToComp", true, true));
 				Assert.Equal(Tables(BaseDB) + ",old_log", Tables(ComparedDB));
 				Assert.Equal(Rows(BaseDB), Rows(ComparedDB));
 
 				using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(ComparedDB))
 					new Npgsql.NpgsqlCommand("UPDATE items SET name = 'quill' WHERE id = 1; INSERT INTO items VALUES (9, 'tag', 0.10)", db).ExecuteNonQuery();
-				Assert.Equal("Script generation was completed successfully.", Migrate(main, "rButtonCompToBase", false));
+				Assert.Equal("Migration was Completed successfully.", Migrate(main, "rButtonCompToBase", false, false));
 				Assert.Equal(Rows(ComparedDB), Rows(BaseDB));
 				Assert.StartsWith("1|quill|1.50", Rows(BaseDB));
 			}

@@ -59,6 +59,15 @@ namespace BackEnd.Tests
             Assert.Equal(2500, Util.m_IDataRowsThreshold);
             Assert.True(Util.m_bCheckRowsThreshold);
             Assert.False(Util.m_BCheckPKCompatibility);
+            // Options opened again show what was saved.
+            bool columnsOrder = false;
+            ProgramFixture.WhenShown<frmOption>(dialog =>
+            {
+                columnsOrder = ((CheckBox)Find(dialog, "chkColumnsOrder")).Checked;
+                dialog.Close();
+            });
+            MenuClick(new frmDBDiff(ProgramFixture.Licence(), new string[0]), "mnuOptions");
+            Assert.True(columnsOrder);
         }
 
         [Fact]

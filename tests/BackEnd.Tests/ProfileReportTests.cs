@@ -30,11 +30,15 @@ namespace BackEnd.Tests
 			return main;
 		}
 
-		static void Compare(frmDBDiff main)
+		/// <summary>Compare Database Schema: every object, or only the named ones.</summary>
+		static void Compare(frmDBDiff main, params string[] only)
 		{
 			ProgramFixture.WhenShown<frmCompare>(dialog =>
 			{
-				ArchiveTests.Call(dialog, "btnSelectAll_Click", null, EventArgs.Empty);
+				if (only.Length == 0)
+					ArchiveTests.Call(dialog, "btnSelectAll_Click", null, EventArgs.Empty);
+				foreach (string name in only)
+					Objects(dialog).First(n => n.Text == name).Checked = true;
 				ArchiveTests.Call(dialog, "cmdCompare_Click", null, EventArgs.Empty);
 				if (dialog.Visible)
 					dialog.Close();
@@ -62,6 +66,23 @@ namespace BackEnd.Tests
 			return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Descendants));
 		}
 
+		static System.Collections.Generic.IEnumerable<XElement> Elements(string xml, string name)
+		{
+			return XDocument.Parse(xml).Descendants().Where(e => e.Name.LocalName == name);
+		}
+
+		/// <summary>A data report row: its id and amount.</summary>
+		static string Row(XElement row)
+		{
+			return row.Elements().First(e => e.Name.LocalName == "id").Value + "|" + row.Elements().First(e => e.Name.LocalName == "amount").Value;
+		}
+
+		/// <summary>The object nodes of the compare dialog's tree.</summary>
+		static System.Collections.Generic.IEnumerable<TreeNode> Objects(frmCompare dialog)
+		{
+			return ((TreeView)ArchiveTests.Get(dialog, "tvDb")).Nodes.Cast<TreeNode>().SelectMany(Descendants).Where(n => n.Tag is System.Data.DataRow);
+		}
+
 		[Fact]
 		public void J16_J17_SaveAProfileOpenItOpenTheLastOneAndDeleteIt()
 		{
@@ -70,6 +91,8 @@ namespace BackEnd.Tests
 			using (frmDBDiff main = OpenConnected())
 			{
 				ArchivedProfile profile = (ArchivedProfile)ArchiveTests.Get(main, "m_Profile");
+				// The profile holds the two tables compared; then every object is compared.
+				Compare(main, "customer", "orders");
 				CheckBox column = (CheckBox)ArchiveTests.Get(main, "chkColumnChanged");
 				column.Checked = true;
 				Profiles(main, "ArchiveProfile", null, dialog =>
@@ -80,12 +103,23 @@ namespace BackEnd.Tests
 					ArchiveTests.Call(dialog, "cmdOk_Click", null, EventArgs.Empty);
 				});
 				column.Checked = false;
+				Compare(main);
 				profile.Settings[0].BaseDBName = "changed";
 
 				Profiles(main, "LoadProfile", name, dialog => ArchiveTests.Call(dialog, "cmdOk_Click", null, EventArgs.Empty));
 				Assert.Equal(new[] { name, "j11", "j11_base", "j11_live" },
 					new[] { profile.Settings[0].ProfileName, profile.Settings[0].Description, profile.Settings[0].BaseDBName, profile.Settings[0].ComparedDBName });
 				Assert.True(column.Checked);
+				// The compare dialog selects the profile's objects, and only them.
+				string[] selected = null;
+				ProgramFixture.WhenShown<frmCompare>(dialog =>
+				{
+					selected = Objects(dialog).Where(n => n.Checked && (bool)((System.Data.DataRow)n.Tag)["isCompared"]).Select(n => n.Text).ToArray();
+					dialog.Close();
+				});
+				ArchiveTests.Call(main, "compare");
+				Assert.Contains("orders", selected);
+				Assert.DoesNotContain("big_orders", selected);
 
 				// frmConnect's "Load Last Profile", after its licence gate, in a second window.
 				DBDSArchivedProfiles last = SQLDataManager.SPGetLastArchivedProfile();
@@ -133,7 +167,11 @@ namespace BackEnd.Tests
 				});
 				ArchiveTests.Call(main, "GenerateSchemaReport");
 				string schema = File.ReadAllText(Util.REPORT_DATABASE);
-				Assert.Contains("customer", schema);
+				// A table with each column's details from both sides, its keys, index and check.
+				XElement orders = Elements(schema, "Table").Single(t => t.Elements().First().Value == "orders");
+				Assert.Equal(2, orders.Elements().Single(c => c.Name.LocalName == "Column" && c.Elements().First().Value == "amount").Elements().Count(d => d.Name.LocalName == "ColumnDetail"));
+				foreach (string part in new[] { "PrimaryKey", "ForeignKey", "Index", "CheckConstraint" })
+					Assert.Contains(orders.Elements(), e => e.Name.LocalName == part);
 				Assert.Contains(Util.REPORT_DATABASE, File.ReadAllText(Util.REPORT_HTML_TABLE));
 
 				// The data report of one table's rows (J09, then what the gated report button does:
@@ -143,9 +181,17 @@ namespace BackEnd.Tests
 				TreeView tree = (TreeView)ArchiveTests.Get(main, "tvDb");
 				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(Descendants).First(n => n.Text.Trim() == "orders" && n.Tag is DBDSInitAllObjects.ITablesRow);
 				ArchiveTests.Call(main, "cmdViewSource_Click", null, EventArgs.Empty);
-				main.SetReportDataContent(Util.REPORT_DATA_CONTENT);
+				DBDiff diff = (DBDiff)ArchiveTests.Get(main, "m_DBDiff");
+				DataComparisonEntity rows = (DataComparisonEntity)ArchiveTests.Get(main, "m_dcEntity");
+				DBReportHelper report = new DBReportHelper(diff);
+				main.GetType().GetField("m_dbReportHelper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, report);
+				report.SetReportDataCustomTables(rows.DataComparisonResult.Tables[0], (ListView)ArchiveTests.Get(main, "lvTData"),
+					diff.Base.GetVersionName(), diff.Base.DBVersion, diff.Base.ServerName, diff.Base.DBName, rows.BaseTableName,
+					diff.Compared.GetVersionName(), diff.Compared.DBVersion, diff.Compared.ServerName, diff.Compared.DBName, rows.ComparedTableName);
 				string data = File.ReadAllText(Util.REPORT_DATA_CONTENT);
-				Assert.Contains("orders", data);
+				// The row only in the compared table, and both sides of the changed one.
+				Assert.Equal(new[] { "12|5.00" }, Elements(data, "CompareData").Select(Row));
+				Assert.Equal(new[] { "11|20.00", "11|30.00" }, Elements(data, "DifferentData").Select(Row));
 				Assert.Contains(Util.REPORT_DATA_CONTENT, File.ReadAllText(Util.REPORT_HTML_DATA));
 				main.GetType().GetField("m_iReportType", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, 2);
 				ArchiveTests.Call(main, "ArchiveReport", true, false);

@@ -6,6 +6,7 @@
 //   INSERT tblLicense(...) values(...)     ->  INSERT INTO tblLicense(...) values(...)
 //   SERVERPROPERTY('ProductVersion'|'Edition'|...)  ->  the value this stand-in reports
 //   [name]                                 ->  "name"
+//   N'text'                                ->  'text'
 //   INFORMATION_SCHEMA.X, DB_NAME(id)      ->  the user objects' rows, SQL Server's type names (CatalogViews)
 //   a script (GO lines, DDL, IF/DECLARE/EXEC ...)  ->  ScriptTranslator
 // Text inside string literals is never touched.
@@ -49,7 +50,14 @@ namespace SqlServerStandIn
 		{
 			var result = new StringBuilder();
 			foreach (KeyValuePair<string, bool> segment in Segments(sql))
+			{
+				int n = result.Length - 1;
+				// N'text' (a national string, any type to SQL Server) -> 'text' (fixed-length character to PostgreSQL).
+				if (segment.Value && segment.Key[0] == '\'' && n >= 0 && char.ToUpperInvariant(result[n]) == 'N'
+					&& (n == 0 || !(char.IsLetterOrDigit(result[n - 1]) || "_@#$\"".IndexOf(result[n - 1]) >= 0)))
+					result.Length = n;
 				result.Append(segment.Value ? segment.Key : TranslateCode(segment.Key));
+			}
 			return result.ToString();
 		}
 

@@ -140,7 +140,9 @@ namespace SqlServerStandIn
 			HashSet<string> list = NameList(call, "@inList", cmp);
 			List<string> onlyBase, onlyCompared;
 			List<Tuple<string, string>> both;
-			Split(b.Tables.Where(t => InList(list, t)), c.Tables, t => t, cmp, out onlyBase, out onlyCompared, out both);
+			// A compared table whose base twin was left out of the list is neither "only compared" nor compared.
+			Split(b.Tables.Where(t => InList(list, t)), c.Tables.Where(t => InList(list, t) || !b.Tables.Contains(t, cmp)), t => t, cmp,
+				out onlyBase, out onlyCompared, out both);
 
 			var baseTables = new ResultSet("TABLE_NAME", SqlType.NVarChar);
 			onlyBase.ForEach(t => baseTables.AddRow(t));
@@ -180,7 +182,8 @@ namespace SqlServerStandIn
 			HashSet<string> list = NameList(call, "@inList", cmp);
 			List<KeyValuePair<string, string>> onlyBase, onlyCompared;
 			List<Tuple<KeyValuePair<string, string>, KeyValuePair<string, string>>> both;
-			Split(objects(b).Where(o => InList(list, o.Key)), objects(c), o => o.Key, cmp, out onlyBase, out onlyCompared, out both);
+			Split(objects(b).Where(o => InList(list, o.Key)), objects(c).Where(o => InList(list, o.Key) || !objects(b).Any(x => cmp.Equals(x.Key, o.Key))),
+				o => o.Key, cmp, out onlyBase, out onlyCompared, out both);
 			var r0 = new ResultSet(nameColumn, SqlType.NVarChar);
 			onlyBase.ForEach(o => r0.AddRow(o.Key));
 			var r1 = new ResultSet(nameColumn, SqlType.NVarChar);

@@ -1,7 +1,8 @@
 // Stand-in for SQL Server, keeping its databases in PostgreSQL: the details of listed objects of one
 // database (sql.md §7.1-§7.9), read from its PostgreSQL catalogs (Catalog). Texts come as one row
 // each (SQL Server's syscomments would split them in chunks; the client joins them in row order).
-// Length, precision, scale and default are never NULL (0 or an empty string): the client reads them unguarded.
+// Length, precision, scale, default, identity seed/increment and collation are never NULL (0 or an empty
+// string): the client reads them unguarded.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,8 +31,8 @@ namespace SqlServerStandIn
 				"FORMULA", SqlType.NVarChar, "DESCRIPTION", SqlType.NVarChar);
 			foreach (Catalog.ColumnInfo c in cat.Columns.Where(c => listed(c.Table)))
 				rs.AddRow(call.Str("@inServerName", string.Empty), call.Str("@inDBName", string.Empty), c.Table, c.Name, c.DataType, c.CharMaxLength ?? 0,
-					c.IsNullable, c.Default ?? string.Empty, c.NumericPrecision ?? 0, c.NumericScale ?? 0, c.IsIdentity, c.IdentitySeed, c.IdentityIncrement,
-					c.Ordinal, c.Collation, c.Formula ?? string.Empty, null);
+					c.IsNullable, c.Default ?? string.Empty, c.NumericPrecision ?? 0, c.NumericScale ?? 0, c.IsIdentity, c.IdentitySeed ?? 0, c.IdentityIncrement ?? 0,
+					c.Ordinal, c.Collation ?? string.Empty, c.Formula ?? string.Empty, null);
 			call.Results.Add(rs);
 		}
 
@@ -100,18 +101,20 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §7.6: one row per column pair of the listed foreign keys.</summary>
+		/// <summary>sql.md §7.6: one row per column pair of the listed foreign keys; TableName (the
+		/// referencing table, unmapped, so it fills the typed column of that name) is what the schema
+		/// report looks the keys of a table up by.</summary>
 		[Procedure("up_retrieve_constraint_fk_details")]
 		static void RetrieveForeignKeyDetails(ProcCall call)
 		{
 			Catalog cat = LoadSingle(call);
 			var rs = new ResultSet("CONSTRAINT_NAME", SqlType.NVarChar, "TABLE_NAME1", SqlType.NVarChar, "COLUMN_NAME1", SqlType.NVarChar,
 				"TABLE_NAME2", SqlType.NVarChar, "COLUMN_NAME2", SqlType.NVarChar, "ISDELETE", SqlType.Bit, "ISDISABLED", SqlType.Bit,
-				"ISNOTTRUSTED", SqlType.Bit, "ISNOTREPL", SqlType.Bit, "ISUPDATE", SqlType.Bit);
+				"ISNOTTRUSTED", SqlType.Bit, "ISNOTREPL", SqlType.Bit, "ISUPDATE", SqlType.Bit, "TableName", SqlType.NVarChar);
 			foreach (Catalog.Constraint k in ListedConstraints(call, cat, "f"))
 				for (int n = 0; n < k.Columns.Length; n++)
 					rs.AddRow(k.Name, k.Table, k.Columns[n], k.ReferencedTable, n < k.ReferencedColumns.Length ? k.ReferencedColumns[n] : null,
-						k.OnDelete == "c", false, !k.Validated, false, k.OnUpdate == "c");
+						k.OnDelete == "c", false, !k.Validated, false, k.OnUpdate == "c", k.Table);
 			call.Results.Add(rs);
 		}
 
