@@ -214,16 +214,14 @@ namespace BackEnd.Tests
 				Assert.True(withData.IsDataArchived);
 				version = withData.Version;
 				// A version that the repository refuses to store is reported as an error.
-				using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(StandIn.Repository))
-					new Npgsql.NpgsqlCommand("ALTER TABLE tblArchivedVersion ADD CONSTRAINT j11_refused CHECK (false) NOT VALID", db).ExecuteNonQuery();
+				ProgramFixture.Run(StandIn.Repository, "ALTER TABLE tblArchivedVersion ADD CONSTRAINT j11_refused CHECK (false) NOT VALID");
 				try
 				{
 					Assert.Null(Archive(main, false));
 				}
 				finally
 				{
-					using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(StandIn.Repository))
-						new Npgsql.NpgsqlCommand("ALTER TABLE tblArchivedVersion DROP CONSTRAINT j11_refused", db).ExecuteNonQuery();
+					ProgramFixture.Run(StandIn.Repository, "ALTER TABLE tblArchivedVersion DROP CONSTRAINT j11_refused");
 				}
 				Assert.Equal("Error Occuerd.", Finish);
 			}

@@ -73,12 +73,6 @@ namespace BackEnd.Tests
                 Run(name, "DROP SCHEMA public CASCADE; CREATE SCHEMA public;" + sql);
         }
 
-        private static void Run(string database, string sql)
-        {
-            using (NpgsqlConnection db = ProgramFixture.Open(database))
-                new NpgsqlCommand(sql, db).ExecuteNonQuery();
-        }
-
         /// <summary>J03: the main window as Main makes it, which opens its Connect dialog at once;
         /// the user fills in both sides and presses Ok.</summary>
         private static frmDBDiff OpenConnected()

@@ -47,8 +47,7 @@ namespace BackEnd.Tests
 			if (!exists)
 				ProgramFixture.CreateDatabase(name, sql);
 			else
-				using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(name))
-					new Npgsql.NpgsqlCommand("DROP SCHEMA public CASCADE; CREATE SCHEMA public;" + sql, db).ExecuteNonQuery();
+				Run(name, "DROP SCHEMA public CASCADE; CREATE SCHEMA public;" + sql);
 		}
 
 		static object Get(object o, string name)
@@ -196,8 +195,7 @@ namespace BackEnd.Tests
 			{
 				CompareItems(main);
 				((CheckBox)Get(main, "chkSelectDataComparisonAll")).Checked = true;
-				using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(ComparedDB))
-					new Npgsql.NpgsqlCommand("ALTER TABLE items ADD CONSTRAINT no_pad CHECK (name <> 'pad')", db).ExecuteNonQuery();
+				Run(ComparedDB, "ALTER TABLE items ADD CONSTRAINT no_pad CHECK (name <> 'pad')");
 				var messages = ArchiveTests.WatchMessages();
 				WhenShown<frmPreviewScript>(preview => Call(preview, "cmdRunScript_Click", null, EventArgs.Empty));
 				try
@@ -207,8 +205,7 @@ namespace BackEnd.Tests
 				finally
 				{
 					ArchiveTests.StopWatching();
-					using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(ComparedDB))
-						new Npgsql.NpgsqlCommand("ALTER TABLE items DROP CONSTRAINT no_pad", db).ExecuteNonQuery();
+					Run(ComparedDB, "ALTER TABLE items DROP CONSTRAINT no_pad");
 				}
 				Assert.Contains(messages, m => m.Contains("no_pad"));
 				Assert.DoesNotContain("3|pad", Rows(ComparedDB));
@@ -306,8 +303,7 @@ namespace BackEnd.Tests
 				Assert.Equal(Tables(BaseDB) + ",old_log", Tables(ComparedDB));
 				Assert.Equal(Rows(BaseDB), Rows(ComparedDB));
 
-				using (Npgsql.NpgsqlConnection db = ProgramFixture.Open(ComparedDB))
-					new Npgsql.NpgsqlCommand("UPDATE items SET name = 'quill' WHERE id = 1; INSERT INTO items VALUES (9, 'tag', 0.10)", db).ExecuteNonQuery();
+				Run(ComparedDB, "UPDATE items SET name = 'quill' WHERE id = 1; INSERT INTO items VALUES (9, 'tag', 0.10)");
 				Assert.Equal("Migration was Completed successfully.", Migrate(main, "rButtonCompToBase", false, false));
 				Assert.Equal(Rows(ComparedDB), Rows(BaseDB));
 				Assert.StartsWith("1|quill|1.50", Rows(BaseDB));

@@ -138,6 +138,13 @@ namespace BackEnd.Tests
                     new NpgsqlCommand(sql, db).ExecuteNonQuery();
         }
 
+        /// <summary>Runs the SQL in a PostgreSQL database behind the stand-in.</summary>
+        public static void Run(string database, string sql)
+        {
+            using (NpgsqlConnection db = Open(database))
+                new NpgsqlCommand(sql, db).ExecuteNonQuery();
+        }
+
         public static NpgsqlConnection Open(string database)
         {
             NpgsqlConnection connection = new NpgsqlConnection("Host=127.0.0.1;Username=garrano;Password=garrano;Pooling=false;Database=" + database);

@@ -182,7 +182,8 @@ namespace SqlServerStandIn
 			HashSet<string> list = NameList(call, "@inList", cmp);
 			List<KeyValuePair<string, string>> onlyBase, onlyCompared;
 			List<Tuple<KeyValuePair<string, string>, KeyValuePair<string, string>>> both;
-			Split(objects(b).Where(o => InList(list, o.Key)), objects(c).Where(o => InList(list, o.Key) || !objects(b).Any(x => cmp.Equals(x.Key, o.Key))),
+			var baseNames = new HashSet<string>(objects(b).Select(o => o.Key), cmp);
+			Split(objects(b).Where(o => InList(list, o.Key)), objects(c).Where(o => InList(list, o.Key) || !baseNames.Contains(o.Key)),
 				o => o.Key, cmp, out onlyBase, out onlyCompared, out both);
 			var r0 = new ResultSet(nameColumn, SqlType.NVarChar);
 			onlyBase.ForEach(o => r0.AddRow(o.Key));
