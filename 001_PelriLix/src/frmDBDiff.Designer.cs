@@ -288,6 +288,19 @@ namespace PelriLix
 			m_Profile = new ArchivedProfile();
 
 			SetInitParams(argv);
+
+			// The banners roll the ads that the ads service holds for this licence; without the
+			// service the default picture stays.
+			try
+			{
+				retrieveAds();
+				StartAdsUpDisplay();
+				StartAdsButtomDisplay();
+			}
+			catch (Exception ex)
+			{
+				ApplicationLog.WriteInfo(ex);
+			}
 		}
 
 		/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -220,18 +219,27 @@ namespace BackEnd.Tests
         {
             ProgramFixture.Start();
             WebServices.Start();
-            using (frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]))
+            System.IO.TextWriter console = Console.Out;
+            System.IO.StringWriter requests = new System.IO.StringWriter();
+            Console.SetOut(System.IO.TextWriter.Synchronized(requests));
+            try
             {
-                // The ad list comes from the ad service; the usage log after it needs the licence.
-                Exception usage = Record.Exception(() => Call(main, "retrieveAds"));
-                DataTable ads = (DataTable)Get(main, "m_dtAdList");
-                Call(main, "StartAdsUpDisplay");
-                Call(main, "StartAdsButtomDisplay");
+                // The window asks the ad service for this licence's ads as the program makes it.
+                using (frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]))
+                {
+                    ProgramFixture.WhenShown<frmConnect>(dialog => dialog.Close());
+                    main.Show();
+                    Application.DoEvents();
 
-                Assert.IsType<NullReferenceException>(usage.InnerException);
-                Assert.Equal(0, ads.Rows.Count);
-                Assert.Null(((Control)Get(main, "axWebBrowserAdsUp")).Tag);
-                Assert.Null(((Control)Get(main, "axWebBrowserAdsButtom")).Tag);
+                    Assert.Contains("RetrieveAdList", requests.ToString());
+                    Assert.True(((Control)Get(main, "picAdsDefault")).Visible);
+                    Assert.Null(((Control)Get(main, "axWebBrowserAdsUp")).Tag);
+                    Assert.Null(((Control)Get(main, "axWebBrowserAdsButtom")).Tag);
+                }
+            }
+            finally
+            {
+                Console.SetOut(console);
             }
         }
 
@@ -307,14 +315,6 @@ namespace BackEnd.Tests
                 {
                 }
                 m_Server = WebServicesStandIn.Server.Start(port);
-                // Mono's web service client swaps the process's configuration for System.Web's at
-                // its first proxy, and in the test host that one misses the tests' .config (the
-                // program's own process reads its .config either way): the first proxy is made
-                // here and the configuration put back.
-                FieldInfo configuration = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-                object tests = configuration.GetValue(null);
-                Activator.CreateInstance(typeof(frmDBDiff).Assembly.GetType("PelriLix.LicenseGeneratorWS.ExtremeWebService"));
-                configuration.SetValue(null, tests);
             }
         }
     }

@@ -45,6 +45,14 @@ namespace BackEnd.Tests
             }
             Util.LoadSettings();
             SQLDataManager.tryToConnect();
+            // Mono's web service client swaps the process's configuration for System.Web's at its
+            // first proxy, and in the test host that one misses the tests' .config (the program's
+            // own process reads its .config either way): the first proxy is made here and the
+            // configuration put back, before the main window asks the ads service.
+            FieldInfo configuration = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            object tests = configuration.GetValue(null);
+            Activator.CreateInstance(typeof(frmDBDiff).Assembly.GetType("PelriLix.LicenseGeneratorWS.ExtremeWebService"));
+            configuration.SetValue(null, tests);
             m_bStarted = true;
         }
 
