@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using PelriLix;
 using PelriLix.Storage;
 using Xunit;
+using static BackEnd.Tests.ProgramFixture;
 
 namespace BackEnd.Tests
 {
@@ -74,26 +75,6 @@ namespace BackEnd.Tests
 				if (new Npgsql.NpgsqlCommand("SELECT count(*) FROM pg_database WHERE datname = '" + name + "'", admin).ExecuteScalar().ToString() != "0")
 					return;
 			ProgramFixture.CreateDatabase(name, sql);
-		}
-
-		internal static object Get(object o, string name)
-		{
-			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-		}
-
-		internal static object Call(object o, string name, params object[] args)
-		{
-			foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
-				if (m.Name == name && m.GetParameters().Length == args.Length)
-					try
-					{
-						return m.Invoke(o, args);
-					}
-					catch (TargetInvocationException e)
-					{
-						System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-					}
-			throw new MissingMethodException(o.GetType().Name, name);
 		}
 
 		/// <summary>The connect dialog (J03) filled in as the user fills it: server, SQL login and

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Npgsql;
 using PelriLix;
@@ -73,45 +72,11 @@ namespace BackEnd.Tests
                 Run(name, "DROP SCHEMA public CASCADE; CREATE SCHEMA public;" + sql);
         }
 
-        /// <summary>J03: the main window as Main makes it, which opens its Connect dialog at once;
-        /// the user fills in both sides and presses Ok.</summary>
+        /// <summary>J03 on this class's two databases.</summary>
         private static frmDBDiff OpenConnected()
         {
             CreateDatabases();
-            frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]);
-            Answer<frmConnect>(dialog =>
-            {
-                Choose(dialog, "1", BaseDB);
-                Choose(dialog, "2", ComparedDB);
-                Call(dialog, "cmdConnect_Click", null, EventArgs.Empty);
-            }, () => { main.Show(); Application.DoEvents(); });
-            return main;
-        }
-
-        /// <summary>Server, SQL login and database of one side. The Connect link lists the databases
-        /// (up_get_database_list) and then counts the server against the licence, which does not
-        /// exist here; so the list is fetched as the link fetches it and the side takes the values
-        /// the link stores.</summary>
-        private static void Choose(frmConnect dialog, string side, string database)
-        {
-            Control<ComboBox>(dialog, "cboServers" + side).Text = StandIn.Server;
-            Control<RadioButton>(dialog, "optSQLAuth" + side).Checked = true;
-            Control<TextBox>(dialog, "txtUser" + side).Text = "garrano";
-            Control<TextBox>(dialog, "txtPassword" + side).Text = "garrano";
-            DBDiff diff = Field<DBDiff>(dialog, "m_DBDiff");
-            ServerDB server = side == "1" ? diff.Base : diff.Compared;
-            server.ServerName = StandIn.Server;
-            server.UserName = "garrano";
-            server.Password = "garrano";
-            server.IsNTAuthentication = false;
-            int iRet = 0;
-            DBDSDataBaseList.DBListDataTable list = SQLDataManager.SPGetDataBaseList(StandIn.Server, "garrano", "garrano", false, false, ref iRet).DBList;
-            typeof(frmConnect).GetField(side == "1" ? "m_dtBaseDBList" : "m_dtCompareDBList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, list);
-            ComboBox databases = Control<ComboBox>(dialog, "cboDatabase" + side);
-            foreach (DBDSDataBaseList.DBListRow row in list.Rows)
-                databases.Items.Add(row.DBName.Trim());
-            databases.Enabled = true;
-            databases.SelectedItem = database;
+            return Connect(BaseDB, ComparedDB);
         }
 
         /// <summary>J06: Compare Database Schema from the toolbar; in the Objects Selection dialog
@@ -315,13 +280,7 @@ namespace BackEnd.Tests
 
         private static T Field<T>(object o, string name)
         {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
+            return (T)Get(o, name);
         }
 
         private static T Control<T>(object o, string name) where T : Control
@@ -329,19 +288,5 @@ namespace BackEnd.Tests
             return Field<T>(o, name);
         }
 
-        private static object Call(object o, string name, params object[] args)
-        {
-            MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(x => x.Name == name && x.GetParameters().Length == args.Length);
-            try
-            {
-                return m.Invoke(o, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
-            }
-        }
     }
 }

@@ -50,45 +50,12 @@ namespace BackEnd.Tests
 				Run(name, "DROP SCHEMA public CASCADE; CREATE SCHEMA public;" + sql);
 		}
 
-		static object Get(object o, string name)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-				if (f != null)
-					return f.GetValue(o);
-			}
-			throw new MissingFieldException(o.GetType().Name, name);
-		}
-
-		static object Call(object o, string name, params object[] args)
-		{
-			MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-				.First(x => x.Name == name && x.GetParameters().Length == args.Length);
-			try
-			{
-				return m.Invoke(o, args);
-			}
-			catch (TargetInvocationException e)
-			{
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				throw;
-			}
-		}
-
-
 		/// <summary>The main window as Main makes it: its Connect dialog filled in for both sides
 		/// (J03), then Compare Database Schema with every object selected (J06).</summary>
 		static frmDBDiff OpenCompared()
 		{
 			CreateDatabases();
-			frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]);
-			Answer<frmConnect>(dialog =>
-			{
-				Choose(dialog, "1", BaseDB);
-				Choose(dialog, "2", ComparedDB);
-				Call(dialog, "cmdConnect_Click", null, EventArgs.Empty);
-			}, () => { main.Show(); Application.DoEvents(); });
+			frmDBDiff main = Connect(BaseDB, ComparedDB);
 			Answer<frmCompare>(dialog =>
 			{
 				Call(dialog, "btnSelectAll_Click", null, EventArgs.Empty);
@@ -99,31 +66,6 @@ namespace BackEnd.Tests
 				((CheckBox)Get(main, box)).Checked = true;
 			Call(main, "btnApplyTreeFilter_Click", null, EventArgs.Empty);
 			return main;
-		}
-
-		/// <summary>One side of the Connect dialog: server, SQL login, and the database picked from
-		/// the list its Connect link fetches (the link itself counts the server against the
-		/// licence, which does not exist here).</summary>
-		static void Choose(frmConnect dialog, string side, string database)
-		{
-			((ComboBox)Get(dialog, "cboServers" + side)).Text = StandIn.Server;
-			((RadioButton)Get(dialog, "optSQLAuth" + side)).Checked = true;
-			((TextBox)Get(dialog, "txtUser" + side)).Text = "garrano";
-			((TextBox)Get(dialog, "txtPassword" + side)).Text = "garrano";
-			DBDiff diff = (DBDiff)Get(dialog, "m_DBDiff");
-			ServerDB server = side == "1" ? diff.Base : diff.Compared;
-			server.ServerName = StandIn.Server;
-			server.UserName = "garrano";
-			server.Password = "garrano";
-			server.IsNTAuthentication = false;
-			int iRet = 0;
-			DBDSDataBaseList.DBListDataTable list = SQLDataManager.SPGetDataBaseList(StandIn.Server, "garrano", "garrano", false, false, ref iRet).DBList;
-			typeof(frmConnect).GetField(side == "1" ? "m_dtBaseDBList" : "m_dtCompareDBList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, list);
-			ComboBox databases = (ComboBox)Get(dialog, "cboDatabase" + side);
-			foreach (DBDSDataBaseList.DBListRow row in list.Rows)
-				databases.Items.Add(row.DBName.Trim());
-			databases.Enabled = true;
-			databases.SelectedItem = database;
 		}
 
 		static TreeNode Find(TreeNodeCollection nodes, string text)

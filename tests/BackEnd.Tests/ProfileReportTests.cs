@@ -36,14 +36,14 @@ namespace BackEnd.Tests
 			ProgramFixture.WhenShown<frmCompare>(dialog =>
 			{
 				if (only.Length == 0)
-					ArchiveTests.Call(dialog, "btnSelectAll_Click", null, EventArgs.Empty);
+					ProgramFixture.Call(dialog, "btnSelectAll_Click", null, EventArgs.Empty);
 				foreach (string name in only)
 					Objects(dialog).First(n => n.Text == name).Checked = true;
-				ArchiveTests.Call(dialog, "cmdCompare_Click", null, EventArgs.Empty);
+				ProgramFixture.Call(dialog, "cmdCompare_Click", null, EventArgs.Empty);
 				if (dialog.Visible)
 					dialog.Close();
 			});
-			ArchiveTests.Call(main, "compare");
+			ProgramFixture.Call(main, "compare");
 		}
 
 		/// <summary>Opens frmProfiles as the main window does (ArchiveProfile / LoadProfile, what the
@@ -52,13 +52,13 @@ namespace BackEnd.Tests
 		{
 			ProgramFixture.WhenShown<frmProfiles>(dialog =>
 			{
-				foreach (ListViewItem item in ((ListView)ArchiveTests.Get(dialog, "lvProfiles")).Items)
+				foreach (ListViewItem item in ((ListView)ProgramFixture.Get(dialog, "lvProfiles")).Items)
 					item.Selected = item.Text == name;
 				answer(dialog);
 				if (dialog.Visible)
 					dialog.Close();
 			});
-			ArchiveTests.Call(main, open);
+			ProgramFixture.Call(main, open);
 		}
 
 		static System.Collections.Generic.IEnumerable<TreeNode> Descendants(TreeNode node)
@@ -80,7 +80,7 @@ namespace BackEnd.Tests
 		/// <summary>The object nodes of the compare dialog's tree.</summary>
 		static System.Collections.Generic.IEnumerable<TreeNode> Objects(frmCompare dialog)
 		{
-			return ((TreeView)ArchiveTests.Get(dialog, "tvDb")).Nodes.Cast<TreeNode>().SelectMany(Descendants).Where(n => n.Tag is System.Data.DataRow);
+			return ((TreeView)ProgramFixture.Get(dialog, "tvDb")).Nodes.Cast<TreeNode>().SelectMany(Descendants).Where(n => n.Tag is System.Data.DataRow);
 		}
 
 		[Fact]
@@ -90,23 +90,23 @@ namespace BackEnd.Tests
 			string name = "j11 profile " + Guid.NewGuid().ToString("N").Substring(0, 8);
 			using (frmDBDiff main = OpenConnected())
 			{
-				ArchivedProfile profile = (ArchivedProfile)ArchiveTests.Get(main, "m_Profile");
+				ArchivedProfile profile = (ArchivedProfile)ProgramFixture.Get(main, "m_Profile");
 				// The profile holds the two tables compared; then every object is compared.
 				Compare(main, "customer", "orders");
-				CheckBox column = (CheckBox)ArchiveTests.Get(main, "chkColumnChanged");
+				CheckBox column = (CheckBox)ProgramFixture.Get(main, "chkColumnChanged");
 				column.Checked = true;
 				Profiles(main, "ArchiveProfile", null, dialog =>
 				{
-					((TextBox)ArchiveTests.Get(dialog, "txtName")).Text = name;
-					((TextBox)ArchiveTests.Get(dialog, "txtDescription")).Text = "j11";
-					((CheckBox)ArchiveTests.Get(dialog, "chkSavePasswords")).Checked = true;
-					ArchiveTests.Call(dialog, "cmdOk_Click", null, EventArgs.Empty);
+					((TextBox)ProgramFixture.Get(dialog, "txtName")).Text = name;
+					((TextBox)ProgramFixture.Get(dialog, "txtDescription")).Text = "j11";
+					((CheckBox)ProgramFixture.Get(dialog, "chkSavePasswords")).Checked = true;
+					ProgramFixture.Call(dialog, "cmdOk_Click", null, EventArgs.Empty);
 				});
 				column.Checked = false;
 				Compare(main);
 				profile.Settings[0].BaseDBName = "changed";
 
-				Profiles(main, "LoadProfile", name, dialog => ArchiveTests.Call(dialog, "cmdOk_Click", null, EventArgs.Empty));
+				Profiles(main, "LoadProfile", name, dialog => ProgramFixture.Call(dialog, "cmdOk_Click", null, EventArgs.Empty));
 				Assert.Equal(new[] { name, "j11", "j11_base", "j11_live" },
 					new[] { profile.Settings[0].ProfileName, profile.Settings[0].Description, profile.Settings[0].BaseDBName, profile.Settings[0].ComparedDBName });
 				Assert.True(column.Checked);
@@ -117,7 +117,7 @@ namespace BackEnd.Tests
 					selected = Objects(dialog).Where(n => n.Checked && (bool)((System.Data.DataRow)n.Tag)["isCompared"]).Select(n => n.Text).ToArray();
 					dialog.Close();
 				});
-				ArchiveTests.Call(main, "compare");
+				ProgramFixture.Call(main, "compare");
 				Assert.Contains("orders", selected);
 				Assert.DoesNotContain("big_orders", selected);
 
@@ -129,18 +129,18 @@ namespace BackEnd.Tests
 				ProgramFixture.WhenShown<frmConnect>(dialog =>
 				{
 					dialog.SetArchivedProfile(last, last.ProfileSettings[0].ProfileID);
-					server = ((ComboBox)ArchiveTests.Get(dialog, "cboServers2")).Text;
+					server = ((ComboBox)ProgramFixture.Get(dialog, "cboServers2")).Text;
 					dialog.Close();
 				});
-				ArchiveTests.Call(second, "connect");
-				Assert.Equal(name, ((ArchivedProfile)ArchiveTests.Get(second, "m_Profile")).Settings[0].ProfileName);
+				ProgramFixture.Call(second, "connect");
+				Assert.Equal(name, ((ArchivedProfile)ProgramFixture.Get(second, "m_Profile")).Settings[0].ProfileName);
 				Assert.Equal(StandIn.Server, server);
 
 				int left = -1;
 				Profiles(main, "LoadProfile", name, dialog =>
 				{
-					ArchiveTests.Call(dialog, "cmdDelete_Click", null, EventArgs.Empty);
-					left = ((ListView)ArchiveTests.Get(dialog, "lvProfiles")).Items.Cast<ListViewItem>().Count(i => i.Text == name);
+					ProgramFixture.Call(dialog, "cmdDelete_Click", null, EventArgs.Empty);
+					left = ((ListView)ProgramFixture.Get(dialog, "lvProfiles")).Items.Cast<ListViewItem>().Count(i => i.Text == name);
 				});
 				Assert.Equal(0, left);
 				Assert.DoesNotContain(SQLDataManager.SPGetArchivedProfiles().ProfileSettings.Rows.Cast<DBDSArchivedProfiles.ProfileSettingsRow>(), r => r.ProfileName == name);
@@ -162,10 +162,10 @@ namespace BackEnd.Tests
 				Compare(main);
 				ProgramFixture.WhenShown<frmReportInformation>(dialog =>
 				{
-					((CheckBox)ArchiveTests.Get(dialog, "chkSaveReport")).Checked = true;
-					ArchiveTests.Call(dialog, "cmdOk_Click", null, EventArgs.Empty);
+					((CheckBox)ProgramFixture.Get(dialog, "chkSaveReport")).Checked = true;
+					ProgramFixture.Call(dialog, "cmdOk_Click", null, EventArgs.Empty);
 				});
-				ArchiveTests.Call(main, "GenerateSchemaReport");
+				ProgramFixture.Call(main, "GenerateSchemaReport");
 				string schema = File.ReadAllText(Util.REPORT_DATABASE);
 				// A table with each column's details from both sides, its keys, index and check.
 				XElement orders = Elements(schema, "Table").Single(t => t.Elements().First().Value == "orders");
@@ -176,16 +176,16 @@ namespace BackEnd.Tests
 
 				// The data report of one table's rows (J09, then what the gated report button does:
 				// write the XML, open its page, archive it as frmReportInformation's "Ok" asks).
-				((CheckBox)ArchiveTests.Get(main, "chkNoneChanged")).Checked = true;
-				ArchiveTests.Call(main, "btnApplyTreeFilter_Click", null, EventArgs.Empty);
-				TreeView tree = (TreeView)ArchiveTests.Get(main, "tvDb");
+				((CheckBox)ProgramFixture.Get(main, "chkNoneChanged")).Checked = true;
+				ProgramFixture.Call(main, "btnApplyTreeFilter_Click", null, EventArgs.Empty);
+				TreeView tree = (TreeView)ProgramFixture.Get(main, "tvDb");
 				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(Descendants).First(n => n.Text.Trim() == "orders" && n.Tag is DBDSInitAllObjects.ITablesRow);
-				ArchiveTests.Call(main, "cmdViewSource_Click", null, EventArgs.Empty);
-				DBDiff diff = (DBDiff)ArchiveTests.Get(main, "m_DBDiff");
-				DataComparisonEntity rows = (DataComparisonEntity)ArchiveTests.Get(main, "m_dcEntity");
+				ProgramFixture.Call(main, "cmdViewSource_Click", null, EventArgs.Empty);
+				DBDiff diff = (DBDiff)ProgramFixture.Get(main, "m_DBDiff");
+				DataComparisonEntity rows = (DataComparisonEntity)ProgramFixture.Get(main, "m_dcEntity");
 				DBReportHelper report = new DBReportHelper(diff);
 				main.GetType().GetField("m_dbReportHelper", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, report);
-				report.SetReportDataCustomTables(rows.DataComparisonResult.Tables[0], (ListView)ArchiveTests.Get(main, "lvTData"),
+				report.SetReportDataCustomTables(rows.DataComparisonResult.Tables[0], (ListView)ProgramFixture.Get(main, "lvTData"),
 					diff.Base.GetVersionName(), diff.Base.DBVersion, diff.Base.ServerName, diff.Base.DBName, rows.BaseTableName,
 					diff.Compared.GetVersionName(), diff.Compared.DBVersion, diff.Compared.ServerName, diff.Compared.DBName, rows.ComparedTableName);
 				string data = File.ReadAllText(Util.REPORT_DATA_CONTENT);
@@ -194,7 +194,7 @@ namespace BackEnd.Tests
 				Assert.Equal(new[] { "11|20.00", "11|30.00" }, Elements(data, "DifferentData").Select(Row));
 				Assert.Contains(Util.REPORT_DATA_CONTENT, File.ReadAllText(Util.REPORT_HTML_DATA));
 				main.GetType().GetField("m_iReportType", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, 2);
-				ArchiveTests.Call(main, "ArchiveReport", true, false);
+				ProgramFixture.Call(main, "ArchiveReport", true, false);
 
 				// frmReports as its gated toolbar button opens it (the unattached menu handler does
 				// just that): the two newest reports reopen as they were written.
@@ -204,11 +204,11 @@ namespace BackEnd.Tests
 					File.Delete(file);
 					ProgramFixture.WhenShown<frmReports>(dialog =>
 					{
-						((ListView)ArchiveTests.Get(dialog, "lvReports")).Items[index].Selected = true;
-						ArchiveTests.Call(dialog, "cmdOpen_Click", null, EventArgs.Empty);
+						((ListView)ProgramFixture.Get(dialog, "lvReports")).Items[index].Selected = true;
+						ProgramFixture.Call(dialog, "cmdOpen_Click", null, EventArgs.Empty);
 						dialog.Close();
 					});
-					ArchiveTests.Call(main, "mnuDisplayReports_Click", null, EventArgs.Empty);
+					ProgramFixture.Call(main, "mnuDisplayReports_Click", null, EventArgs.Empty);
 					Assert.Equal(XDocument.Parse(index == 0 ? data : schema).ToString(), XDocument.Parse(File.ReadAllText(file)).ToString());
 				}
 			}

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Npgsql;
 using PelriLix;
+using PelriLix.Storage;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -131,6 +132,74 @@ namespace BackEnd.Tests
             if (error != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
             Assert.Empty(messages);
+        }
+
+        /// <summary>J03: the main window as Main makes it, which opens its Connect dialog at once;
+        /// the user fills in both sides and presses Ok.</summary>
+        internal static frmDBDiff Connect(string baseDB, string comparedDB)
+        {
+            frmDBDiff main = new frmDBDiff(Licence(), new string[0]);
+            Answer<frmConnect>(dialog =>
+            {
+                Choose(dialog, "1", baseDB);
+                Choose(dialog, "2", comparedDB);
+                Call(dialog, "cmdConnect_Click", null, EventArgs.Empty);
+            }, () => { main.Show(); Application.DoEvents(); });
+            return main;
+        }
+
+        /// <summary>One side of the Connect dialog: server, SQL login, and the database picked from
+        /// the list its Connect link fetches (the link itself counts the server against the
+        /// licence, which does not exist here).</summary>
+        private static void Choose(frmConnect dialog, string side, string database)
+        {
+            ((ComboBox)Get(dialog, "cboServers" + side)).Text = StandIn.Server;
+            ((RadioButton)Get(dialog, "optSQLAuth" + side)).Checked = true;
+            ((TextBox)Get(dialog, "txtUser" + side)).Text = "garrano";
+            ((TextBox)Get(dialog, "txtPassword" + side)).Text = "garrano";
+            DBDiff diff = (DBDiff)Get(dialog, "m_DBDiff");
+            ServerDB server = side == "1" ? diff.Base : diff.Compared;
+            server.ServerName = StandIn.Server;
+            server.UserName = "garrano";
+            server.Password = "garrano";
+            server.IsNTAuthentication = false;
+            int iRet = 0;
+            DBDSDataBaseList.DBListDataTable list = SQLDataManager.SPGetDataBaseList(StandIn.Server, "garrano", "garrano", false, false, ref iRet).DBList;
+            typeof(frmConnect).GetField(side == "1" ? "m_dtBaseDBList" : "m_dtCompareDBList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, list);
+            ComboBox databases = (ComboBox)Get(dialog, "cboDatabase" + side);
+            foreach (DBDSDataBaseList.DBListRow row in list.Rows)
+                databases.Items.Add(row.DBName.Trim());
+            databases.Enabled = true;
+            databases.SelectedItem = database;
+        }
+
+        /// <summary>A field of the object or of one of its base classes, private ones too.</summary>
+        internal static object Get(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null)
+                    return f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>Calls the object's method of that name and arity, private ones too; what it
+        /// throws is thrown as it was.</summary>
+        internal static object Call(object o, string name, params object[] args)
+        {
+            MethodInfo m = o.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(x => x.Name == name && x.GetParameters().Length == args.Length);
+            try
+            {
+                return m.Invoke(o, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
         }
 
         /// <summary>Creates (anew) a PostgreSQL database behind the stand-in and runs the SQL in it.</summary>
