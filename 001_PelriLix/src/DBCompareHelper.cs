@@ -2443,7 +2443,7 @@ namespace PelriLix
             {
                 // Drops checks whose clause text compareText reports as not differing, before any
                 // table is flagged.
-                dsConstraintDiff = DropUnChangedCheckContraints(dsConstraintDiff);
+                dsConstraintDiff = DropUnChangedCheckContraints(dsConstraintDiff) ?? dsConstraintDiff;
 
                 // The list is rebuilt from the reduced table, so dropped checks no longer flag
                 // their tables.
