@@ -109,11 +109,11 @@ namespace PelriLix
 			// cached table.
 			if(inStrTableName!=m_StrTable)
 			{
-				m_StrTable=inStrTableName;
 				// The cache is keyed on the table name alone, so the owner is read only when the
 				// name changes; a second owner's table of the same name gets the table cached for
 				// the first owner.
 				m_DMOTable=(SQLDMO.Table)m_DMODatabase.Tables.Item(inStrTableName,inStrDBOwner);
+				m_StrTable=inStrTableName;
 			}
 			return m_DMOTable;
 		}
@@ -285,10 +285,18 @@ namespace PelriLix
 					sPrimaryKeyColumn+=")";
 					// The exists guard and the ALTER are two lines, and T-SQL makes an IF without
 					// BEGIN cover only the statement right after it.
-					sPrimaryKeyScript=string.Format("if not exists (Select * from sysobjects where name like '{0}')",inStrPrimaryKeyName);
-					sPrimaryKeyScript+=System.Environment.NewLine;
-					sPrimaryKeyScript+=string.Format("ALTER TABLE [{0}] ADD CONSTRAINT [{1}] primary key {2}",
-						inStrTableName,inStrPrimaryKeyName,sPrimaryKeyColumn);
+					if(inEnScriptAction==ScriptAction.Drop)
+					{
+						sPrimaryKeyScript=string.Format("ALTER TABLE [{0}] DROP CONSTRAINT [{1}]",
+							inStrTableName,inStrPrimaryKeyName);
+					}
+					else
+					{
+						sPrimaryKeyScript=string.Format("if not exists (Select * from sysobjects where name like '{0}')",inStrPrimaryKeyName);
+						sPrimaryKeyScript+=System.Environment.NewLine;
+						sPrimaryKeyScript+=string.Format("ALTER TABLE [{0}] ADD CONSTRAINT [{1}] primary key {2}",
+							inStrTableName,inStrPrimaryKeyName,sPrimaryKeyColumn);
+					}
 				}
 				else if(m_ServerDB.GetConnectionType==ConnectionType.Version)
 				{
@@ -756,9 +764,7 @@ namespace PelriLix
 			{
 				if(inBIfExistPart)
 				{
-					sRuleScript=string.Format("if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[{0}]') \r\nand (OBJECTPROPERTY(id,N'IsTableFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsInLineFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsScalarFunction') = 1))\r\n",
+					sRuleScript=string.Format("if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[{0}]') and OBJECTPROPERTY(id,N'IsRule') = 1)",
 						inStrRuleName)+System.Environment.NewLine+sRuleScript;
 				}
 			}
@@ -815,9 +821,7 @@ namespace PelriLix
 			{
 				if(inBIfExistPart)
 				{
-					sGlobalDefaultScript=string.Format("if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[{0}]') \r\nand (OBJECTPROPERTY(id,N'IsTableFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsInLineFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsScalarFunction') = 1))\r\n",
+					sGlobalDefaultScript=string.Format("if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[{0}]') and OBJECTPROPERTY(id,N'IsDefault') = 1)",
 						inStrGlobalDefaultName)+System.Environment.NewLine+sGlobalDefaultScript;
 				}
 			}
@@ -876,9 +880,7 @@ namespace PelriLix
 			{
 				if(inBIfExistPart)
 				{
-					sUddtScript=string.Format("if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[{0}]') \r\nand (OBJECTPROPERTY(id,N'IsTableFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsInLineFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsScalarFunction') = 1))\r\n",
+					sUddtScript=string.Format("if exists (select * from dbo.systypes where name = N'{0}')",
 						inStrUddtName)+System.Environment.NewLine+sUddtScript;
 				}
 			}
@@ -935,9 +937,7 @@ namespace PelriLix
 			{
 				if(inBIfExistPart)
 				{
-					sUserScript=string.Format("if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[{0}]') \r\nand (OBJECTPROPERTY(id,N'IsTableFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsInLineFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsScalarFunction') = 1))\r\n",
+					sUserScript=string.Format("if exists (select * from dbo.sysusers where name = N'{0}')",
 						inStrUserName)+System.Environment.NewLine+sUserScript;
 				}
 			}
@@ -993,9 +993,7 @@ namespace PelriLix
 			{
 				if(inBIfExistPart)
 				{
-					sDatabaseRoleScript=string.Format("if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[{0}]') \r\nand (OBJECTPROPERTY(id,N'IsTableFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsInLineFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsScalarFunction') = 1))\r\n",
+					sDatabaseRoleScript=string.Format("if exists (select * from dbo.sysusers where name = N'{0}')",
 						inStrDatabaseRoleName)+System.Environment.NewLine+sDatabaseRoleScript;
 				}
 			}
@@ -1052,9 +1050,7 @@ namespace PelriLix
 			{
 				if(inBIfExistPart)
 				{
-					sFullTextCatalogScript=string.Format("if exists (select * from dbo.sysobjects where id = object_id(N'[dbo].[{0}]') \r\nand (OBJECTPROPERTY(id,N'IsTableFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsInLineFunction') = 1 or \r\n\t"+
-						"OBJECTPROPERTY(id,N'IsScalarFunction') = 1))\r\n",
+					sFullTextCatalogScript=string.Format("if exists (select * from dbo.sysfulltextcatalogs where name = N'{0}')",
 						inStrFullTextCatalogName)+System.Environment.NewLine+sFullTextCatalogScript;
 				}
 			}
