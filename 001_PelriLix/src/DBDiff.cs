@@ -1018,7 +1018,7 @@ namespace PelriLix
 				m_ComparedServer.DBVersion,
 				m_ViewList, 
 				in_DBCollation,
-				(! m_ExcludeAllDeletedObject) || (! m_ExcludeDeletedTable),
+				(! m_ExcludeAllDeletedObject) || (! m_ExcludeDeletedView),
 				bUseSingleCase,
 				m_dsCompareView);	
 
@@ -1047,7 +1047,7 @@ namespace PelriLix
 				m_ComparedServer.DBVersion,
 				m_SPList, 
 				in_DBCollation,
-				(! m_ExcludeAllDeletedObject) || (! m_ExcludeDeletedTable),
+				(! m_ExcludeAllDeletedObject) || (! m_ExcludeDeletedSP),
 				bUseSingleCase,
 				m_dsCompareStoredProcedure);	
 
@@ -1076,7 +1076,7 @@ namespace PelriLix
 				m_ComparedServer.DBVersion,
 				m_FNList, 
 				in_DBCollation,
-				(! m_ExcludeAllDeletedObject) || (! m_ExcludeDeletedTable),
+				(! m_ExcludeAllDeletedObject) || (! m_ExcludeDeletedFN),
 				bUseSingleCase,
 				m_dsCompareFunction);	
 
