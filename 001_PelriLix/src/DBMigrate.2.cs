@@ -79,9 +79,9 @@ namespace PelriLix
                 //User Access
                 if (m_dsCompareDBProperties.DBProperties[0].bUserAccess != m_dsCompareDBProperties.DBProperties[0].cUserAccess)
                 {
-                    // The user access value is appended as it comes from the dataset, with no
-                    // trailing comma, so it joins the next clause directly.
-                    strAlterDBMigrationScript = strAlterDBMigrationScript + m_dsCompareDBProperties.DBProperties[0].bUserAccess;
+                    // The user access value is appended as it comes from the dataset, followed
+                    // by a list comma like the other clauses.
+                    strAlterDBMigrationScript = strAlterDBMigrationScript + m_dsCompareDBProperties.DBProperties[0].bUserAccess + ",";
                 }
 
                 //CURSOR_CLOSE_ON_COMMIT
@@ -184,9 +184,9 @@ namespace PelriLix
                 //RECOVERY
                 if (m_dsCompareDBProperties.DBProperties[0].bRecovery != m_dsCompareDBProperties.DBProperties[0].cRecovery)
                 {
-                    // The recovery model is also appended as stored, with no comma added.
+                    // The recovery model is also appended as stored, followed by a list comma.
                     strAlterDBMigrationScript = strAlterDBMigrationScript
-                        + "RECOVERY " + m_dsCompareDBProperties.DBProperties[0].bRecovery;
+                        + "RECOVERY " + m_dsCompareDBProperties.DBProperties[0].bRecovery + ",";
                 }
 
                 //TORN_PAGE_DETECTION
@@ -289,6 +289,7 @@ namespace PelriLix
 
 			// Dependency rows may include objects that are not data tables; only names in
 			// DataTablesList produce scripts.
+			if (dDependencies.Tables.Count > 0)
 			foreach(DataRow r in dDependencies.Tables[0].Rows)
 			{
 				m_TableName = (String) r["oObjName"];                
@@ -642,7 +643,7 @@ namespace PelriLix
 			
 			foreach(DataRow r in inStrXMLRows)
 			{
-				strOut = strOut + r.ItemArray[1];
+				strOut = strOut + Convert.ToString(r.ItemArray[1]).Replace("'", "''");
 			}
 			
 			return strOut;
