@@ -252,7 +252,7 @@ namespace PelriLix
 				string l_strRowFilter = string.Format("{0} = '{1}' AND {2} = '{3}' AND {4} = '{5}'", 
 					m_DBDiff.CompareTable.NewColumn.ServerNameColumn, m_DBDiff.Base.ServerName.Trim(),
 					m_DBDiff.CompareTable.NewColumn.DBNameColumn.ColumnName, m_DBDiff.Base.DBName.Trim().Replace("'", "''"),
-					m_DBDiff.CompareTable.NewColumn.TableNameColumn.ColumnName, in_TableName);
+					m_DBDiff.CompareTable.NewColumn.TableNameColumn.ColumnName, in_TableName.Replace("'", "''"));
 
 				l_ArDataRow = m_DBDiff.CompareTable.NewColumn.Select(l_strRowFilter);
 				if (l_ArDataRow != null && l_ArDataRow.Length > 0) 
@@ -457,7 +457,7 @@ namespace PelriLix
 
 				string l_strColumnDetailDataWhere = string.Format("{0} = '{1}'",
 					m_DBDiff.CompareTable.DifferentColumn.TableNameColumn.ColumnName,
-					in_TableName);
+					in_TableName.Replace("'", "''"));
 
 				l_ArDataRow = m_DBDiff.CompareTable.NewColumn.Select(l_strRowFilter);
 				if (l_ArDataRow != null && l_ArDataRow.Length > 0 && l_ArDataRow.Length > 0) 
