@@ -180,11 +180,11 @@ namespace PelriLix
 				strScript += " " + strMoreInfomation;
 				strScript += Environment.NewLine + "GO" + Environment.NewLine;
 
-				// The default constraint name is the column name followed by "DefConstraint", so
-				// each column gets at most one such name per table.
+				// The default constraint name is the table name and column name followed by
+				// "DefConstraint", so each column gets at most one such name in the schema.
 				if (drBaseRow["Default"] !=  System.DBNull.Value)
 				{
-					strScript += string.Format("ALTER TABLE [{0}] ADD CONSTRAINT [{1}DefConstraint] DEFAULT {2} FOR [{1}]", strTableName, strColumnName, getDefaultValue(drBaseRow["Default"].ToString()));
+					strScript += string.Format("ALTER TABLE [{0}] ADD CONSTRAINT [{0}_{1}DefConstraint] DEFAULT {2} FOR [{1}]", strTableName, strColumnName, getDefaultValue(drBaseRow["Default"].ToString()));
 					strScript += Environment.NewLine + "GO ";
 				}
 
@@ -429,7 +429,7 @@ namespace PelriLix
 						&& !drBaseRow.IsIsDefaultExternalNull()
 						&& !drBaseRow.IsDefaultExternal)
 				{
-					strScript = string.Format("ALTER TABLE [{0}] ADD CONSTRAINT [{1}DefConstraint] DEFAULT {2} FOR [{1}]", strTableName, strColumnName, getDefaultValue(drBaseRow.ColumnDefault.ToString()));
+					strScript = string.Format("ALTER TABLE [{0}] ADD CONSTRAINT [{0}_{1}DefConstraint] DEFAULT {2} FOR [{1}]", strTableName, strColumnName, getDefaultValue(drBaseRow.ColumnDefault.ToString()));
 					strScript += Environment.NewLine + "GO ";
 					addScript(drBaseRow.TableName, ElementType.Table, AC_ALTER, strScript);
 				}
