@@ -47,7 +47,7 @@ namespace PelriLix
 				// and columns without a default are skipped.
 				if (row.IsColumnDefaultNull() == false && row.IsIsDefaultExternalNull() == false && row.IsDefaultExternal == false)
 				{
-					string strTmp = m_DBDataBaseHelper.BaseDBScript.GetDefaultScript(ScriptAction.Drop, in_TableName, row.ColumnName, row.ColumnDefault, m_DBDataBaseHelper.BaseDBScript.GetDBOwner());
+					string strTmp = m_DBDataBaseHelper.BaseDBScript.GetDefaultScript(ScriptAction.Drop, in_TableName, row.ColumnName, row.ColumnDefaultName, m_DBDataBaseHelper.BaseDBScript.GetDBOwner());
 					strTmp = " IF EXISTS( SELECT * FROM sysobjects o WHERE o.name = '"
 						+ row.ColumnDefaultName + "')"
 						+ Environment.NewLine+"   " + strTmp
@@ -125,8 +125,8 @@ namespace PelriLix
 						// without CONVERT.
 						strColType = String.Empty;
 					}
-					// Hashtable.Add throws on a duplicate column name. The key is trimmed, while
-					// the two tables below are keyed with the untrimmed name.
+					// Hashtable.Add throws on a duplicate column name. The key is trimmed, as are
+					// the keys of the two tables below.
 					htbColumnName.Add(dOldRow.ColumnName.Trim(), strColType);
 				
 					//Check if base column null is accepted then ok
@@ -164,12 +164,12 @@ namespace PelriLix
 								strDefaulVal = "''" + getDefaultPartByColumnType(dOldRow.DataType) + "''";
 								strDefaulVal = strDefaulVal.Replace("'''", "''");
 							}
-							htbColumnAllowNull[dOldRow.ColumnName] = strDefaulVal;
+							htbColumnAllowNull[dOldRow.ColumnName.Trim()] = strDefaulVal;
 						}
 					}//null type column base
 					// Recorded for every matched column, and both list loops below read it. A
 					// column missing here would make the unboxing cast fail.
-					htbColumnIsComputed[dOldRow.ColumnName] = dOldRow.IsComputed;
+					htbColumnIsComputed[dOldRow.ColumnName.Trim()] = dOldRow.IsComputed;
 				}
 				else
 				{
