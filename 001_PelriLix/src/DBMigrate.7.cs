@@ -33,7 +33,7 @@ namespace PelriLix
 					if (in_DropObjectBefor)
 						script += generateDeleteConstraint(in_TableName,in_DrCol[i]["IndexName"].ToString().Trim());
 
-					script = script + "ALTER TABLE [" + in_TableName + "] ADD CONSTRAINT [" + System.Environment.NewLine;
+					script = script + "ALTER TABLE [" + in_TableName + "] ADD CONSTRAINT [";
 					script = script + in_DrCol[i]["IndexName"].ToString().Trim() + "] UNIQUE ";
 					// IsClustered must be the int 1 for CLUSTERED. A null or any other value gives
 					// NONCLUSTERED.
@@ -381,10 +381,9 @@ namespace PelriLix
 					in_SB.Append("GO" +System.Environment.NewLine);
 					in_SB.Append("CREATE TABLE #tmpErrors (Error int,[Action] text)" +System.Environment.NewLine);
 					in_SB.Append("GO" +System.Environment.NewLine);
-					// With XACT_ABORT ON, most runtime errors abort the batch and roll back the
-					// open transaction. The @@ERROR checks then pick up whatever errors still
-					// reach them.
-					in_SB.Append("SET XACT_ABORT ON" +System.Environment.NewLine);
+					// With XACT_ABORT OFF, a runtime error in a step leaves the batch running, so the
+					// step's @@ERROR check can log it and roll the transaction back.
+					in_SB.Append("SET XACT_ABORT OFF" +System.Environment.NewLine);
 					in_SB.Append("GO" +System.Environment.NewLine);
 					// The outer transaction is opened only in transactional mode. Every step below
 					// checks the same flag.
@@ -520,6 +519,7 @@ namespace PelriLix
 			catch(Exception e)
 			{
 				Debug.Write(e);
+				throw;
 			}
 		}
 
