@@ -177,9 +177,9 @@ namespace PelriLix
 				in_DMBuilder.Append("CREATE TABLE #tmpErrors (Error int,[Action] text)" + Environment.NewLine);
 				in_DMBuilder.Append("GO" + Environment.NewLine);
 
-				// With XACT_ABORT ON, a runtime error inside an open transaction aborts the batch
-				// and rolls that transaction back.
-				in_DMBuilder.Append("SET XACT_ABORT ON" + Environment.NewLine);
+				// With XACT_ABORT OFF, a runtime error in a step leaves the batch running, so the
+				// step's @@ERROR check can log it and roll the transaction back.
+				in_DMBuilder.Append("SET XACT_ABORT OFF" + Environment.NewLine);
 				in_DMBuilder.Append("GO" + Environment.NewLine);
 				in_DMBuilder.Append("IF EXISTS(select * from #tmpActionMode where [Transactional] = 1) BEGIN TRANSACTION" + Environment.NewLine);
 				in_DMBuilder.Append("GO" + Environment.NewLine);
@@ -619,7 +619,7 @@ namespace PelriLix
 			// and end "GO", the pattern becomes "CREATE\s+TABLE.*?GO\b\r?\n?".
 			arrStrStart				= strStarted.Split(splitChars);
 
-			if(arrStrStart.Length>1)
+			if(arrStrStart.Length>0)
 				foreach(string str in arrStrStart)
 				{
 					strRegExpr +=  str;
