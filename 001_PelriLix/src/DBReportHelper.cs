@@ -819,7 +819,7 @@ namespace PelriLix
                 in_dtBaseTableDetail = (DBDSTableDetail.TableDetailDataTable)Util.CopyPartOfDataTableNotEffect(in_dtBaseTableDetail, in_dtBaseTableDetail.ColumnNameColumn.ColumnName, strTemp);
                 in_dtCompareTableDetail = (DBDSTableDetail.TableDetailDataTable)Util.CopyPartOfDataTableNotEffect(in_dtCompareTableDetail, in_dtCompareTableDetail.ColumnNameColumn.ColumnName, strTemp);
 			}
-				if (in_dtCompareTableDetail != null && in_compareStatus == CompareStatus.Compare && in_dtCompareTableDetail.Count > 0)
+				if (in_dtBaseTableDetail != null && in_dtCompareTableDetail != null && in_compareStatus == CompareStatus.Compare && in_dtCompareTableDetail.Count > 0)
 				{
 					DataRow[] drCompare = in_dtCompareTableDetail.Select("");
 
@@ -2198,12 +2198,12 @@ namespace PelriLix
                     if ((iStartCompThere + j < iStartCompThere + iDistCompared) && !bBaseEnd)
                     {
                         eleThereBase = in_dtBaseViewDetails[iStartCompThere + j];
-                        FillViewDetailHelper(CompareStatus.Base, null, eleThereBase);
+                        FillViewDetailHelper(CompareStatus.Base, eleThereBase, null);
                     }
                     if ((iStartBaseThere + j < iStartBaseThere + iDistBase) && !bCompEnd)
                     {
                         eleThereCompare = in_dtComparedViewDetails[iStartBaseThere + j];
-                        FillViewDetailHelper(CompareStatus.Compare, eleThereCompare, null);
+                        FillViewDetailHelper(CompareStatus.Compare, null, eleThereCompare);
                     }
                     // The last step of each gap writes the shared column from both sides with
                     // status Different. FillViewDetailHelper then recomputes the column status and
@@ -2527,7 +2527,7 @@ namespace PelriLix
 
 			ListViewItem item;
 			string KeyCollumns = string.Empty;
-            DBDSReportData.PrimeryKeyRow drPrP = m_dsReport.PrimeryKey.NewPrimeryKeyRow();
+            DBDSReportData.PrimeryKeyRow drPrP = m_dsReport.PrimeryKey[0];
 			// Each key row gives its item 0 as column name and item 1 as the second string, with i
 			// as the order.
 			for (int i = 0; i < dtKeyColumns.Rows.Count; i++)
@@ -2582,8 +2582,8 @@ namespace PelriLix
 				{
                     DBDSReportData.CompareDataRow drCD = (DBDSReportData.CompareDataRow)m_dsReport.CompareData.NewCompareDataRow();
 					drCD.ServerName = m_DBDiff.Compared.ServerName;
-					drCD.DBName = strBaseDBName;
-					drCD.TableName = strBaseTableName;
+					drCD.DBName = strComparedDBName;
+					drCD.TableName = strComparedTableName;
 					drCD.Side = Util.REPORT_SIDE_COMPARE;
 					for (int j = m_dsReport.Tables[0].Rows.Count; j <= ((ListViewItem)arrSame[i]).SubItems.Count - m_dsReport.Tables[0].Rows.Count; j++)
 					{
@@ -2599,7 +2599,7 @@ namespace PelriLix
             #region Data New
 			if (arrSecondTable.Count > 0)
 			{
-                m_dsReport.Base.AddBaseRow();
+                DBDSReportData.BaseRow drBase = m_dsReport.Base.AddBaseRow();
 
 				#region Create columns
 				for (int c = 0; c < lvReportSource.Columns.Count; c++)
@@ -2614,15 +2614,15 @@ namespace PelriLix
 				{
                     DBDSReportData.BaseDataRow drBD = (DBDSReportData.BaseDataRow)m_dsReport.BaseData.NewBaseDataRow();
 					drBD.ServerName = m_DBDiff.Base.ServerName;
-					drBD.DBName = strComparedDBName;
-					drBD.TableName = strComparedTableName;
+					drBD.DBName = strBaseDBName;
+					drBD.TableName = strBaseTableName;
 					drBD.Side = Util.REPORT_SIDE_BASE;
 					for (int j = m_dsReport.Tables[0].Rows.Count; j <= ((ListViewItem)arrSecondTable[i]).SubItems.Count - m_dsReport.Tables[0].Rows.Count; j++)
 					{
 						item = (ListViewItem)arrSecondTable[i];
 						drBD[j + 4] = item.SubItems[j - m_dsReport.Tables[0].Rows.Count + 1].Text;
 					}
-					drBD.SetParentRow(drBD);
+					drBD.SetParentRow(drBase);
 					m_dsReport.BaseData.AddBaseDataRow(drBD);
 				}
 				#endregion
@@ -2631,7 +2631,7 @@ namespace PelriLix
             #region Data Diff new<->old
 			if (arrFirstTable.Count > 0)
 			{
-                m_dsReport.Different.AddDifferentRow();
+                DBDSReportData.DifferentRow drPrimeryDiff = m_dsReport.Different.AddDifferentRow();
 
 				#region Create columns
 				for (int c = 0; c < lvReportSource.Columns.Count; c++)
@@ -2648,6 +2648,7 @@ namespace PelriLix
 				// must appear as two consecutive items, and an odd last item is not written.
 				for (int i = 1; i < arrFirstTable.Count; i += 2)
 				{
+					DBDSReportData.PrimeryColumnRow drPrimeryKey = m_dsReport.PrimeryColumn.AddPrimeryColumnRow(drPrimeryDiff);
                     DBDSReportData.DifferentDataRow drDD = (DBDSReportData.DifferentDataRow)m_dsReport.DifferentData.NewDifferentDataRow();
 					drDD.ServerName = m_DBDiff.Base.ServerName;
 					drDD.DBName = strBaseDBName;
@@ -2658,7 +2659,7 @@ namespace PelriLix
 						item = (ListViewItem)arrFirstTable[i - 1];
 						drDD[j + 4] = item.SubItems[j - m_dsReport.Tables[0].Rows.Count + 1].Text;
 					}
-					drDD.SetParentRow(drDD);
+					drDD.SetParentRow(drPrimeryKey);
 					m_dsReport.DifferentData.AddDifferentDataRow(drDD);
 
 
@@ -2672,7 +2673,7 @@ namespace PelriLix
 						item = (ListViewItem)arrFirstTable[i];
 						drDD[j + 4] = item.SubItems[j - m_dsReport.Tables[0].Rows.Count + 1].Text;
 					}
-					drDD.SetParentRow(drDD);
+					drDD.SetParentRow(drPrimeryKey);
 					m_dsReport.DifferentData.AddDifferentDataRow(drDD);
 				}
 				#endregion
@@ -2849,8 +2850,8 @@ namespace PelriLix
 
 
 					drDD = (DBDSReportData.DifferentDataRow)m_dsReport.DifferentData.NewDifferentDataRow();
-					drDD.ServerName = drBase[j]["ServerName"].ToString();
-					drDD.DBName = drBase[j]["DBName"].ToString();
+					drDD.ServerName = m_DBDiff.Compared.ServerName;
+					drDD.DBName = m_DBDiff.Compared.DBName;
 					drDD.TableName = m_DBDiff.CompareDataTableList;
 					drDD.Side = Util.REPORT_SIDE_COMPARE;
 					for (int col = offset; col < m_DBDiff.TableData.CompareData.Columns.Count; col++)
