@@ -31,10 +31,10 @@ namespace PelriLix
 				ApplicationLog.WriteTrace( "********IICheckConstraint entry " + dsInitAllObjects.ICheckConstraint.Rows.Count + " objects" ); 
 				foreach( DBDSInitAllObjectsTmp.ICheckConstraintRow _currentCheckConstr in dsInitAllObjects.ICheckConstraint.Rows )
 				{
-					// TableName is read here without a null check, unlike the other sections. This
-					// section relies on the row having a table name.
+					// TableName is checked for null here, like the other sections. A null name is
+					// written as the literal text NULL.
 					ApplicationLog.WriteTrace( "The tables name is " +
-						_currentCheckConstr.TableName );
+						( !_currentCheckConstr.IsTableNameNull() ? _currentCheckConstr.TableName : "NULL" ) );
 
 					ApplicationLog.WriteTrace( "The check constraint name is " +
 						( !_currentCheckConstr.IsCheckConstraintNameNull() ? _currentCheckConstr.CheckConstraintName : "NULL" ) );
@@ -46,10 +46,10 @@ namespace PelriLix
 				ApplicationLog.WriteTrace( "********IForeignKeyConstraint entry " + dsInitAllObjects.IForeignKeyConstraint.Rows.Count + " objects" ); 
 				foreach( DBDSInitAllObjectsTmp.IForeignKeyConstraintRow _currentForeignKey in dsInitAllObjects.IForeignKeyConstraint.Rows )
 				{
-					// Same as the check constraint section above: the table name is read directly,
-					// and only the constraint name is checked for null.
+					// Same as the check constraint section above: both the table name and the
+					// constraint name are checked for null.
 					ApplicationLog.WriteTrace( "The tables name is " +
-						_currentForeignKey.TableName );
+						( !_currentForeignKey.IsTableNameNull() ? _currentForeignKey.TableName : "NULL" ) );
 
 					ApplicationLog.WriteTrace( "The foreign key constraint name is " +
 						( !_currentForeignKey.IsForeignKeyConstraintNameNull() ? _currentForeignKey.ForeignKeyConstraintName : "NULL" ) );
