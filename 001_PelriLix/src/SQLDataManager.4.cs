@@ -82,8 +82,8 @@ namespace PelriLix
                 // characters before it reaches the server.
                 m_SqlCommand.Parameters.Add("@inComparisonCollate", System.Data.SqlDbType.VarChar, 255).Value = inStrCollation;
                 m_SqlCommand.Parameters.Add("@inShowDeleteFromComparedDB", System.Data.SqlDbType.Bit).Value = inBShowDeleteFromComparedDB;
-                // The value sent here is the constant 0, whatever is passed in inBUseSingleCase.
-                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = 0;
+                // The value sent here is the one passed in inBUseSingleCase.
+                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = inBUseSingleCase;
 
                 m_SqlCommand.Connection = m_Connection;
                 // The timeout comes from the shared m_aTimeOut. Comparisons that reach a remote
@@ -178,7 +178,7 @@ namespace PelriLix
                 m_SqlCommand.Parameters.Add("@inList", System.Data.SqlDbType.NText).Value = inStrList;
                 m_SqlCommand.Parameters.Add("@inComparisonCollate", System.Data.SqlDbType.VarChar, 255).Value = inStrCollation;
                 m_SqlCommand.Parameters.Add("@inShowDeleteFromComparedDB", System.Data.SqlDbType.Bit).Value = inBShowDeleteFromComparedDB;
-                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = 0;
+                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = inBUseSingleCase;
 
                 m_SqlCommand.Connection = m_Connection;
                 m_SqlCommand.CommandTimeout = m_aTimeOut;
@@ -265,7 +265,7 @@ namespace PelriLix
                 m_SqlCommand.Parameters.Add("@inComparisonCollate", System.Data.SqlDbType.VarChar, 255).Value = inStrCollation;
                 // Only the index and constraint-diff comparisons send a constraint list.
                 m_SqlCommand.Parameters.Add("@inConstraintList", System.Data.SqlDbType.NText).Value = inStrConstraintList;
-                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = 0;
+                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = inBUseSingleCase;
 
                 m_SqlCommand.Connection = m_Connection;
                 m_SqlCommand.CommandTimeout = m_aTimeOut;
@@ -348,7 +348,7 @@ namespace PelriLix
                 m_SqlCommand.Parameters.Add(new SqlParameter("@inComparedDBVersion", System.Data.SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, "", DataRowVersion.Current, null)).Value = inICompareDBVersion;
                 m_SqlCommand.Parameters.Add("@inTableList", System.Data.SqlDbType.NText).Value = inStrTableList;
                 m_SqlCommand.Parameters.Add("@inComparisonCollate", System.Data.SqlDbType.VarChar, 255).Value = inStrCollation;
-                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = 0;
+                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = inBUseSingleCase;
 
                 m_SqlCommand.Connection = m_Connection;
                 m_SqlCommand.CommandTimeout = m_aTimeOut;
@@ -455,7 +455,7 @@ namespace PelriLix
                 m_SqlCommand.Parameters.Add("@inTableList", System.Data.SqlDbType.NText).Value = inStrTableList;
                 m_SqlCommand.Parameters.Add("@inComparisonCollate", System.Data.SqlDbType.VarChar, 255).Value = inStrCollation;
                 m_SqlCommand.Parameters.Add("@inConstraintList", System.Data.SqlDbType.NText).Value = inStrConstraintList;
-                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = 0;
+                m_SqlCommand.Parameters.Add("@inUseSingleCase", System.Data.SqlDbType.Bit).Value = inBUseSingleCase;
 
                 m_SqlCommand.Connection = m_Connection;
                 m_SqlCommand.CommandTimeout = m_aTimeOut;
