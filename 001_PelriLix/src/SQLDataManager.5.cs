@@ -319,6 +319,7 @@ namespace PelriLix
             catch (Exception objException)
             {
                 ApplicationLog.WriteInfo(objException);
+                throw (objException);
             }
             #endregion
             finally
