@@ -172,7 +172,7 @@ namespace PelriLix
             cmdSQLCmd.Parameters.Add(new SqlParameter("@inList", SqlDbType.Text)).Value = inStrStoredProcedureList;
             cmdSQLCmd.Parameters.Add(new SqlParameter("@inIsNTAuthentication", SqlDbType.Bit, 1)).Value = inBNTAuthentication;
             cmdSQLCmd.Parameters.Add(new SqlParameter("@inVersion", SqlDbType.Int, 4, ParameterDirection.Input, false, 10, 0, string.Empty, System.Data.DataRowVersion.Current, null)).Value = inIDBVersion;
-            cmdSQLCmd.Parameters.Add(new SqlParameter("@inComparisonCollate", SqlDbType.NVarChar, 255)).Value = "Hebrew_BIN";
+            cmdSQLCmd.Parameters.Add(new SqlParameter("@inComparisonCollate", SqlDbType.NVarChar, 255)).Value = inStrCollation;
 
             cmdSQLCmd.Connection = m_Connection;
             cmdSQLCmd.CommandTimeout = m_aTimeOut;
