@@ -64,10 +64,8 @@ namespace PelriLix
         }
 
         /// <summary>
-        /// Unlike the other readers, this one does not rethrow: SQL and other errors are only
-        /// logged, and the caller gets back its own dataset, either unchanged or holding whatever
-        /// rows Fill added before the failure. Callers cannot tell an empty result from a failed
-        /// call.
+        /// As with the other readers, SQL and other errors are logged and then rethrown, so the
+        /// caller can tell an empty result from a failed call.
         /// </summary>
         public static DBDSColumnDetail SPRetrieveColumnDetails(string inStrServerName, string inStrDBName, string inStrUserName, string inStrPassword, bool inBNTAuthentication, int inIDBVersion, string inStrCollation, DBDSColumnDetail in_dsColumnDetail, string inStrTableList)
         {
@@ -138,10 +136,12 @@ namespace PelriLix
             catch (SqlException exception)
             {
                 ApplicationLog.WriteInfo(exception);
+                throw exception;
             }
             catch (Exception exception2)
             {
                 ApplicationLog.WriteInfo(exception2);
+                throw exception2;
             }
             finally
             {
