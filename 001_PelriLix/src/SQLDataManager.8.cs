@@ -329,7 +329,7 @@ namespace PelriLix
 				cmd.CommandText = "[up_record_report]";
 				//--parameters
 				SqlParameter prm = cmd.Parameters.Add
-					(new SqlParameter("@inIssueUser", System.Data.SqlDbType.NVarChar, 300)); prm.Value = Environment.UserDomainName;
+					(new SqlParameter("@inIssueUser", System.Data.SqlDbType.NVarChar, 300)); prm.Value = Environment.UserName;
 				prm = cmd.Parameters.Add
 					(new SqlParameter("@inBaseServer", System.Data.SqlDbType.NVarChar, 128)); prm.Value = inStrBaseServerName;
 				prm = cmd.Parameters.Add
