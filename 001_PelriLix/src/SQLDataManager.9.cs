@@ -428,10 +428,10 @@ namespace PelriLix
 			}
 
             // Parsing happens after the connection has been closed, so parse errors are not
-            // logged. Everything from the sixth character onward must be a plain integer, or
-            // int.Parse throws FormatException. A string of five characters or fewer throws
-            // ArgumentOutOfRangeException.
-            int inIindex = int.Parse(strServicePackVersion.Substring(5, strServicePackVersion.Length - 5));
+            // logged. The third dot-separated part must be a plain integer, or int.Parse throws
+            // FormatException. A string with fewer than three parts throws
+            // IndexOutOfRangeException.
+            int inIindex = int.Parse(strServicePackVersion.Split('.')[2]);
             return inIindex;       
 		}
 
