@@ -2336,12 +2336,12 @@ namespace PelriLix
 			m_IndexList = Util.ConvertColumnToString(m_DBDiff.TreeAllObects.IIndexConstraint, 
 											m_DBDiff.TreeAllObects.IIndexConstraint.IndexConstraintNameColumn.ColumnName, 
 											m_DBDiff.TreeAllObects.IIndexConstraint.isComparedColumn.ColumnName, true, ",");
-			sBufIdx = Util.ConvertColumnToString(m_DBDiff.TreeAllObects.IIndexConstraint, 
-											m_DBDiff.TreeAllObects.IIndexConstraint.IndexConstraintNameColumn.ColumnName, 
-												m_DBDiff.TreeAllObects.IIndexConstraint.isComparedColumn.ColumnName, true, ",");
-			sBufPk = Util.ConvertColumnToString(m_DBDiff.TreeAllObects.IIndexConstraint, 
-											m_DBDiff.TreeAllObects.IIndexConstraint.IndexConstraintNameColumn.ColumnName, 
-												m_DBDiff.TreeAllObects.IIndexConstraint.isComparedColumn.ColumnName, true, ",");
+			sBufIdx = Util.ConvertColumnToString(m_DBDiff.TreeAllObects.IUniqueConstraint, 
+											m_DBDiff.TreeAllObects.IUniqueConstraint.UniqueConstraintNameColumn.ColumnName, 
+												m_DBDiff.TreeAllObects.IUniqueConstraint.isComparedColumn.ColumnName, true, ",");
+			sBufPk = Util.ConvertColumnToString(m_DBDiff.TreeAllObects.IPrimeryKeyConstraint, 
+											m_DBDiff.TreeAllObects.IPrimeryKeyConstraint.PrimeryKeyConstraintNameColumn.ColumnName, 
+												m_DBDiff.TreeAllObects.IPrimeryKeyConstraint.isComparedColumn.ColumnName, true, ",");
 			if (sBufIdx != String.Empty)
 			{
 				m_IndexList += (m_IndexList.Length == 0 ? "" : ",")
