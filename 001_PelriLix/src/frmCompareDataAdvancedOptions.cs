@@ -932,24 +932,24 @@ namespace PelriLix
                     if (Util.DBBinaryDataTypes.Contains(strSqlDataType))
                     {
                         // Columns of Util.DBBinaryDataTypes are cast to varchar(8000) and image
-                        // types to binary(8000), so they can go through LIKE. isnull makes a null
+                        // types to binary(8000), so they can be compared. isnull makes a null
                         // on either side compare as an empty value, so null and empty are treated
                         // as equal.
-                        m_strDifferenceFields += string.Format("(not isnull(cast(TBase.[{0}] as varchar(8000)),space(0)) like isnull(cast(TCompare.[{0}] as varchar(8000)),space(0))) OR ", lvItem.SubItems[1].Text.Replace("]", "]]"));
+                        m_strDifferenceFields += string.Format("(not isnull(cast(TBase.[{0}] as varchar(8000)),space(0)) = isnull(cast(TCompare.[{0}] as varchar(8000)),space(0))) OR ", lvItem.SubItems[1].Text.Replace("]", "]]"));
                     }
                     else if (Util.DBImageDataTypes.Contains(strSqlDataType))
                     {
-                        m_strDifferenceFields += string.Format("(not isnull(cast(TBase.[{0}] as binary(8000)),0x00) like isnull(cast(TCompare.[{0}] as binary(8000)),0x00)) OR ", lvItem.SubItems[1].Text.Replace("]", "]]"));
+                        m_strDifferenceFields += string.Format("(not isnull(cast(TBase.[{0}] as binary(8000)),0x00) = isnull(cast(TCompare.[{0}] as binary(8000)),0x00)) OR ", lvItem.SubItems[1].Text.Replace("]", "]]"));
                     }
                     else if (Util.DBStringDataTypes.Contains(strSqlDataType))
                     {
-                        m_strDifferenceFields += string.Format("(not isnull(TBase.[{0}],space(0)) like isnull(TCompare.[{0}],space(0))) OR ", lvItem.SubItems[1].Text.Replace("]", "]]"));
+                        m_strDifferenceFields += string.Format("(not isnull(substring(TBase.[{0}],1,8000),space(0)) = isnull(substring(TCompare.[{0}],1,8000),space(0))) OR ", lvItem.SubItems[1].Text.Replace("]", "]]"));
                     }
                     else
                     {
-                        // Types in none of the three Util lists use the same expression as
-                        // strings.
-                        m_strDifferenceFields += string.Format("(not isnull(TBase.[{0}],space(0)) like isnull(TCompare.[{0}],space(0))) OR ", lvItem.SubItems[1].Text.Replace("]", "]]"));
+                        // Types in none of the three Util lists are compared as they are, with
+                        // no substring.
+                        m_strDifferenceFields += string.Format("(not isnull(TBase.[{0}],space(0)) = isnull(TCompare.[{0}],space(0))) OR ", lvItem.SubItems[1].Text.Replace("]", "]]"));
                     }
                 }
             }
