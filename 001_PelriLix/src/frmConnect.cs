@@ -1063,11 +1063,11 @@ namespace PelriLix
         {
             string strNonRegisteredServer = string.Empty;
             // If the servers list is not empty, check if selected server is registered
-            if( !cboServers1.Items.Contains( cboServers1.Text.ToUpper() ) )
+            if( !cboServers1.Items.Contains( cboServers1.Text ) && !cboServers1.Items.Contains( cboServers1.Text.ToUpper() ) )
             {
                 strNonRegisteredServer = cboServers1.Text;
             }
-			else if( !cboServers2.Items.Contains( cboServers2.Text.ToUpper() ) )
+			else if( !cboServers2.Items.Contains( cboServers2.Text ) && !cboServers2.Items.Contains( cboServers2.Text.ToUpper() ) )
 			{
 				strNonRegisteredServer = cboServers2.Text;
             }
