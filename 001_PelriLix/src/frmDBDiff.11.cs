@@ -307,7 +307,10 @@ namespace PelriLix
                 if (m_bAutoScenario)
                 {
                     MacroCommand oCommand = StartMacroCommand();
-                    oCommand.Execute();
+                    if (oCommand != null)
+                    {
+                        oCommand.Execute();
+                    }
                 }
                 else
                 {
