@@ -649,7 +649,7 @@ namespace PelriLix
                     m_DBDiff.Compared.UserName,
                     m_DBDiff.Compared.Password,
                     m_DBDiff.Compared.IsNTAuthentication,
-                    m_DBDiff.Base.DBVersion,
+                    m_DBDiff.Compared.DBVersion,
                     strTableName);
                 if (dtDataStatistics.Rows.Count > 0)
                 {
