@@ -462,8 +462,8 @@ namespace PelriLix
                     }
 
                     fillTableData(CompareStatus.DifferentColumn, 
-                        dsBaseTableDetail.TableDetail, 
-                        dsCompareTableDetail.TableDetail,
+                        dsBaseTableDetail != null ? dsBaseTableDetail.TableDetail : null, 
+                        dsCompareTableDetail != null ? dsCompareTableDetail.TableDetail : null,
                         dtDiffColumns,
                         dtNewBaseColumns,
                         dtNewCompareColumns,
