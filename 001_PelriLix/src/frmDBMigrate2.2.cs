@@ -755,6 +755,8 @@ namespace PelriLix
 							m_DBTables.Add(in_Nodes[i].Text.Trim());
 							break;
 						case CompareType.Index:
+						case CompareType.PrimaryKey:
+						case CompareType.Unique:
 							m_DBObjects.Add(in_Nodes[i].Text.Trim());
 							break;
 						case CompareType.Check:
@@ -767,6 +769,7 @@ namespace PelriLix
 							m_DBObjects.Add(in_Nodes[i].Text.Trim());
 							break;
 						case CompareType.SP:
+						case CompareType.Function:
 						case CompareType.View:
 							m_DBObjects.Add(in_Nodes[i].Text.Trim());
 							break;
@@ -812,7 +815,7 @@ namespace PelriLix
 				m_IsSchemaMigration,
 				this);
 			m_DBMigrate.MigrateRunning = true;
-			m_MigrateRunning = false;
+			m_MigrateRunning = true;
 			// A second thread runs beside the migration on the UI thread; the half-second pause
 			// gives it time to start before the work begins.
 			Thread oWaitProcessThread = new Thread(new ThreadStart(this.ThreadWaitProcessProc));
@@ -820,6 +823,7 @@ namespace PelriLix
 			System.Threading.Thread.Sleep(500);
 			Cursor = Cursors.WaitCursor;
 			Application.DoEvents();
+			string strException = null;
 			try
 			{
 				startMigrate();
@@ -828,6 +832,7 @@ namespace PelriLix
 			{
 				ApplicationLog.WriteInfo(ex);
 				lblErrorMsg.Text = ex.Message;
+				strException = ex.Message;
 			}			
 
 			// The bar is run up to its maximum so it always ends full, whatever point the work
@@ -849,6 +854,11 @@ namespace PelriLix
 			{
 				lblFinishTitle.Text = "Error Occurred.";
 				lblErrorMsg.Text = m_DBMigrate.ErrorMessage;
+			}
+			else if (strException != null)
+			{
+				lblFinishTitle.Text = "Error Occurred.";
+				lblErrorMsg.Text = strException;
 			}
 			else if (m_DBMigrate.Cancel)
 			{
