@@ -590,6 +590,10 @@ namespace PelriLix
 						// picked by the user.
 						dependentLvItem.ImageIndex = 20;
 						lst_MigrateTables.Items.Add(dependentLvItem);
+						if(dependentLvItem.Tag is DataRow)
+						{
+							((DataRow)dependentLvItem.Tag)["isDataMigrated"]=true;
+						}
 					}
 				}
 			}
@@ -725,6 +729,10 @@ namespace PelriLix
 
 						// Update label text in advance to avoid misinterpretation.
 						lvItem.UseItemStyleForSubItems = false;
+						baseRowsCount = null;
+						comparedRowsCount = null;
+						updatedBaseItem = lvItem.SubItems[1];
+						updatedComparedItem = lvItem.SubItems[2];
 
 						// Get statistics row for base table
 						currentResultDataTatasetTable = SQLDataManager.SPGetDataStatistics(
@@ -761,8 +769,8 @@ namespace PelriLix
 						}
 
 						// check row number parameter and display only if exceed those values
-						if(comparedRowsCount.RowCount > Util.m_IDataRowsThreshold ||
-							baseRowsCount.RowCount > Util.m_IDataRowsThreshold)
+						if((comparedRowsCount != null && comparedRowsCount.RowCount > Util.m_IDataRowsThreshold) ||
+							(baseRowsCount != null && baseRowsCount.RowCount > Util.m_IDataRowsThreshold))
 						{
 							alertedLVItem = getLvItemByName(lstAlertedTableList, lvItem.SubItems[0].Text);
 							if(alertedLVItem == null)
@@ -828,6 +836,8 @@ namespace PelriLix
 						lvItem.SubItems[0].Text,
 						lvItem.SubItems[0].Text);
 
+					pkMatchValue = null;
+					updatedItem = null;
 					if(currentResultDataTatasetTable.Rows.Count>0)
 					{
 						pkMatchValue = (DBDSDataStatistics.DataComparableRow)currentResultDataTatasetTable.Rows[0];
@@ -835,9 +845,8 @@ namespace PelriLix
 						updatedItem = updatePKMatch(lvItem, 3, pkMatchValue.PKMatch);
 					}
 				
-					// pkMatchValue also carries over from an earlier table when the query returns
-					// no rows.
-					if(pkMatchValue.PKMatch<0)
+					// pkMatchValue is null when the query returns no rows for this table.
+					if(pkMatchValue != null && pkMatchValue.PKMatch<0)
 					{
 						alertedLVItem = getLvItemByName(lstAlertedTableList, lvItem.SubItems[0].Text);
 						if(alertedLVItem == null)
