@@ -225,7 +225,7 @@ namespace PelriLix
 			m_stpDisplayDataObjectsAlerts.NextStep = m_stpSelectObjects;
 			m_stpSelectObjects.NextStep = m_stpOptions;
             m_stpOptions.NextStep = m_stpRunning;
-            m_stpOptions.NextStep = m_stpFinish;
+            m_stpRunning.NextStep = m_stpFinish;
 			m_CurrentStep = m_stpOpenningPage;
 			dsTableStats = new DBDSDataStatistics();
 
