@@ -1069,12 +1069,12 @@ namespace PelriLix
 
 	    private bool validateDataAlerts()
 	    {
-	        bool bResult = true;
+	        bool bResult = false;
 
 	        // Passing an empty char array to TrimStart and TrimEnd trims white space.
 	        string numberToTest = txtDataRowsThreshold.Text.TrimStart(new Char[0]).TrimEnd(new Char[0]);
 	        
-            // Empty text skips the check and counts as valid.
+            // Empty text skips the check and counts as invalid.
             if( numberToTest.Length>0)
             {
                 int parsedNumber;
