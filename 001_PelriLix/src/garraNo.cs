@@ -175,7 +175,7 @@ private void buildCheckResult() {
 		TBNode = this.getTVNode(tvDb.Nodes, CompareType.Table, sdt.Rows[iLoop]["Table_Name"].ToString().Trim());
 		if(TBNode != null) {
 			if(TBNode.ForeColor != BASE_COLOR) {
-				CHECKNode = this.getTVNode(tvDb.Nodes, CompareType.Index, sdt.Rows[iLoop]["Index_Name"].ToString().Trim());
+				CHECKNode = this.getTVNode(TBNode.Nodes, CompareType.Index, sdt.Rows[iLoop]["Index_Name"].ToString().Trim());
 				if(CHECKNode != null) {
 					CHECKNode.ForeColor = BASE_COLOR;
 					this.nodeChange(CHECKNode);
