@@ -235,7 +235,7 @@ namespace BackEnd.Tests
 		/// database gets the table notes and the base's rows of items (old_log stays: the schema
 		/// compare leaves out tables only in the compared database). Then back, data only, after
 		/// the compared rows changed: the base gets the compared rows. Run Script runs the script
-		/// once; closing the preview runs it too.</summary>
+		/// once; closing the preview runs it too. A quote in a row's text travels in the script's XML literal.</summary>
 		[Fact]
 		public void J13_MigrationWizardToComparedAndBack()
 		{
@@ -245,7 +245,7 @@ namespace BackEnd.Tests
 				Assert.Equal(Tables(BaseDB) + ",old_log", Tables(ComparedDB));
 				Assert.Equal(Rows(BaseDB), Rows(ComparedDB));
 
-				Run(ComparedDB, "UPDATE items SET name = 'quill' WHERE id = 1; INSERT INTO items VALUES (9, 'tag', 0.10)");
+				Run(ComparedDB, "UPDATE items SET name = 'quill' WHERE id = 1; INSERT INTO items VALUES (9, 'tag', 0.10), (10, 'o''clock', 0.20)");
 				Assert.Equal("Migration was Completed successfully.", Migrate(main, "rButtonCompToBase", false, false));
 				Assert.Equal(Rows(ComparedDB), Rows(BaseDB));
 				Assert.StartsWith("1|quill|1.50", Rows(BaseDB));

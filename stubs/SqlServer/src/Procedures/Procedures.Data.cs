@@ -424,7 +424,8 @@ namespace SqlServerStandIn
 			return v is IFormattable ? ((IFormattable)v).ToString(null, CultureInfo.InvariantCulture) : v.ToString();
 		}
 
-		/// <summary>One row as &lt;element&gt;&lt;col&gt;value&lt;/col&gt;...&lt;/element&gt; (a NULL has no element).</summary>
+		/// <summary>One row as &lt;element&gt;&lt;col&gt;value&lt;/col&gt;...&lt;/element&gt; (a NULL has no element),
+		/// escaped as FOR XML escapes element text: &amp;, &lt; and &gt;, quotes left as they are.</summary>
 		static string RowXml(string element, string[] columns, object[] values)
 		{
 			var sb = new StringBuilder("<" + element + ">");
@@ -432,7 +433,7 @@ namespace SqlServerStandIn
 				if (values[i] != null && !(values[i] is DBNull))
 				{
 					string tag = XmlConvert.EncodeLocalName(columns[i]);
-					sb.Append('<').Append(tag).Append('>').Append(System.Security.SecurityElement.Escape(XmlValue(values[i]))).Append("</").Append(tag).Append('>');
+					sb.Append('<').Append(tag).Append('>').Append(XmlValue(values[i]).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;")).Append("</").Append(tag).Append('>');
 				}
 			return sb.Append("</" + element + ">").ToString();
 		}
