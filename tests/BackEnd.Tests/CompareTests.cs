@@ -134,6 +134,7 @@ namespace BackEnd.Tests
             using (frmDBDiff main = new frmDBDiff(ProgramFixture.Licence(), new string[0]))
             {
                 List<object> servers = null;
+                bool registered = false;
                 // Connect dialog: Register Server, a name, Ok.
                 Answer<frmConnect>(dialog =>
                 {
@@ -143,10 +144,19 @@ namespace BackEnd.Tests
                         Call(registration, "cmdOk_Click", null, EventArgs.Empty);
                     }, () => Call(dialog, "btnRegisterServer_Click", null, EventArgs.Empty));
                     servers = Control<ComboBox>(dialog, "cboServers2").Items.Cast<object>().ToList();
+                    // A server registered in lower case counts as registered when it is chosen.
+                    Answer<frmServerRegistration>(registration =>
+                    {
+                        Control<TextBox>(registration, "txtServer").Text = "j9local";
+                        Call(registration, "cmdOk_Click", null, EventArgs.Empty);
+                    }, () => Call(dialog, "btnRegisterServer_Click", null, EventArgs.Empty));
+                    Control<ComboBox>(dialog, "cboServers1").Text = Control<ComboBox>(dialog, "cboServers2").Text = "j9local";
+                    Answer<frmServerRegistration>(registration => registration.Close(), () => registered = (bool)Call(dialog, "CheckServerRegistration"));
                     dialog.Close();
                 }, () => { main.Show(); Application.DoEvents(); });
                 Assert.Contains("J9SERVER", servers);
                 Assert.Contains(StandIn.Server, servers);
+                Assert.True(registered);
             }
         }
 
