@@ -191,6 +191,7 @@ namespace BackEnd.Tests
 				string data = File.ReadAllText(Util.REPORT_DATA_CONTENT);
 				// The row only in the compared table, and both sides of the changed one.
 				Assert.Equal(new[] { "12|5.00" }, Elements(data, "CompareData").Select(Row));
+				Assert.Equal(diff.Compared.DBName, Elements(data, "CompareData").Single().Elements().First(e => e.Name.LocalName == "DBName").Value);
 				Assert.Equal(new[] { "11|20.00", "11|30.00" }, Elements(data, "DifferentData").Select(Row));
 				Assert.Contains(Util.REPORT_DATA_CONTENT, File.ReadAllText(Util.REPORT_HTML_DATA));
 				main.GetType().GetField("m_iReportType", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, 2);
