@@ -9,7 +9,7 @@
 //                                          of those database options), identity
 //                                          columns made here accept explicit values (BY DEFAULT),
 //                                          and the script runs in the database it is sent to
-//   the #tmpActionMode / #tmpErrors / @ERROR_NUM error-handling wrapper (DBMigrate.7/8) and the
+//   the #tmpActionMode / #tmpErrors / @ERROR_NUM error-handling wrapper (DBMigrate.ScriptAssembly/DataMigrationScript) and the
 //   schema script's opening IF (@@TRANCOUNT > 0) ROLLBACK -> nothing:
 //                                          the whole script is sent as one request, which
 //                                          PostgreSQL runs as one transaction, so the first error

@@ -445,7 +445,7 @@ namespace SqlServerStandIn
 		/// <summary>
 		/// sql.md §9.4: the pieces of the data migration script for one table (base rows -> compared
 		/// table), keyed by the primary key. The T-SQL pieces fit the client's assembly
-		/// (DBMigrate.2.cs): insert = ColumnsVars, N'&lt;ROOT&gt;xml&lt;/ROOT&gt;', ColumnsInsert (columns)
+		/// (DBMigrate.MigrationStarts.cs): insert = ColumnsVars, N'&lt;ROOT&gt;xml&lt;/ROOT&gt;', ColumnsInsert (columns)
 		/// ColumnsInsertionSelect OPENXML(...) ColumnsScript, Supplement5; update and delete run a cursor
 		/// over the OPENXML rows (Supplement1-4, the fetch lists and key criteria). T0 IS_IDENTITY; T1 the
 		/// pieces; T2 changed rows as &lt;TBase&gt; XML; T3/T4 the changed rows for the per-row procedure
