@@ -1,5 +1,5 @@
 // Stand-in for SQL Server, keeping its databases in PostgreSQL: turns the T-SQL of a batch into
-// PostgreSQL's, with only the translations the code's own ad hoc SQL needs (sql.md §2-§3, QuadeRo's
+// PostgreSQL's, with only the translations the code's own ad hoc SQL needs (QuadeRo's
 // DataManip):
 //   [YEAR] = DATEPART(yy,GetDate()), ...   ->  CAST(floor(date_part('year', LOCALTIMESTAMP)) AS int) AS "YEAR", ...
 //   GETDATE()                              ->  LOCALTIMESTAMP (the server's local clock)

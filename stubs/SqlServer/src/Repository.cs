@@ -1,6 +1,6 @@
-// Stand-in for SQL Server, keeping its databases in PostgreSQL: the repository's tables (sql.md §1.1:
+// Stand-in for SQL Server, keeping its databases in PostgreSQL: the repository's tables —
 // the licence table, the releases, archived versions with their object scripts and data, profiles,
-// reports), created in the repository database when absent. Names are unquoted, so PostgreSQL keeps
+// reports — created in the repository database when absent. Names are unquoted, so PostgreSQL keeps
 // them in lower case and the code's own SQL (e.g. "SELECT * FROM tblLicense WHERE TypeID=1") finds
 // them; result columns get their mixed-case names back through CanonicalName.
 // No licence record is ever written here: tblLicense is created empty.
@@ -97,7 +97,7 @@ namespace SqlServerStandIn
 			}
 			// A repository made before archived versions kept their catalog (ArchivedCatalog) gets the column.
 			sql.Append("ALTER TABLE tblArchivedObject ADD COLUMN IF NOT EXISTS CatalogRow text;\n");
-			// The releases the client checks its version against (sql.md §2.2).
+			// The releases the client checks its version against.
 			sql.Append("INSERT INTO tblRelease (Component, Build, IssueDate, IssuedBy) VALUES " +
 				"('Controller', @build, localtimestamp, 'SQL Server stand-in'), " +
 				"('Repository', @build, localtimestamp, 'SQL Server stand-in') ON CONFLICT (Component) DO NOTHING;");

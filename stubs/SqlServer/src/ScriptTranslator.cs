@@ -1,6 +1,6 @@
 // Stand-in for SQL Server, keeping its databases in PostgreSQL: runs the T-SQL scripts the program's
 // own generators write (DBMigrate*, DBDataBaseSql, DBDataBaseGenerate, the SQL-DMO stand-in's
-// Script(), and the pieces of up_migrate_data_compare; sql.md §9.7, §13.6) by translating what they
+// Script(), and the pieces of up_migrate_data_compare) by translating what they
 // write — no more — into PostgreSQL:
 //   GO lines                            -> batch ends (";")
 //   SET NOCOUNT / QUOTED_IDENTIFIER / ANSI_NULLS / XACT_ABORT / TRANSACTION ISOLATION LEVEL ..., SET

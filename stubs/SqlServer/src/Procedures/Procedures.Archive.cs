@@ -1,5 +1,5 @@
-// Stand-in for SQL Server, keeping its databases in PostgreSQL: archived versions (sql.md §4.6,
-// §8.5, §10): the table list of a database, checking in a version of a live database (its catalog
+// Stand-in for SQL Server, keeping its databases in PostgreSQL: archived versions: the table
+// list of a database, checking in a version of a live database (its catalog
 // into tblArchivedObject, see ArchivedCatalog, and the rows of the tables named for data archiving
 // copied into repository tables listed in tblArchivedData), the object scripts the program stores
 // and reads back, and the details, update and removal of a version.
@@ -17,7 +17,7 @@ namespace SqlServerStandIn
 			"VersionDate AS \"VERSION_DATE\", Label AS \"LABEL\", Description AS \"DESCRIPTION\", PrivateVersion AS \"PRIVATE_VERSION\", " +
 			"IsDataArchived AS \"IsDataArchived\" FROM tblArchivedVersion ";
 
-		/// <summary>sql.md §4.6: T0 TABLE_NAME, the user tables of the database (of the archived version
+		/// <summary>T0 TABLE_NAME, the user tables of the database (of the archived version
 		/// for @inVersion > 0).</summary>
 		[Procedure("up_get_table_list")]
 		static void GetTableList(ProcCall call)
@@ -27,7 +27,7 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §8.5: T0 TableName, the tables whose rows can be compared: the user tables of
+		/// <summary>T0 TableName, the tables whose rows can be compared: the user tables of
 		/// a live database, the tables whose data was archived with version @inVersion > 0.</summary>
 		[Procedure("up_get_database_data_tables")]
 		static void GetDatabaseDataTables(ProcCall call)
@@ -53,7 +53,7 @@ namespace SqlServerStandIn
 				"v", versions.Where(v => v > 0).ToArray());
 		}
 
-		/// <summary>sql.md §10.1: registers a new version of the live database @inRetrievedFrom... (its
+		/// <summary>Registers a new version of the live database @inRetrievedFrom... (its
 		/// catalog, and the rows of the tables of @inArchiveTables), and returns the objects the program
 		/// scripts: objectSource, objectName, objectType, ownerName, tableName, columnName, cdb_version and,
 		/// last, VersionDate. The repository server, login and DTS package parameters are not needed here.</summary>
@@ -131,7 +131,7 @@ namespace SqlServerStandIn
 				"v", version, "t", table, "s", stored);
 		}
 
-		/// <summary>sql.md §10.2: stores the create and drop scripts of one object of an archived version
+		/// <summary>Stores the create and drop scripts of one object of an archived version
 		/// (the object is found by the objectSource, objectName and tableName up_check_in_version gave).</summary>
 		[Procedure("up_archive_object_script")]
 		static void ArchiveObjectScript(ProcCall call)
@@ -144,7 +144,7 @@ namespace SqlServerStandIn
 				"t", call.Str("@inTableName", string.Empty), "types", ArchivedCatalog.ScriptedTypes);
 		}
 
-		/// <summary>sql.md §10.3: the stored CREATE or DROP script (@inAction) of an object of archived
+		/// <summary>The stored CREATE or DROP script (@inAction) of an object of archived
 		/// version @inVersion, by name (and table, when @inParentName is given); no row when there is none.</summary>
 		[Procedure("up_get_object_script")]
 		static void GetObjectScript(ProcCall call)
@@ -159,14 +159,14 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §10.4: the archived version @inVersionID, as up_get_archived_versions lists it.</summary>
+		/// <summary>The archived version @inVersionID, as up_get_archived_versions lists it.</summary>
 		[Procedure("up_get_archived_version_details")]
 		static void GetArchivedVersionDetails(ProcCall call)
 		{
 			call.Results.Add(ProcCall.Query(call.Repository, ArchivedVersionColumns + "WHERE Version = @v", "v", call.Int("@inVersionID")));
 		}
 
-		/// <summary>sql.md §10.5: new label, description and privacy of an archived version.</summary>
+		/// <summary>New label, description and privacy of an archived version.</summary>
 		[Procedure("up_update_archived_version")]
 		static void UpdateArchivedVersion(ProcCall call)
 		{
@@ -176,7 +176,7 @@ namespace SqlServerStandIn
 				"v", call.Int("@inVersionID"));
 		}
 
-		/// <summary>sql.md §10.5: removes an archived version: its objects, its archived data and itself.</summary>
+		/// <summary>Removes an archived version: its objects, its archived data and itself.</summary>
 		[Procedure("up_drop_archived_version")]
 		static void DropArchivedVersion(ProcCall call)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for SQL Server, keeping its databases in PostgreSQL: browsing a server (sql.md §4): its
+// Stand-in for SQL Server, keeping its databases in PostgreSQL: browsing a server: its
 // databases, a database's collation and id — from the PostgreSQL catalog, logged in as the
 // parameters say.
 using System;
@@ -14,7 +14,7 @@ namespace SqlServerStandIn
 		public const int ConnectionServerFailed = 17;
 		public const int ConnectionLoginFailed = 18456;
 
-		/// <summary>sql.md §4.1: T0 DB_NAME of the named server's databases the login may open; with
+		/// <summary>T0 DB_NAME of the named server's databases the login may open; with
 		/// @inFromArchive = 1 the databases that have archived versions of that server. RETURN 0, or
 		/// 17 / 18456 (no result set) when the server or the login fails.</summary>
 		[Procedure("up_get_database_list")]
@@ -46,7 +46,7 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>sql.md §4.4: the collation of a database — PostgreSQL's LC_COLLATE of it (as
+		/// <summary>The collation of a database — PostgreSQL's LC_COLLATE of it (as
 		/// DATABASEPROPERTYEX(db,'Collation'), NULL for a database that does not exist); for
 		/// @inVersion > 0 the collation recorded with that archived version.</summary>
 		[Procedure("up_get_database_collation")]
@@ -70,7 +70,7 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>sql.md §4.5: the id of a database (DB_ID: PostgreSQL's oid of it); no row when
+		/// <summary>The id of a database (DB_ID: PostgreSQL's oid of it); no row when
 		/// there is no such database.</summary>
 		[Procedure("up_get_database_id")]
 		static void GetDatabaseId(ProcCall call)

@@ -1,5 +1,5 @@
-// Stand-in for SQL Server, keeping its databases in PostgreSQL: selecting and comparing two databases
-// (sql.md §4.3, §5, §6, §10.4): validation of both sides, the base side's object inventory, and the
+// Stand-in for SQL Server, keeping its databases in PostgreSQL: selecting and comparing two databases:
+// validation of both sides, the base side's object inventory, and the
 // schema comparisons — objects only in the base, only in the compared database, and same-named ones
 // that differ — computed from the PostgreSQL catalogs of the two databases named (Catalog).
 // Names are compared case-sensitively unless @inComparisonCollate is a _CI_ collation.
@@ -11,7 +11,7 @@ namespace SqlServerStandIn
 {
 	public static partial class Procedures
 	{
-		/// <summary>The base or compared side of the two-side signature (sql.md §1.5).</summary>
+		/// <summary>The base or compared side of the two-side signature.</summary>
 		static Catalog LoadSide(ProcCall call, string side)
 		{
 			return Catalog.Load(call, call.Str("@in" + side + "Server", string.Empty), call.Str("@in" + side + "DB", string.Empty),
@@ -68,7 +68,7 @@ namespace SqlServerStandIn
 
 		static string TableKey(string table, string name) { return table + "\u0001" + name; }
 
-		/// <summary>sql.md §4.3: RETURN -1 and one row with the message when either side cannot be opened.</summary>
+		/// <summary>RETURN -1 and one row with the message when either side cannot be opened.</summary>
 		[Procedure("up_validate_connections")]
 		static void ValidateConnections(ProcCall call)
 		{
@@ -88,7 +88,7 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>sql.md §10.4: the archived versions the user may see (own or not private).</summary>
+		/// <summary>The archived versions the user may see (own or not private).</summary>
 		[Procedure("up_get_archived_versions")]
 		static void GetArchivedVersions(ProcCall call)
 		{
@@ -97,7 +97,7 @@ namespace SqlServerStandIn
 				"u", call.Str("@inArchivingUser", string.Empty)));
 		}
 
-		/// <summary>sql.md §5: the inventory of the base database, ten result sets.</summary>
+		/// <summary>The inventory of the base database, ten result sets.</summary>
 		[Procedure("up_init_get_all_objects")]
 		static void InitGetAllObjects(ProcCall call)
 		{
@@ -130,7 +130,7 @@ namespace SqlServerStandIn
 			call.Results.Add(pairs("TABLE_NAME", "INDEX_NAME", cat.PlainIndexes.Select(i => new object[] { i.Table, i.Name })));
 		}
 
-		/// <summary>sql.md §6.1: tables only in base (of @inList), only in compared (when
+		/// <summary>Tables only in base (of @inList), only in compared (when
 		/// @inShowDeleteFromComparedDB), columns on one side only, columns that differ, archived-data tables.</summary>
 		[Procedure("up_compare_tables")]
 		static void CompareTables(ProcCall call)
@@ -238,7 +238,7 @@ namespace SqlServerStandIn
 			return rs;
 		}
 
-		/// <summary>sql.md §6.3: defaults, checks, primary keys, foreign keys only in base / only in compared.</summary>
+		/// <summary>Defaults, checks, primary keys, foreign keys only in base / only in compared.</summary>
 		[Procedure("up_compare_constraint")]
 		static void CompareConstraint(ProcCall call)
 		{
@@ -265,7 +265,7 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>sql.md §6.4: same-named check, primary and foreign keys whose definitions differ.</summary>
+		/// <summary>Same-named check, primary and foreign keys whose definitions differ.</summary>
 		[Procedure("up_compare_constraints_diff")]
 		static void CompareConstraintsDiff(ProcCall call)
 		{
@@ -280,7 +280,7 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>sql.md §6.5: plain indexes only in base / only in compared / differing.</summary>
+		/// <summary>Plain indexes only in base / only in compared / differing.</summary>
 		[Procedure("up_compare_index")]
 		static void CompareIndex(ProcCall call)
 		{
@@ -294,7 +294,7 @@ namespace SqlServerStandIn
 			call.Results.Add(TableNameSet("INDEX_NAME", id.Select(p => p.Item1), i => i.Table, i => i.Name));
 		}
 
-		/// <summary>sql.md §6.6: unique constraints and unique indexes only in base / only in compared / differing.</summary>
+		/// <summary>Unique constraints and unique indexes only in base / only in compared / differing.</summary>
 		[Procedure("up_compare_constraint_unique")]
 		static void CompareConstraintUnique(ProcCall call)
 		{
@@ -315,7 +315,7 @@ namespace SqlServerStandIn
 			call.Results.Add(diff);
 		}
 
-		/// <summary>sql.md §6.7: triggers only in base / only in compared / with differing text.</summary>
+		/// <summary>Triggers only in base / only in compared / with differing text.</summary>
 		[Procedure("up_compare_triggers")]
 		static void CompareTriggers(ProcCall call)
 		{
@@ -327,7 +327,7 @@ namespace SqlServerStandIn
 			call.Results.Add(TableNameSet("TRIGGER_NAME", td.Select(p => p.Item1), t => t.Table, t => t.Name));
 		}
 
-		/// <summary>sql.md §6.8: the unique type, in the compared database, of each "table;unique" of @inList.</summary>
+		/// <summary>The unique type, in the compared database, of each "table;unique" of @inList.</summary>
 		[Procedure("up_complete_constraints_unique")]
 		static void CompleteConstraintsUnique(ProcCall call)
 		{

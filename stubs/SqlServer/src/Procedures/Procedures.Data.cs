@@ -1,5 +1,5 @@
-// Stand-in for SQL Server, keeping its databases in PostgreSQL: the contents of tables (sql.md §8,
-// §9.4): row counts, whether two tables' primary keys match, and the rows of a table in the base
+// Stand-in for SQL Server, keeping its databases in PostgreSQL: the contents of tables: row
+// counts, whether two tables' primary keys match, and the rows of a table in the base
 // and the compared database compared by key — for display (up_compare_data_enhanced_custom) and as
 // the pieces of a data migration script (up_migrate_data_compare). The rows of a live table are read
 // from its database; those of an archived version from the repository table its data was copied to
@@ -157,7 +157,7 @@ namespace SqlServerStandIn
 			return 0;
 		}
 
-		/// <summary>sql.md §8.2: T0 TABLE_NAME, MATCHING_PRIMARY_KEY — 1 when the primary keys of the
+		/// <summary>T0 TABLE_NAME, MATCHING_PRIMARY_KEY — 1 when the primary keys of the
 		/// two tables match (data can be compared), else the negative error code.</summary>
 		[Procedure("up_get_tables_pk_match")]
 		static void GetTablesPkMatch(ProcCall call)
@@ -170,7 +170,7 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>sql.md §8.1: T0 TABLE_NAME, TABLE_ROW_COUNT of @inTableName (no row when the table is absent).</summary>
+		/// <summary>T0 TABLE_NAME, TABLE_ROW_COUNT of @inTableName (no row when the table is absent).</summary>
 		[Procedure("up_get_table_row_number")]
 		static void GetTableRowNumber(ProcCall call)
 		{
@@ -265,7 +265,7 @@ namespace SqlServerStandIn
 		}
 
 		/// <summary>
-		/// sql.md §8.3: the rows of @inBaseTable and @inComparedTable compared by key — the primary key,
+		/// The rows of @inBaseTable and @inComparedTable compared by key — the primary key,
 		/// or the unique key @inBaseIndexName names. The criteria (@inBaseCriteria on alias TBase,
 		/// @inComparedCriteria on TCompare) filter each side's rows; @inDisplayedBaseFields
 		/// ("TBase.[A],TBase.[B]", or null = all) chooses the columns; @inDifferenceFields (an
@@ -339,7 +339,7 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>sql.md §8.4: T0 COLUMN_NAME, DATA_TYPE (SQL Server type), CHARACTER_MAXIMUM_LENGTH of
+		/// <summary>T0 COLUMN_NAME, DATA_TYPE (SQL Server type), CHARACTER_MAXIMUM_LENGTH of
 		/// the columns both tables have.</summary>
 		[Procedure("up_get_table_columns")]
 		static void GetTableColumns(ProcCall call)
@@ -369,7 +369,7 @@ namespace SqlServerStandIn
 				}
 		}
 
-		/// <summary>sql.md §8.4: T0 base, T1 compared — the unique indexes and unique constraints of the
+		/// <summary>T0 base, T1 compared — the unique indexes and unique constraints of the
 		/// table, one row per column (TABLE_OWNER, TABLE_NAME, INDEX_NAME, COLUMN_NAME, ORDINAL_POSITION).</summary>
 		[Procedure("up_get_table_indexes")]
 		static void GetTableIndexes(ProcCall call)
@@ -377,7 +377,7 @@ namespace SqlServerStandIn
 			TableKeys(call, "INDEX_NAME", s => s.UniqueKeys);
 		}
 
-		/// <summary>sql.md §8.4: T0 base, T1 compared — the primary key of the table, one row per column.</summary>
+		/// <summary>T0 base, T1 compared — the primary key of the table, one row per column.</summary>
 		[Procedure("up_get_table_primary_keys")]
 		static void GetTablePrimaryKeys(ProcCall call)
 		{
@@ -392,7 +392,7 @@ namespace SqlServerStandIn
 			});
 		}
 
-		/// <summary>sql.md §8.5: T0 TABLE_NAME, the tables of both databases whose rows can be compared
+		/// <summary>T0 TABLE_NAME, the tables of both databases whose rows can be compared
 		/// and migrated: same name (by @inComparisonCollate's case rule) and matching primary keys.</summary>
 		[Procedure("up_get_data_migration_compatible_tables")]
 		static void GetDataMigrationCompatibleTables(ProcCall call)
@@ -443,7 +443,7 @@ namespace SqlServerStandIn
 		static string Variable(string column) { return "@temp_var_" + Regex.Replace(column, @"[^\w]", "_"); }
 
 		/// <summary>
-		/// sql.md §9.4: the pieces of the data migration script for one table (base rows -> compared
+		/// The pieces of the data migration script for one table (base rows -> compared
 		/// table), keyed by the primary key. The T-SQL pieces fit the client's assembly
 		/// (DBMigrate.MigrationStarts.cs): insert = ColumnsVars, N'&lt;ROOT&gt;xml&lt;/ROOT&gt;', ColumnsInsert (columns)
 		/// ColumnsInsertionSelect OPENXML(...) ColumnsScript, Supplement5; update and delete run a cursor

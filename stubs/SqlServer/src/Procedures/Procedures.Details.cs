@@ -1,5 +1,5 @@
 // Stand-in for SQL Server, keeping its databases in PostgreSQL: the details of listed objects of one
-// database (sql.md §7.1-§7.9), read from its PostgreSQL catalogs (Catalog). Texts come as one row
+// database, read from its PostgreSQL catalogs (Catalog). Texts come as one row
 // each (SQL Server's syscomments would split them in chunks; the client joins them in row order).
 // Length, precision, scale, default, identity seed/increment and collation are never NULL (0 or an empty
 // string): the client reads them unguarded.
@@ -18,7 +18,7 @@ namespace SqlServerStandIn
 			return name => InList(list, name);
 		}
 
-		/// <summary>sql.md §7.1: the columns of the listed tables.</summary>
+		/// <summary>The columns of the listed tables.</summary>
 		[Procedure("up_retrieve_table_details")]
 		static void RetrieveTableDetails(ProcCall call)
 		{
@@ -42,7 +42,7 @@ namespace SqlServerStandIn
 			return cat.Constraints.Where(k => k.Type == type && listed(k.Name));
 		}
 
-		/// <summary>sql.md §7.2: one row per column of the listed primary keys.</summary>
+		/// <summary>One row per column of the listed primary keys.</summary>
 		[Procedure("up_retrieve_constraint_pk_details")]
 		static void RetrievePrimaryKeyDetails(ProcCall call)
 		{
@@ -58,7 +58,7 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §7.3: the listed check constraints, their column ('' for a table-level check)
+		/// <summary>The listed check constraints, their column ('' for a table-level check)
 		/// and clause.</summary>
 		[Procedure("up_retrieve_constraint_check_details")]
 		static void RetrieveCheckDetails(ProcCall call)
@@ -70,7 +70,7 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §7.4: the columns of the listed unique constraints / unique indexes.</summary>
+		/// <summary>The columns of the listed unique constraints / unique indexes.</summary>
 		[Procedure("up_retrieve_constraint_unique_details")]
 		static void RetrieveUniqueDetails(ProcCall call)
 		{
@@ -87,7 +87,7 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §7.5: the columns of the listed indexes (of the tables of @inTableList when sent).</summary>
+		/// <summary>The columns of the listed indexes (of the tables of @inTableList when sent).</summary>
 		[Procedure("up_retrieve_index_details")]
 		static void RetrieveIndexDetails(ProcCall call)
 		{
@@ -101,7 +101,7 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §7.6: one row per column pair of the listed foreign keys; TableName (the
+		/// <summary>One row per column pair of the listed foreign keys; TableName (the
 		/// referencing table, unmapped, so it fills the typed column of that name) is what the schema
 		/// report looks the keys of a table up by.</summary>
 		[Procedure("up_retrieve_constraint_fk_details")]
@@ -118,7 +118,7 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §7.7: the text of the listed triggers (the trigger and its function).</summary>
+		/// <summary>The text of the listed triggers (the trigger and its function).</summary>
 		[Procedure("up_retrieve_trigger_details")]
 		static void RetrieveTriggerDetails(ProcCall call)
 		{
@@ -140,28 +140,28 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §7.8: the text of the listed procedures.</summary>
+		/// <summary>The text of the listed procedures.</summary>
 		[Procedure("up_retrieve_stored_procedure_details")]
 		static void RetrieveStoredProcedureDetails(ProcCall call)
 		{
 			RoutineText(call, cat => cat.Procedures.Select(p => new KeyValuePair<string, string>(p.Name, p.Text)));
 		}
 
-		/// <summary>sql.md §7.8: the text of the listed functions.</summary>
+		/// <summary>The text of the listed functions.</summary>
 		[Procedure("up_retrieve_function_details")]
 		static void RetrieveFunctionDetails(ProcCall call)
 		{
 			RoutineText(call, cat => cat.Functions.Select(f => new KeyValuePair<string, string>(f.Name, f.Text)));
 		}
 
-		/// <summary>sql.md §7.8: the text of the listed views.</summary>
+		/// <summary>The text of the listed views.</summary>
 		[Procedure("up_retrieve_view_text_details")]
 		static void RetrieveViewTextDetails(ProcCall call)
 		{
 			RoutineText(call, cat => cat.Views);
 		}
 
-		/// <summary>sql.md §7.9: the columns of the listed views (no identity: seed and increment 0,
+		/// <summary>The columns of the listed views (no identity: seed and increment 0,
 		/// which the schema report reads as numbers).</summary>
 		[Procedure("up_retrieve_view_structure_details")]
 		static void RetrieveViewStructureDetails(ProcCall call)

@@ -1,5 +1,5 @@
-// Stand-in for SQL Server, keeping its databases in PostgreSQL: the procedures of the licence path
-// (sql.md §3): the named server's details (xp_msver's rows), the repository server's network address,
+// Stand-in for SQL Server, keeping its databases in PostgreSQL: the procedures of the licence path:
+// the named server's details (xp_msver's rows), the repository server's network address,
 // and the support expiration date. They only report; none writes a licence record.
 using System;
 using System.IO;
@@ -11,7 +11,7 @@ namespace SqlServerStandIn
 {
 	public static partial class Procedures
 	{
-		/// <summary>sql.md §3.3: T0 xp_msver's rows of the named server (Index, Name, Internal_Value,
+		/// <summary>T0 xp_msver's rows of the named server (Index, Name, Internal_Value,
 		/// Character_Value), T1 extra name/value pairs (ServerDate, MacAddress), T2 the MAC address in an
 		/// unnamed column. The server is this stand-in's PostgreSQL host; the login is checked first.</summary>
 		[Procedure("up_get_licensed_server_details")]
@@ -57,7 +57,7 @@ namespace SqlServerStandIn
 			call.ReturnValue = 0;
 		}
 
-		/// <summary>sql.md §3.4: the MAC address of the repository server's network card, as
+		/// <summary>The MAC address of the repository server's network card, as
 		/// "00 0C 29 AA BB CC".</summary>
 		[Procedure("up_get_licensed_server_netapi")]
 		static void GetLicensedServerNetApi(ProcCall call)
@@ -65,7 +65,7 @@ namespace SqlServerStandIn
 			call.Results.Add(new ResultSet(string.Empty, SqlType.NVarChar).AddRow(MacAddress(' ')));
 		}
 
-		/// <summary>sql.md §3.4: the same address as "00-0C-29-AA-BB-CC" (the client turns the dashes
+		/// <summary>The same address as "00-0C-29-AA-BB-CC" (the client turns the dashes
 		/// into blanks).</summary>
 		[Procedure("up_get_licensed_server_netconfig")]
 		static void GetLicensedServerNetConfig(ProcCall call)
@@ -73,7 +73,7 @@ namespace SqlServerStandIn
 			call.Results.Add(new ResultSet(string.Empty, SqlType.NVarChar).AddRow(MacAddress('-')));
 		}
 
-		/// <summary>sql.md §3.6: keeps the support expiration date of the licence in the repository
+		/// <summary>Keeps the support expiration date of the licence in the repository
 		/// (tblSupport, one row).</summary>
 		[Procedure("up_update_support_expiration_date")]
 		static void UpdateSupportExpirationDate(ProcCall call)

@@ -1,9 +1,9 @@
 // Stand-in for SQL Server, keeping its databases in PostgreSQL: what the migration and the database
-// and server views read (sql.md §7.10-§7.12, §9.1-§9.3, §9.5, §9.6): database properties,
+// and server views read: database properties,
 // object dependencies, column details, the foreign keys that reference a table, object
 // permissions, the servers' databases and versions, the data types — and the system procedures the
 // SQL-DMO stand-in calls on a base or compared database (sp_databases, sp_helptext, sp_helpindex,
-// sp_helptrigger, §14). All from the PostgreSQL catalogs of the database named.
+// sp_helptrigger). All from the PostgreSQL catalogs of the database named.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -77,7 +77,7 @@ namespace SqlServerStandIn
 			return p;
 		}
 
-		/// <summary>sql.md §7.10: one row of the database's properties (names as DATABASEPROPERTYEX's;
+		/// <summary>One row of the database's properties (names as DATABASEPROPERTYEX's;
 		/// IsCloseCursorsOnCommitEnabled spelled as the typed column, so it passes through the mapping).</summary>
 		[Procedure("up_retrieve_database_properties_details")]
 		static void RetrieveDatabasePropertiesDetails(ProcCall call)
@@ -91,7 +91,7 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §9.1: no row when the properties the migration sets are equal on both sides,
+		/// <summary>No row when the properties the migration sets are equal on both sides,
 		/// else one row of b&lt;Name&gt; (base) and c&lt;Name&gt; (compared) values. UserAccess comes as the
 		/// clause the client appends after SET ("MULTI_USER,"), Recovery as the word after RECOVERY.</summary>
 		[Procedure("up_compare_database_properties")]
@@ -146,7 +146,7 @@ namespace SqlServerStandIn
 		}
 
 		/// <summary>
-		/// sql.md §7.11: the listed objects and, transitively, those they depend on ("parents") or
+		/// The listed objects and, transitively, those they depend on ("parents") or
 		/// those that depend on them ("children"); oType, oObjName, oOwner, oSequence, in an order where
 		/// an object comes after the objects it depends on.
 		/// </summary>
@@ -187,7 +187,7 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §7.12: TABLE_NAME, CONSTRAINT_NAME of the foreign keys that reference the
+		/// <summary>TABLE_NAME, CONSTRAINT_NAME of the foreign keys that reference the
 		/// table @inList (the referencing table and its key).</summary>
 		[Procedure("up_migrate_foreignkeys")]
 		static void MigrateForeignKeys(ProcCall call)
@@ -244,7 +244,7 @@ namespace SqlServerStandIn
 		}
 
 		/// <summary>
-		/// sql.md §9.2: syscolumns-style details of the columns of the tables in @inTableList (all
+		/// syscolumns-style details of the columns of the tables in @inTableList (all
 		/// tables when it was not sent). TYPE is the SQL Server type; LENGTH, PREC, XPREC, XSCALE as
 		/// syscolumns gives them; IS_NULLABLE Yes/No; COLUMN_DEFAULT the default in parentheses, whose
 		/// constraint name (PostgreSQL has none) is DF_table_column. Replication and ROWGUIDCOL,
@@ -283,7 +283,7 @@ namespace SqlServerStandIn
 			call.Results.Add(rs);
 		}
 
-		/// <summary>sql.md §9.3: the object permissions granted on the listed objects (tables, views,
+		/// <summary>The object permissions granted on the listed objects (tables, views,
 		/// routines) to others than their owner: name, grantor, grantee, granted_action.</summary>
 		[Procedure("up_get_permissions")]
 		static void GetPermissions(ProcCall call)
@@ -330,7 +330,7 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>sql.md §9.5: T0 SRV_NAME of the linked servers, T1 DBNAME of the databases the base
+		/// <summary>T0 SRV_NAME of the linked servers, T1 DBNAME of the databases the base
 		/// server has and the compared one lacks; T2 VERSION, the base server's version and settings.</summary>
 		[Procedure("up_migrate_servers")]
 		static void MigrateServers(ProcCall call)
@@ -350,7 +350,7 @@ namespace SqlServerStandIn
 			call.Results.AddRange(new[] { linked, dbs, server });
 		}
 
-		/// <summary>sql.md §9.5: T0 SRV_NAME, SIDE and T1 DBNAME, SIDE of the linked servers and databases
+		/// <summary>T0 SRV_NAME, SIDE and T1 DBNAME, SIDE of the linked servers and databases
 		/// only one server has (SIDE 1 base, 2 compared); T2 Category, BaseValue, ComparedValue.</summary>
 		[Procedure("up_compare_servers")]
 		static void CompareServers(ProcCall call)
@@ -373,7 +373,7 @@ namespace SqlServerStandIn
 			call.Results.AddRange(new[] { onlyOne("SRV_NAME", bLinked, cLinked), onlyOne("DBNAME", bDb, cDb), server });
 		}
 
-		/// <summary>sql.md §9.6: NAME, LENGTH (bytes, -1 for max) of the data types of a database: SQL
+		/// <summary>NAME, LENGTH (bytes, -1 for max) of the data types of a database: SQL
 		/// Server's system types and the database's own (PostgreSQL domains, shown by their base type's length).</summary>
 		[Procedure("up_get_data_types")]
 		static void GetDataTypes(ProcCall call)

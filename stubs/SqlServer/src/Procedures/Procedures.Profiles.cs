@@ -1,4 +1,4 @@
-// Stand-in for SQL Server, keeping its databases in PostgreSQL: comparison profiles (sql.md §12),
+// Stand-in for SQL Server, keeping its databases in PostgreSQL: comparison profiles,
 // kept in the repository's tblProfile (the settings) and tblProfileObject (the selected objects).
 // A user sees the profiles he owns and the ones others did not save as private.
 using System;
@@ -41,7 +41,7 @@ namespace SqlServerStandIn
 			"IsSelectedForDataComparison AS \"IsSelectedForDataComparison\", IsSelectedForDataMigration AS \"IsSelectedForDataMigration\" " +
 			"FROM tblProfileObject ";
 
-		/// <summary>sql.md §12.1: saves a profile (replacing the owner's profile of that name) and its
+		/// <summary>Saves a profile (replacing the owner's profile of that name) and its
 		/// @ObjectList, "name;type;schemaComparison;schemaMigration;dataComparison;dataMigration," per object.</summary>
 		[Procedure("up_save_profile")]
 		static void SaveProfile(ProcCall call)
@@ -77,7 +77,7 @@ namespace SqlServerStandIn
 			}
 		}
 
-		/// <summary>sql.md §12.2: T0 ProfileSettings, the profiles @inOwner may open.</summary>
+		/// <summary>T0 ProfileSettings, the profiles @inOwner may open.</summary>
 		[Procedure("up_get_archived_profiles")]
 		static void GetArchivedProfiles(ProcCall call)
 		{
@@ -85,7 +85,7 @@ namespace SqlServerStandIn
 				ProfileSettingsColumns() + "WHERE " + ProfileVisible + " ORDER BY ProfileName, ProfileID", "u", call.Str("@inOwner", string.Empty)));
 		}
 
-		/// <summary>sql.md §12.2: T0 ProfileObjects, the objects of profile @ProfileID (when @UserName may open it).</summary>
+		/// <summary>T0 ProfileObjects, the objects of profile @ProfileID (when @UserName may open it).</summary>
 		[Procedure("up_get_archived_profile_object_list")]
 		static void GetArchivedProfileObjectList(ProcCall call)
 		{
@@ -94,7 +94,7 @@ namespace SqlServerStandIn
 				"id", call.Int("@ProfileID"), "u", call.Str("@UserName", string.Empty)));
 		}
 
-		/// <summary>sql.md §12.2: T0 ProfileSettings, T1 ProfileObjects of the profile @inUserName saved last
+		/// <summary>T0 ProfileSettings, T1 ProfileObjects of the profile @inUserName saved last
 		/// (no rows when he has none).</summary>
 		[Procedure("up_get_archived_profile_last")]
 		static void GetArchivedProfileLast(ProcCall call)
@@ -107,7 +107,7 @@ namespace SqlServerStandIn
 			call.Results.Add(ProcCall.Query(call.Repository, ProfileObjectColumns + "WHERE ProfileID = @id", "id", profile));
 		}
 
-		/// <summary>sql.md §12.2: removes profile @ProfileID and its objects.</summary>
+		/// <summary>Removes profile @ProfileID and its objects.</summary>
 		[Procedure("up_drop_profile")]
 		static void DropProfile(ProcCall call)
 		{

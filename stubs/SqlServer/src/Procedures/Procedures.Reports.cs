@@ -1,12 +1,12 @@
-// Stand-in for SQL Server, keeping its databases in PostgreSQL: archived comparison reports (sql.md
-// §11), kept in the repository's tblReport. A user sees the reports he published and the ones others
+// Stand-in for SQL Server, keeping its databases in PostgreSQL: archived comparison reports
+// kept in the repository's tblReport. A user sees the reports he published and the ones others
 // did not mark private.
 
 namespace SqlServerStandIn
 {
 	public static partial class Procedures
 	{
-		/// <summary>sql.md §11.1: stores a report (its XML content, type 1 schema, other data) with the two
+		/// <summary>Stores a report (its XML content, type 1 schema, other data) with the two
 		/// sides it was made from.</summary>
 		[Procedure("up_record_report")]
 		static void RecordReport(ProcCall call)
@@ -20,7 +20,7 @@ namespace SqlServerStandIn
 				"p", call.Bool("@inPrivateReport"), "rp", call.Str("@inReportPublisher"));
 		}
 
-		/// <summary>sql.md §11.2: T0 ArchivedReports, the reports @inReportPublisher may open, newest first.</summary>
+		/// <summary>T0 ArchivedReports, the reports @inReportPublisher may open, newest first.</summary>
 		[Procedure("up_get_archived_reports")]
 		static void GetArchivedReports(ProcCall call)
 		{
@@ -33,7 +33,7 @@ namespace SqlServerStandIn
 				"u", call.Str("@inReportPublisher", string.Empty)));
 		}
 
-		/// <summary>sql.md §11.2: the content of report @inReportID (sent as text), one row.</summary>
+		/// <summary>The content of report @inReportID (sent as text), one row.</summary>
 		[Procedure("up_get_archived_report_content")]
 		static void GetArchivedReportContent(ProcCall call)
 		{
@@ -41,7 +41,7 @@ namespace SqlServerStandIn
 				"SELECT COALESCE(ReportContent, '') AS \"ReportContent\" FROM tblReport WHERE ReportID = @id", "id", call.Int("@inReportID")));
 		}
 
-		/// <summary>sql.md §11.2: removes report @inReportID.</summary>
+		/// <summary>Removes report @inReportID.</summary>
 		[Procedure("up_drop_archived_report")]
 		static void DropArchivedReport(ProcCall call)
 		{

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server, keeping its databases in PostgreSQL: the procedures of the program's
-// start (sql.md §2): the permission grant, the release details, sp_help, and the edition and version
+// start: the permission grant, the release details, sp_help, and the edition and version
 // of a server.
 using System;
 using Npgsql;
@@ -8,7 +8,7 @@ namespace SqlServerStandIn
 {
 	public static partial class Procedures
 	{
-		/// <summary>sql.md §2.1: grants a Windows account access to the repository. Windows accounts
+		/// <summary>Grants a Windows account access to the repository. Windows accounts
 		/// cannot log in here (Mono's SqlClient fails Integrated Security before the login, and
 		/// PostgreSQL has no Windows logins), so there is nothing to grant: it returns 0.</summary>
 		[Procedure("up_grant_garraNo_permissions")]
@@ -17,7 +17,7 @@ namespace SqlServerStandIn
 			call.ReturnValue = 0;
 		}
 
-		/// <summary>sql.md §2.2: T0 the controller's release, T1 the repository's, each as BUILD,
+		/// <summary>T0 the controller's release, T1 the repository's, each as BUILD,
 		/// ISSUE DATE, ISSUED BY, read from tblRelease.</summary>
 		[Procedure("up_get_release_details")]
 		static void GetReleaseDetails(ProcCall call)
@@ -28,7 +28,7 @@ namespace SqlServerStandIn
 					"c", component));
 		}
 
-		/// <summary>sql.md §2.3: sp_help without an object name lists the objects of the current
+		/// <summary>sp_help without an object name lists the objects of the current
 		/// database (Name, Owner, Object_type); the client only tests the round trip.</summary>
 		[Procedure("sp_help")]
 		static void Help(ProcCall call)
@@ -65,7 +65,7 @@ namespace SqlServerStandIn
 			return parts[parts.Length - 1].Trim().Trim('[', ']', '"');
 		}
 
-		/// <summary>sql.md §2.4: the edition of the named server (SERVERPROPERTY('Edition')), one
+		/// <summary>The edition of the named server (SERVERPROPERTY('Edition')), one
 		/// nvarchar value. The login is checked on the server first.</summary>
 		[Procedure("up_get_sql_server_edition")]
 		static void GetSqlServerEdition(ProcCall call)
@@ -74,7 +74,7 @@ namespace SqlServerStandIn
 			call.Results.Add(new ResultSet(string.Empty, SqlType.NVarChar).AddRow(BatchTranslator.Edition));
 		}
 
-		/// <summary>sql.md §2.4: the major version number of the named server, one int (this stand-in
+		/// <summary>The major version number of the named server, one int (this stand-in
 		/// speaks TDS 7.4 as SQL Server 2012 does: 11).</summary>
 		[Procedure("up_get_sql_server_version")]
 		static void GetSqlServerVersion(ProcCall call)

@@ -1,5 +1,5 @@
 // Stand-in for SQL Server, keeping its databases in PostgreSQL: the stored procedures the program
-// calls (sql.md), one handler method each. A handler is a static method of the partial class
+// calls, one handler method each. A handler is a static method of the partial class
 // Procedures marked [Procedure("up_name")]; each group of procedures has its own file
 // (Procedures.Start.cs, Procedures.Licence.cs, Procedures.Browse.cs, ...), so adding one is adding a
 // method. A handler reads its parameters from the ProcCall (a parameter the client left out — a C#
