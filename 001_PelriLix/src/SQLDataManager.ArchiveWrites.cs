@@ -473,6 +473,8 @@ namespace PelriLix
 				prm = cmd.Parameters.Add
 					(new SqlParameter("@ExcludeComparedDBNewObjects", System.Data.SqlDbType.Bit)); prm.Value = inBExcludeComparedDBNewObjects;
 				prm = cmd.Parameters.Add
+					(new SqlParameter("@SelectInheretedObjects", System.Data.SqlDbType.Bit)); prm.Value = inBSelectInheretedObjects;
+				prm = cmd.Parameters.Add
 					(new SqlParameter("@IsNoneChanged", System.Data.SqlDbType.Bit)); prm.Value = inBIsNoneChanged;
 				prm = cmd.Parameters.Add
 					(new SqlParameter("@IsBaseChanged", System.Data.SqlDbType.Bit)); prm.Value = inBIsBaseChanged;
@@ -498,6 +500,8 @@ namespace PelriLix
 					(new SqlParameter("@MigrateDataAppend", System.Data.SqlDbType.Bit)); prm.Value = inBMigrateDataAppend;
 				prm = cmd.Parameters.Add
 					(new SqlParameter("@MigrateDataDrop", System.Data.SqlDbType.Bit)); prm.Value = inBMigrateDataDrop;
+				prm = cmd.Parameters.Add
+					(new SqlParameter("@MigrationDBBackup", System.Data.SqlDbType.Bit)); prm.Value = inBMigrationDBBackup;
 				prm = cmd.Parameters.Add
 					(new SqlParameter("@MigrationScriptFile", System.Data.SqlDbType.NVarChar, 2000)); prm.Value = inStrMigrationScriptFile;
 

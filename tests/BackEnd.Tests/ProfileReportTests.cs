@@ -95,6 +95,8 @@ namespace BackEnd.Tests
 				Compare(main, "customer", "orders");
 				CheckBox column = (CheckBox)ProgramFixture.Get(main, "chkColumnChanged");
 				column.Checked = true;
+				// The migration wizard's backup option and the inherited objects' are saved too.
+				profile.Settings[0].MigrationDBBackup = profile.Settings[0].SelectInheretedObjects = true;
 				Profiles(main, "ArchiveProfile", null, dialog =>
 				{
 					((TextBox)ProgramFixture.Get(dialog, "txtName")).Text = name;
@@ -105,11 +107,13 @@ namespace BackEnd.Tests
 				column.Checked = false;
 				Compare(main);
 				profile.Settings[0].BaseDBName = "changed";
+				profile.Settings[0].MigrationDBBackup = profile.Settings[0].SelectInheretedObjects = false;
 
 				Profiles(main, "LoadProfile", name, dialog => ProgramFixture.Call(dialog, "cmdOk_Click", null, EventArgs.Empty));
 				Assert.Equal(new[] { name, "j11", "j11_base", "j11_live" },
 					new[] { profile.Settings[0].ProfileName, profile.Settings[0].Description, profile.Settings[0].BaseDBName, profile.Settings[0].ComparedDBName });
 				Assert.True(column.Checked);
+				Assert.True(profile.Settings[0].MigrationDBBackup && profile.Settings[0].SelectInheretedObjects);
 				// The compare dialog selects the profile's objects, and only them.
 				string[] selected = null;
 				ProgramFixture.WhenShown<frmCompare>(dialog =>
