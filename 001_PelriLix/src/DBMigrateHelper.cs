@@ -766,8 +766,9 @@ namespace PelriLix
         }
 
         /// <summary>
-        /// Returns a map from unique-constraint name to its UniqueTypeBase value, using the same
-        /// filter rules as GetUniqueConstraint.
+        /// Returns a map from unique-constraint name to its unique type, using the same filter
+        /// rules as GetUniqueConstraint: UniqueTypeCompare for the status Base (the rows of the
+        /// compared side), UniqueTypeBase otherwise.
         /// </summary>
         public Hashtable GetFullUniqueConstraint(CompareStatus inEnCompareStatus, bool bNotFlag, string inStrTableName, string inStrUniqueConstraint)
         {
@@ -789,7 +790,7 @@ namespace PelriLix
                 drUniqueConstraint = (Storage.DBDSInitAllObjects.IUniqueConstraintRow)dr;
                 strTempValue = drUniqueConstraint.UniqueTypeBase;
                 if (inEnCompareStatus == CompareStatus.Base)
-                    strTempValue = drUniqueConstraint.UniqueTypeBase;
+                    strTempValue = drUniqueConstraint.UniqueTypeCompare;
                     
 
                 // Hashtable.Add throws ArgumentException on a duplicate key, so two selected rows
