@@ -740,7 +740,7 @@ namespace PelriLix
 			foreach(Storage.DBDSTableDetail.UniqueConstraintDetailRow ur in dtUniqueConstraintDetail.Rows)
 			{
 				string strIndName = ur.UniqueConstraintName.Trim();
-				string strUnique=m_DBDataBaseHelper.BaseDBScript.GetUniqueScript(ScriptAction.Create, in_TableName, strIndName, ur.UniqueConstraintName, m_DBDataBaseHelper.BaseDBScript.GetDBOwner());
+				string strUnique=m_DBDataBaseHelper.BaseDBScript.GetUniqueScript(ScriptAction.Create, in_TableName, strIndName, Util.UNIQUE_CONSTRAINT, m_DBDataBaseHelper.BaseDBScript.GetDBOwner());
 				addScriptLocal(aScriptList,in_TableName+"."+strIndName,DBMigrate.ElementType.Index,AC_CREATE,strUnique);
 			}
 
