@@ -503,9 +503,9 @@ namespace PelriLix
                 default:
                     break;
             }
+            iDefaultValue = iResultCount++;
             if (iDefaultValue >= prgsMainBar.Maximum)
                 iDefaultValue = prgsMainBar.Maximum;
-            iDefaultValue = iResultCount++;
             prgsMainBar.Value = iDefaultValue;
             prgsMainBar.ProgressText = iDefaultValue.ToString() + "%";
 
