@@ -671,12 +671,10 @@ namespace PelriLix
 						if(iProgVal > 60)
 							dbUpDateSpeed += 20.0;
 					}
-					// When the bar reaches its maximum it wraps back to 1, and the mark and offset
-					// restart.
+					// When the bar reaches its maximum it wraps back to 1 (on the UI thread, in
+					// UIUpdateThread5), and the mark and offset restart.
 					if(prgsMainBar.Value == prgsMainBar.Maximum)
 					{
-						prgsMainBar.Value = 1;
-
 						if(pnlProgress.InvokeRequired)
 						{
 							UIUpdateThreadWParamDelegate delBtnWParamDel = new UIUpdateThreadWParamDelegate(UIUpdateThread5);
@@ -736,6 +734,7 @@ namespace PelriLix
 
 		private void UIUpdateThread5(int iProgVal)
 		{
+			prgsMainBar.Value = 1;
 			prgsMainBar.ProgressText = iProgVal.ToString() + "%";
 			prgsMainBar.Invalidate();
 			prgsMainBar.Update();
